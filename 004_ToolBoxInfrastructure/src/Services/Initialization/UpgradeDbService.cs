@@ -1,0 +1,249 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Logging;
+using System;
+using System.Collections.Generic;
+using System.Xml;
+using ToolBox.Common;
+using ToolBox.Domain.Services.Initialization;
+using ToolBox.Infrastructure.Data.DbContexts;
+
+namespace ToolBox.Infrastructure.Services.Initialization
+{
+    /// <summary>
+    /// Applies the versioned SQL scripts in UpgradeDbSql.UPGRADE_SQL to the app database.
+    /// </summary>
+    public class UpgradeDbService : IUpgradeDbService
+    {
+        private readonly ILogger<UpgradeDbService> _logger;
+        private readonly ToolBoxDbContext _context;
+
+        public UpgradeDbService(ILogger<UpgradeDbService> logger, ToolBoxDbContext context)
+        {
+            _logger = logger;
+            _context = context;
+        }
+
+        /// <summary>
+        /// Runs sql nodes from every version, whatever the installed version.
+        /// </summary>
+        public void RepaireDbSchema()
+        {
+            try
+            {
+                XmlDocument xmlDocument = new XmlDocument();
+                xmlDocument.LoadXml(UpgradeDbSql.UPGRADE_SQL);
+                XmlNodeList xmlNodeList = xmlDocument.SelectNodes("root/version");
+                if (xmlNodeList == null)
+                {
+                    return;
+                }
+                IList<string> list = new List<string>();
+                XmlNodeList childNodes = null;
+                XmlNode xmlNode = null;
+                string text = "";
+                for (int i = 0; i < xmlNodeList.Count; i++)
+                {
+                    childNodes = xmlNodeList[i].ChildNodes;
+                    for (int j = 0; j < childNodes.Count; j++)
+                    {
+                        xmlNode = childNodes[j];
+                        if (xmlNode.Name.ToLower() != "sql")
+                        {
+                            continue;
+                        }
+                        text = xmlNode.InnerText;
+                        // Statements starting with DELETE FROM, Insert or Update (ignoring case
+                        // and surrounding whitespace) are skipped, so only the other statements
+                        // run here.
+                        if (string.IsNullOrEmpty(text) || !text.Trim().StartsWith("DELETE FROM", StringComparison.OrdinalIgnoreCase) && !text.Trim().StartsWith("Insert", StringComparison.OrdinalIgnoreCase) && !text.Trim().StartsWith("Update", StringComparison.OrdinalIgnoreCase))
+                        {
+                            list.Add(text);
+                        }
+                    }
+                }
+                try
+                {
+                    if (list.Count > 0)
+                    {
+                        // All statements share one transaction: one failure rolls them all back.
+                        _context.Database.BeginTransaction();
+                        foreach (string item in list)
+                        {
+                            _context.Database.ExecuteSqlRaw(item);
+                        }
+                        _context.Database.CommitTransaction();
+                    }
+                }
+                catch
+                {
+                    // A failed statement is rolled back but not logged. Only XML errors reach the
+                    // outer handler.
+                    _context.Database.RollbackTransaction();
+                }
+            }
+            catch (Exception ex2)
+            {
+                _logger.LogError(ex2, "修复数据库结构时出现错误");
+            }
+        }
+
+        /// <summary> 
+        /// 更升级数据表
+        /// </summary> 
+        public bool UpgradeDb(string curVersion,string lastVersion)
+        {
+            // With no last version recorded, "0.00.00" is used, so every script version above zero
+            // runs.
+            string text = "0.00.00";
+            if (!string.IsNullOrEmpty(lastVersion))
+            {
+                text = lastVersion;
+            }
+            return UpgradeDbInternal(text);
+        }
+
+        private bool UpgradeDbInternal(string lastVer)
+        {
+            bool result = true;
+            try
+            {
+                XmlDocument xmlDocument = new XmlDocument();
+                xmlDocument.LoadXml(UpgradeDbSql.UPGRADE_SQL);
+                XmlNodeList xmlNodeList = xmlDocument.SelectNodes("root/version");
+                if (xmlNodeList == null)
+                {
+                    return true;
+                }
+                IList<string> list = new List<string>();
+                Dictionary<string, bool> dictionary = new Dictionary<string, bool>();
+                XmlNodeList childNodes = null;
+                XmlNode xmlNode = null;
+                string text = "";
+                for (int i = 0; i < xmlNodeList.Count; i++)
+                {
+                    // A version node without a value attribute throws here, and the method then
+                    // returns false.
+                    string value = xmlNodeList[i].Attributes["value"].Value;
+                    // Only versions strictly newer than lastVer run. A node equal to lastVer is
+                    // skipped.
+                    if (!NeedExcute(value, lastVer))
+                    {
+                        continue;
+                    }
+                    childNodes = xmlNodeList[i].ChildNodes;
+                    for (int j = 0; j < childNodes.Count; j++)
+                    {
+                        xmlNode = childNodes[j];
+                        if (xmlNode.Name.ToLower() != "sql")
+                        {
+                            continue;
+                        }
+                        text = xmlNode.InnerText;
+                        if (string.IsNullOrEmpty(text))
+                        {
+                            continue;
+                        }
+                        text = text.Trim();
+                        list.Add(text);
+                        XmlAttribute xmlAttribute = xmlNode.Attributes["allowFail"];
+                        if (xmlAttribute != null && xmlAttribute.Value.ToLower() == "true")
+                        {
+                            // A statement is keyed by its trimmed text, so identical statements
+                            // share one entry.
+                            dictionary[text] = true;
+                        }
+                    }
+                }
+                try
+                {
+                    if (list.Count > 0)
+                    {
+                        _context.Database.BeginTransaction();
+                        foreach (string item in list)
+                        {
+                            _context.Database.ExecuteSqlRaw(item);
+                        }
+                        _context.Database.CommitTransaction();
+                    }
+                }
+                catch
+                {
+                    // A failed statement rolls back every statement, but result stays true. Only
+                    // errors outside this block return false.
+                    _context.Database.RollbackTransaction();
+                }
+            }
+            catch (Exception ex2)
+            {
+                _logger.LogError(ex2, "执行数据库升级脚本时出现意外错误");
+                result = false;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Compares dotted versions part by part as integers. It returns true only if curVer is
+        /// greater.
+        /// </summary>
+        private bool NeedExcute(string curVer, string lastVer)
+        {
+            if (lastVer == null || lastVer.Trim().Length <= 0)
+            {
+                lastVer = "0";
+            }
+            if (curVer == null || curVer.Trim().Length <= 0)
+            {
+                curVer = "0";
+            }
+            string[] array = curVer.Split('.');
+            string[] array2 = lastVer.Split('.');
+            int num = array.Length;
+            int num2 = array2.Length;
+            if (num > num2)
+            {
+                // The shorter version is padded with "-1" parts, so "1.2" counts as lower than
+                // "1.2.0": 1.2.-1 against 1.2.0.
+                array2 = CopySize(array2, num);
+            }
+            else if (num < num2)
+            {
+                array = CopySize(array, num2);
+            }
+            for (int i = 0; i < array.Length; i++)
+            {
+                int num3 = DataConvert.ToInt(array[i]);
+                int num4 = DataConvert.ToInt(array2[i]);
+                if (num3 > num4)
+                {
+                    return true;
+                }
+                if (num3 < num4)
+                {
+                    return false;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Returns a copy of arr of length size with "-1" in the extra places. It only grows, since
+        /// callers pass the larger length.
+        /// </summary>
+        private string[] CopySize(string[] arr, int size)
+        {
+            string[] array = new string[size];
+            for (int i = 0; i < array.Length; i++)
+            {
+                if (i < arr.Length)
+                {
+                    array[i] = arr[i];
+                }
+                else
+                {
+                    array[i] = "-1";
+                }
+            }
+            return array;
+        }
+    }
+}
