@@ -200,13 +200,31 @@ namespace UpdateApp
             Process[] processes = Process.GetProcesses();
             foreach (Process process in processes)
             {
-                if (process.ProcessName.ToLower() == appName.ToLower())
+                if (GetProcessName(process).ToLower() == appName.ToLower())
                 {
                     return process;
                 }
             }
 
             return null;
+        }
+        /// <summary>
+        /// Mono 下其他托管程序的进程名是 mono 本身，此时取命令行中 .exe 文件的名称
+        /// </summary>
+        private static string GetProcessName(Process process)
+        {
+            string cmdline = "/proc/" + process.Id + "/cmdline";
+            if (process.ProcessName.StartsWith("mono") && System.IO.File.Exists(cmdline))
+            {
+                foreach (string arg in System.IO.File.ReadAllText(cmdline).Split('\0'))
+                {
+                    if (arg.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))
+                    {
+                        return System.IO.Path.GetFileNameWithoutExtension(arg);
+                    }
+                }
+            }
+            return process.ProcessName;
         }
         /// <summary>
         /// 防止后台的程序持续的升级，避免了无限循环的操作，浪费系统的资源，
@@ -226,7 +244,7 @@ namespace UpdateApp
             int sameAppNum = 0;//同名程序的数量
             foreach (Process process in allProcess)
             {
-                if (process.ProcessName.ToLower() == appName.ToLower())//找到同名的程序
+                if (GetProcessName(process).ToLower() == appName.ToLower())//找到同名的程序
                 {
                     sameAppNum++;//同名程序加１
                     if (sameAppNum == 2)//达到２个时停止遍历
