@@ -17,6 +17,11 @@ namespace ToolBox.Common.Enums
 		[Description("货号")]
 		CargoNumber = 3,
 		[Description("类目")]
-		Category = 4
+		Category = 4,
+		/// <summary>
+		/// 类目黑名单设置；its name is the settings file name.
+		/// </summary>
+		[Description("类目")]
+		FilterSort = 5
 	}
 }
