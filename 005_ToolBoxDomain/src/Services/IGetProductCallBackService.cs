@@ -1,0 +1,6 @@
+namespace ToolBox.Domain.Services;
+
+public interface IGetProductCallBackService : IDomainService
+{
+    void ConvertItem(string productStr);
+}
