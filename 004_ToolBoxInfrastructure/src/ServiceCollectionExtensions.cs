@@ -46,7 +46,7 @@ public static class ServiceCollectionExtensions
         // itself and as all its interfaces, transient. Assembly.Load throws if either name cannot
         // be loaded.
         services.Scan(scan => scan.FromAssemblies(assy)
-            .AddClasses(c => c.Where(x => x.IsAssignableTo(typeof(IDomainService))))
+            .AddClasses(c => c.Where(x => typeof(IDomainService).IsAssignableFrom(x)))
             .AsImplementedInterfaces().AsSelf().WithTransientLifetime());
 
         services.AddTransient<global::Quartz.Spi.IJobFactory, Quartz.ToolBoxJobFactory>();

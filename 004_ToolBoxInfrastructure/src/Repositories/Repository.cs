@@ -45,7 +45,7 @@ public class Repository<TEntity> : IRepository<TEntity> where TEntity : class
     {
         // The statement runs immediately. The following SaveChanges also writes any other changes
         // pending in this context.
-        var count = await _context.Database.ExecuteSqlAsync(sql);
+        var count = await _context.Database.ExecuteSqlInterpolatedAsync(sql);
         _context.SaveChanges();
         return count;
     }
@@ -64,7 +64,7 @@ public class Repository<TEntity> : IRepository<TEntity> where TEntity : class
         var parameterNames = distinctIds.Select((id, index) => $"{{{index}}}").ToList();
         // 获取实体的表名和字段名
         var entityType = _context.Model.FindEntityType(typeof(TEntity));
-        var tableName = entityType.GetSchemaQualifiedTableName();
+        var tableName = entityType.GetTableName();
         // Uses the first primary-key property whose CLR type is TKey, and First throws when none
         // matches. keySelector itself is not read.
         var keyColumn = entityType.FindPrimaryKey().Properties

@@ -22,7 +22,7 @@ public class AliSupplierService : IAliSupplierService, IDomainService
         _httpClientHelper = httpClientFactory;
         logger = _logger;
     }
-    private readonly string _apiUrl= "http://supplierapi.example";
+    private readonly string _apiUrl= AppConfig.SupplierApiUrl ?? "http://supplierapi.example";
 
     private readonly string _alishopUrlRequestUrl = "/api/AliApi/GetAliShopUrls";
     private readonly string _getmemberIdRequestUrl = "/api/AliApi/GetMemberIdByShopUrl";

@@ -1,4 +1,3 @@
-using Define;
 using Microsoft.Extensions.Logging;
 using System.Collections.Concurrent;
 using System.Linq.Expressions;

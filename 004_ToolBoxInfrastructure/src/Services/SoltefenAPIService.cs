@@ -54,8 +54,8 @@ public class SoltefenAPIService : ISoltefenAPIService
     public SoltefenAPIService(HttpClientHelper httpClientFactory, IMemoryCache cache)
     {
         _httpClientHelper = httpClientFactory;
-        _SoltefenApiUrl = "https://goods-api.example";
-        _RequsetApiUrl = "https://account-api.example";
+        _SoltefenApiUrl = AppConfig.GoodsApiUrl ?? "https://goods-api.example";
+        _RequsetApiUrl = AppConfig.AccountApiUrl ?? "https://account-api.example";
         _cache = cache;
         headers.Add("Request-Terminal","7");
     }
@@ -92,7 +92,7 @@ public class SoltefenAPIService : ISoltefenAPIService
         };
         var json = JsonConvert.SerializeObject(payload);
         var response =
-            await _httpClientHelper.PostAsync("https://schema-api.example" + _getSchemaData, json, "application/json", "application/json");
+            await _httpClientHelper.PostAsync((AppConfig.SchemaApiUrl ?? "https://schema-api.example") + _getSchemaData, json, "application/json", "application/json");
         if (string.IsNullOrEmpty(response))
         {
             return null;
@@ -264,7 +264,7 @@ public class SoltefenAPIService : ISoltefenAPIService
         {
             return result;
         }
-        var url = "https://ifconfig.me/ip";
+        var url = AppConfig.IpApiUrl ?? "https://ifconfig.me/ip";
         // The short 3-second timeout keeps a slow lookup from holding up the caller.
         result = await _httpClientHelper.GetAsync(url, timeoutSeconds: 3);
         // An empty answer is not cached, so the next call tries the lookup again.

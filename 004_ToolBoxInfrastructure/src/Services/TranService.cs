@@ -158,7 +158,7 @@ namespace ToolBox.Infrastructure.Services
                     {"sortId",   sortId},
                     {"toSysId", 1}
                 });
-            string url = "http://category-api.example/category/getMappingGj";
+            string url = (AppConfig.CategoryApiUrl ?? "http://category-api.example") + "/category/getMappingGj";
             // Web is fixed at 0, so the first address is always the one used.
             if (web > 0)
             {

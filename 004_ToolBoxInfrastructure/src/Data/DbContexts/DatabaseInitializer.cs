@@ -1,7 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using System;
-using ToolBox.Domain.Const;
 using ToolBox.Domain.Entities;
 using ToolBox.Domain.Models.Dto;
 using Microsoft.Extensions.Logging;

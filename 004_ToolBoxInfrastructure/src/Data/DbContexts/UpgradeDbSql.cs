@@ -6,7 +6,7 @@ namespace ToolBox.Infrastructure.Data.DbContexts;
 internal class UpgradeDbSql
 {
     public static string UPGRADE_SQL = @"<?xml version=""1.0"" encoding=""utf-8""?>
-                                        <root></root>";
+                                        <root>" + GetSql10001() + "</root>";
 
     /// <summary>
     /// Creates the tables for version 1.00.01. Every statement uses IF NOT EXISTS, so running the

@@ -114,7 +114,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
             catch (Exception ex)
             {
                 // Emptying the in-progress set means no child id stays blocked after an error.
-                taskIdQueue.Clear();
+                while (taskIdQueue.TryDequeue(out _)) { }
                 
             }
 
@@ -159,10 +159,10 @@ namespace ToolBox.Infrastructure.Quartz.Job
                         // src="url".
                         Regex r1 = new Regex(@"(?is)<img[^>]*?>(?<imagUrl>.*?)</img>|<img[^>]*?src=\""(?<imagUrl>.*?)\""");
                         MatchCollection m1 = r1.Matches(descItem.PcDesc);
-                        if (m1 != null && m1.Count() > 0)
+                        if (m1 != null && m1.Count > 0)
                         {
 
-                            for (var i = 0; i < m1.Count(); i++)
+                            for (var i = 0; i < m1.Count; i++)
                             {
                                 var temp = m1[i].Groups["imagUrl"].Value;
                                 // A GUID name keeps detail images of the same item from
@@ -358,12 +358,12 @@ namespace ToolBox.Infrastructure.Quartz.Job
 
                 Regex r1 = new Regex(@"(?is)<img[^>]*?>(?<imagUrl>.*?)</img>|<img[^>]*?src=\""(?<imagUrl>.*?)\""");
                 MatchCollection m1 = r1.Matches(descItem!.PcDesc!);
-                if (m1 != null && m1.Count() > 0)
+                if (m1 != null && m1.Count > 0)
                 {
                     // Matches are numbered by their position in the HTML, for example 详情图-1.
                     if (config == null || (config != null && config.downloadDescPic))
                     {
-                        for (var i = 0; i < m1.Count(); i++)
+                        for (var i = 0; i < m1.Count; i++)
                         {
 
                             var name = $"详情图-{i + 1}";

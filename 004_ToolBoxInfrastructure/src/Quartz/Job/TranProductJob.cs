@@ -182,7 +182,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
             {
                 _logger.LogError(ex, "数据包转换商品异常：");
                  // Emptying the queue keeps no child id blocked after an error.
-                 taskIdQueue.Clear();
+                 while (taskIdQueue.TryDequeue(out _)) { }
             }
         }
     }
