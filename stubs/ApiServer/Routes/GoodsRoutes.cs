@@ -1,5 +1,5 @@
 // Stand-in for the goods service (Data/goods.json), the public-IP service and the file server
-// (files under Data/files: the goods' pictures and video, the updater's release folder).
+// (files under Data/files: the goods' pictures and video).
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
