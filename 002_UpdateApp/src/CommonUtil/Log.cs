@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Windows.Forms;
 
 namespace CommonUtil
 {
@@ -22,7 +21,7 @@ namespace CommonUtil
 			{
 				lock (objectlock)
 				{
-					string logDir = Path.Combine(Application.StartupPath, "log");
+					string logDir = Path.Combine(UpdateUtil.UpdateConfig.StartPath, "log");
 					Directory.CreateDirectory(logDir);
 					File.AppendAllText(Path.Combine(logDir, DateTime.Now.ToString("yyyy-MM-dd") + ".log"), DateTime.Now.ToString("HH:mm:ss") + " " + message + Environment.NewLine);
 				}

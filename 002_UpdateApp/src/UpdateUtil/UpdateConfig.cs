@@ -1,5 +1,4 @@
 using System.IO;
-using System.Windows.Forms;
 using System.Xml;
 
 namespace UpdateUtil
@@ -13,11 +12,11 @@ namespace UpdateUtil
 		private static readonly object objectlock = new object();
 
 		/// <summary>
-		/// 升级程序所在目录，下载的文件暂存在其下的 temp 目录
+		/// 升级程序所在目录（本程序集所在目录，由其他进程调用时也不变），下载的文件暂存在其下的 temp 目录
 		/// </summary>
 		public static string StartPath
 		{
-			get { return Application.StartupPath; }
+			get { return Path.GetDirectoryName(new Uri(typeof(UpdateConfig).Assembly.CodeBase).LocalPath); }
 		}
 
 		/// <summary>
