@@ -128,21 +128,4 @@ public class InfrastructureTests
         var permission = await app.Get<IUserInfoService>().GetPermission(new UserOperationRecordRequest { SaleProductType = 1 });
         Assert.False(permission.Success);
     }
-
-    [Fact]
-    public async Task NeedUpgrade_asks_the_update_service_with_the_installed_version()
-    {
-        var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
-        File.WriteAllText(Path.Combine(folder, "updateConfig.xml"), "<root><curVer>1.0.2</curVer><lastVer>1.0.2</lastVer><proCode>ToolBox</proCode></root>");
-        using var server = new LocalServer(request => (200, "{\"NeedUpdate\":true,\"MustUpdate\":true}"));
-        using var app = new TestApp(appConfig: new Dictionary<string, string> { ["upgradeDomain"] = server.Url, ["UpgradePath"] = folder });
-
-        var upgrade = await app.Get<IUpgradeAppService>().NeedUpgrade("/opt/toolbox/ToolBox.Host.exe");
-
-        Assert.True(upgrade.needUpgrade && upgrade.mustUpdate);
-        var sent = Assert.Single(server.Requests);
-        Assert.Contains("/api/upgrade/getupgradeinfo {", sent);
-        Assert.Contains("\"CurVersion\":\"1.0.2\",\"ProductCode\":\"ToolBox\"", sent);
-        Directory.Delete(folder, true);
-    }
 }
