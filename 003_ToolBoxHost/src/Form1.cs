@@ -4,8 +4,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ToolBox.Host.View.Finance;
-using ToolBox.Host.View.Navigation;
 using ToolBox.Host.View.Recharge;
 
 namespace ToolBox.Host

@@ -194,7 +194,7 @@ namespace ToolBox.Host
             // line throws.
             var item = iconList.FirstOrDefault(x => x.panel == panel);
             item.panel.Back = item.label.BackColor = item.pictureBox.BackColor = backColor;
-            item.pictureBox.Image = Utils.SvgToImage(item.svgPath, svgColor, new Size(28, 28));
+            item.pictureBox.Image = ToolBox.Common.Utils.SvgToImage(item.svgPath, svgColor, new Size(28, 28));
             item.label.ForeColor = foreColor;
 
         }

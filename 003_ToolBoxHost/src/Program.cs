@@ -9,7 +9,6 @@ using ToolBox.Host.Profiles;
 using ToolBox.Host.View;
 using ToolBox.Host.View.Recharge;
 using ToolBox.Host.Filters;
-using ToolBox.Host.View.Product;
 using ToolBox.Host.View.Update;
 using ToolBox.Host.View.UserInfo;
 using ToolBox.Infrastructure;
@@ -56,7 +55,6 @@ static class Program
                 exceptionHandlerService.HandleException(exception, 1);
         };
 
-        Application.SetHighDpiMode(HighDpiMode.SystemAware);
         Application.EnableVisualStyles();
         Application.SetCompatibleTextRenderingDefault(false);
 

@@ -2,7 +2,6 @@ using System.Diagnostics;
 using System.Text.Encodings.Web;
 using System.Web;
 using Microsoft.Extensions.Logging;
-using ToolBox.Domain.Extension;
 using ToolBox.Host.Filters;
 
 namespace ToolBox.Host;
@@ -69,7 +68,7 @@ public static class Utils
         {
             var filePath =
                 AppDomain.CurrentDomain.BaseDirectory + @"\Assets\ProductCollection\Script\" + fileName + @".js";
-            if (File.Exists(filePath)) return await File.ReadAllTextAsync(filePath);
+            if (File.Exists(filePath)) return await Task.Run(() => File.ReadAllText(filePath));
         }
         catch (Exception e)
         {

@@ -31,6 +31,13 @@ public class CoreWebView2
         }
     }
 
+    /// <summary>Shows the text of the page (no page runs here); the source becomes about:blank.</summary>
+    public void NavigateToString(string htmlContent)
+    {
+        Source = "about:blank";
+        view.ShowPage(htmlContent);
+    }
+
     /// <summary>Takes "name=value" pairs split by ";" or new lines (a leading "Cookie:" is dropped) and
     /// completes the navigation.</summary>
     internal void Confirm(string pasted)

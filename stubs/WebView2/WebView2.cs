@@ -1,6 +1,7 @@
 // Stand-in for the WebView2 browser control. No browser runs here: the control shows the address it was
 // sent to and a box where the person pastes the cookies of a session opened at that address in a real
 // browser. Confirming raises NavigationCompleted, and the cookie manager then returns the pasted cookies.
+// A page handed over as HTML (NavigateToString) is shown as its text.
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -12,10 +13,11 @@ public class WebView2 : Control, ISupportInitialize
 {
     private readonly TextBox address = new TextBox { ReadOnly = true, Dock = DockStyle.Top };
     private readonly TextBox cookies = new TextBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Fill };
+    private readonly Label hint;
 
     public WebView2()
     {
-        var hint = new Label
+        hint = new Label
         {
             Dock = DockStyle.Top,
             Height = 60,
@@ -58,6 +60,15 @@ public class WebView2 : Control, ISupportInitialize
 
     void ISupportInitialize.EndInit()
     {
+    }
+
+    /// <summary>Shows the text of a page handed over as HTML, in place of the hint.</summary>
+    internal void ShowPage(string html)
+    {
+        address.Text = "about:blank";
+        hint.Height = 200;
+        var text = System.Text.RegularExpressions.Regex.Replace(html ?? "", @"<(br|/p|/h\d|/div|/tr|/title)[^>]*>", "\n");
+        hint.Text = System.Net.WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Replace(text, "<[^>]+>", "")).Trim();
     }
 
     internal bool OnNavigationStarting(string uri)

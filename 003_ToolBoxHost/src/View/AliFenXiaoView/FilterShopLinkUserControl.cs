@@ -18,7 +18,6 @@ using ToolBox.Common;
 using ToolBox.Common.Enums;
 using ToolBox.Domain;
 using ToolBox.Domain.Entities;
-using ToolBox.Domain.Enums;
 using ToolBox.Domain.Models.Dto;
 using ToolBox.Domain.Models.Request;
 using ToolBox.Domain.Models.Response;

@@ -14,7 +14,6 @@ using System.Web;
 using System.Windows.Forms;
 using ToolBox.Common;
 using ToolBox.Host.Dtos.AliFenXiao;
-using ToolBox.Host.Search;
 using ToolBox.Host.View.Common;
 using ToolBox.Host.View.UserInfo;
 

@@ -1,6 +1,5 @@
 using ToolBox.Common;
 using ToolBox.Common.Enums;
-using ToolBox.Common.Response;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -67,7 +67,7 @@ namespace ToolBox.Host.View.ProductCollectionView
                     itemsChild.Add(new item_taskchild()
                     {
                         ItemUrl = titem.Value,
-                        ItemKey = Utils.MatchItem(CollectionItemType.Unknow, titem.Value),
+                        ItemKey = ToolBox.Common.Utils.MatchItem((int)CollectionItemType.Unknow, titem.Value),
                         SysId = Utils.MatchItemSysId(titem.Value),
                         CreateTime = DateTime.Now.ToString(),
                         ModifyTime = DateTime.Now.ToString(),

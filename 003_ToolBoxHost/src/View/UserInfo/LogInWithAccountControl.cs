@@ -162,7 +162,7 @@ namespace ToolBox.Host.View.UserInfo
                 {
                     var json = JsonSerializer.SerializeToUtf8Bytes(usersList.ToDictionary(kv => kv.Key, kv => kv.Value), options);
 
-                    await fs.WriteAsync(json);
+                    await fs.WriteAsync(json, 0, json.Length);
                 }
             }
             catch (Exception ex)

@@ -1,24 +1,17 @@
 using ToolBox.Common;
 using ToolBox.Common.Enums;
-using ToolBox.Common.Logger;
-using ToolBox.Domain.Models.Dto.TokenDtos;
 using ToolBox.Domain.Models.Response;
 using ToolBox.Domain.Models.Request;
 using ToolBox.Domain.Services;
 using ToolBox.Domain.Services.Initialization;
-using ToolBox.Host.Galleries;
 using Microsoft.Extensions.Caching.Memory;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using System.Text.RegularExpressions;
-using ToolBox.Host.Services;
 using ToolBox.Host.View.Recharge;
-using ToolBox.Domain.Services.Payment;
 using ToolBox.Domain.Models.Payment;
-using ToolBox.Domain.Models.Dto.User;
 using ToolBox.Domain.Models.Dto.UpgradeApp;
 using System;
-using ToolBox.Common.Extension;
 
 namespace ToolBox.Host.View.UserInfo
 {

@@ -1,4 +1,3 @@
-using ToolBox.Domain.Models.Dto.TokenDtos;
 using ToolBox.Host.View.UserInfo.Dto;
 using ToolBox.Domain.Models.Payment;
 using Microsoft.Extensions.DependencyInjection;

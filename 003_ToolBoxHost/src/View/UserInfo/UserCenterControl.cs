@@ -3,12 +3,6 @@ using Microsoft.Extensions.Logging;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ToolBox.Domain.Exceptions;
-using ToolBox.Host.Constants;
-using ToolBox.Host.Services;
-using ToolBox.Host.View.HPanel;
-using ToolBox.Host.View.ShopInfo;
-using AntdUI = global::AntdUI;
 
 namespace ToolBox.Host.View.UserInfo
 {

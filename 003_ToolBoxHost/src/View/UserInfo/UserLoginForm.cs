@@ -6,13 +6,7 @@ using System;
 using System.Drawing;
 using System.Text.Json;
 using System.Windows.Forms;
-using ToolBox.Common.Helpers;
-using ToolBox.Domain.Dtos;
-using ToolBox.Domain.Entities.System;
 using ToolBox.Domain.Services;
-using ToolBox.Host.Constants;
-using ToolBox.Host.Models;
-using ToolBox.Host.View.ShopInfo;
 
 namespace ToolBox.Host.View.UserInfo
 {

@@ -3,7 +3,6 @@ using ToolBox.Common.Enums;
 using ToolBox.Domain.Models.Dto;
 using ToolBox.Domain.Models.Request;
 using ToolBox.Domain.Services;
-using ToolBox.Host.Helper;
 using AntdUI;
 using Microsoft.Extensions.Caching.Memory;
 using Microsoft.Extensions.DependencyInjection;
