@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using ToolBox.Common;
 using ToolBox.Domain.Services.Initialization;
 using ToolBox.Infrastructure.Data.DbContexts;
+using ToolBox.Infrastructure.Quartz;
 using ToolBox.Infrastructure.Services;
 
 namespace ToolBox.Host.View.Update;
@@ -55,7 +56,8 @@ public class ProgramController (
     /// </summary>
     private bool JudgeAppIsRun(bool restart)
     {
-        var processes = System.Diagnostics.Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName);
+        var processes = System.Diagnostics.Process.GetProcesses()
+            .Where(p => GetProcessName(p) == Process.GetCurrentProcess().ProcessName).ToArray();
         // The list includes this process and matches by name only, so any other process with the
         // same name counts as a running copy.
         if (processes.Length > 1)
@@ -108,6 +110,19 @@ public class ProgramController (
         return false; //程序没有运行，可继续
     }
 
+    /// <summary>
+    /// Mono 下其他托管程序的进程名是 mono 本身（本进程的则是 exe 名），此时取命令行中 .exe 文件的名称
+    /// </summary>
+    private static string GetProcessName(Process process)
+    {
+        string cmdline = "/proc/" + process.Id + "/cmdline";
+        if (process.ProcessName.StartsWith("mono") && System.IO.File.Exists(cmdline))
+        {
+            return System.IO.Path.GetFileNameWithoutExtension(System.IO.File.ReadAllText(cmdline).Split('\0').FirstOrDefault(a => a.EndsWith(".exe", StringComparison.OrdinalIgnoreCase)) ?? process.ProcessName);
+        }
+        return process.ProcessName;
+    }
+
     private void Initial()
     {
         // The limit is only ever raised, never lowered.
@@ -153,6 +168,8 @@ public class ProgramController (
             // Runs after the schema upgrade and before the main form, so the form always opens on
             // an upgraded database.
             _databaseInitializer.InitializeDatabase();
+            // 启动后台任务（采集、转换、导出）
+            _serviceProvider.GetRequiredService<QuartzStart>();
 			// Blocks until the main form closes.
 			Application.Run(_serviceProvider.GetRequiredService<MainForm>());
 		}
