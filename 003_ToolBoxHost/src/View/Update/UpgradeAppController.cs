@@ -62,7 +62,7 @@ public class UpgradeAppController(
                         var key = string.Format("ToolBox:Update:Version:{0}", DateTime.Now.ToString("yyyy-MM-dd"));
                         _cache.Set(key, 1, TimeSpan.FromDays(1));
                         MessageBox.Show("检测到【助发工具箱】重要升级版本，需要立即进行升级");
-                        var appFile = Process.GetCurrentProcess().MainModule.FileName;
+                        var appFile = Application.ExecutablePath;
                         _upgradeAppService.Upgrade(appFile);
                         return true;
                     }
@@ -74,7 +74,7 @@ public class UpgradeAppController(
                         // "暂不升级" returns false and startup continues on the current version.
                         if (upgradeAppForm.ShowUseDialog())
                         {
-                            var appFile = Process.GetCurrentProcess().MainModule.FileName;
+                            var appFile = Application.ExecutablePath;
                             _upgradeAppService.Upgrade(appFile);
                             return true;
                         }
@@ -108,7 +108,7 @@ public class UpgradeAppController(
 		var upgradeInfo = new UpgradeInfo();
         try
         {
-			var appFile = Process.GetCurrentProcess().MainModule.FileName;
+			var appFile = Application.ExecutablePath;
 			var resultObj = _upgradeAppService.NeedUpgrade(appFile).Result;
             upgradeInfo.NeedUpgrade = resultObj.needUpgrade;
             upgradeInfo.MustUpgradeNow = resultObj.mustUpdate;
