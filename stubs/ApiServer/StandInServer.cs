@@ -109,6 +109,20 @@ public sealed class StandInServer : IDisposable
         }
     }
 
+    /// <summary>
+    /// Marks a stored order paid and/or gives it another creation time. For a test's own process only:
+    /// no route leads here, and the account's paid period (see <see cref="MarkPaid"/>) stays as it is.
+    /// </summary>
+    public void SetOrder(int userOrderId, bool paid = false, DateTime? createTime = null)
+    {
+        lock (Store)
+        {
+            var order = Store.State.Orders.Single(o => o.UserOrderId == userOrderId);
+            order.Status = paid ? 1 : order.Status;
+            order.CreateTime = createTime ?? order.CreateTime;
+        }
+    }
+
     /// <summary>The image code drawn for key, for a test's own process (it cannot read the picture).</summary>
     public string ImageCode(string key)
     {

@@ -113,6 +113,6 @@ public sealed class Order
     public decimal PayAmount { get; set; }
     public int UserCouponId { get; set; }
     public int PayType { get; set; }
-    /// <summary>0 unpaid, 3 cancelled (nothing here ever pays an order).</summary>
+    /// <summary>0 unpaid, 1 paid (only a test's StandInServer.SetOrder pays one), 3 cancelled.</summary>
     public int Status { get; set; }
 }
