@@ -137,7 +137,7 @@ namespace ToolBox.Host.View.Recharge
                     // cannot be picked again in this window.
                     if (_orderDetail.UserCouponId > 0)
                     {
-                        couponselect.Items.Remove(_orderDetail.UserCouponId);
+                        couponselect.Items.Remove(couponselect.Items.OfType<SelectItem>().FirstOrDefault(c => Equals(c.Tag, _orderDetail.UserCouponId)));
                     }
                     // PayForm is resolved from the container and shown modally. This handler
                     // resumes only after it closes.

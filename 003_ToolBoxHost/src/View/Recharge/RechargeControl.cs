@@ -86,6 +86,7 @@ namespace ToolBox.Host.View.Recharge
 
 
                 var crc3 = this._serviceProvider.GetRequiredService<ProductDescriptionControl>();
+                crc3.UpdateNickNameEvent += Crc_UpdateNickNameEvent;
                 crc3.SetContent("1688分销选品", new Bitmap("Assets/Icon/功能订购(1).png"),
                 "可以批量通过关键词采集1688指定数量的商品链接，可对链接进行分析，过滤黑名单商品链接，根据条件筛选优质代销商品，并可通过店铺链接或旺旺号获取整店商品。",
                     aibyt, aijpmbyt, aiqyt, System.Drawing.Color.FromArgb(255, 253, 243), aiType);
