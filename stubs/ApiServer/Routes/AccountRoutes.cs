@@ -35,8 +35,8 @@ public sealed class AccountRoutes : IRouteFile
             call.Fail("缺少验证码标识");
             return;
         }
-        const string letters = "ABCDEFGHJKLMNPQRSTUVWXYZ23456789";
-        var code = new string(Enumerable.Range(0, 4).Select(_ => letters[Random.Next(letters.Length)]).ToArray());
+        // Four digits: the program's forms take only ^\d{4}$ for the image code.
+        var code = Random.Next(10000).ToString("D4");
         call.Store.Captchas[key] = new Code { Value = code, Expires = DateTime.Now.AddMinutes(5) };
         using var bitmap = new Bitmap(100, 36);
         using (var graphics = Graphics.FromImage(bitmap))
@@ -76,7 +76,8 @@ public sealed class AccountRoutes : IRouteFile
             return;
         }
         call.Store.Captchas.Remove(key);
-        var code = Random.Next(1000000).ToString("D6");
+        // Four digits, as the program's forms check the SMS code.
+        var code = Random.Next(10000).ToString("D4");
         call.Store.SmsCodes[phone + ":" + purpose] = new Code { Value = code, Expires = DateTime.Now.AddMinutes(5) };
         Console.WriteLine($"[SMS] {phone} purpose {purpose}: {code}");
         call.Ok("验证码已发送");
