@@ -55,7 +55,7 @@ namespace ToolBox.Infrastructure.Services
             // error code.
             result.ErrorCode = ErrorCode.UserPermissionErr.GetHashCode();
             // Without a token the call returns at once and records nothing.
-            if (_soltefenAPIService.GetAuthToken()==null)
+            if (string.IsNullOrEmpty(await _soltefenAPIService.GetAuthToken()))
             {
                 result.Success = false;
                 result.ErrorMessage = "请登录";
