@@ -1,7 +1,9 @@
 using ToolBox.Common;
 using ToolBox.Common.Enums;
+using ToolBox.Domain;
 using ToolBox.Domain.Models.Dto;
 using ToolBox.Domain.Models.Request;
+using ToolBox.Domain.Models.Response;
 using ToolBox.Domain.Services;
 using AntdUI;
 using Microsoft.Extensions.Caching.Memory;
@@ -122,9 +124,10 @@ namespace ToolBox.Host.View.UserInfo
                 };
                 var vserciondata = await _upgradeAppService.GetToolBoxCode();
                 requestDto.Version = vserciondata.curVer;
-                // The request carries no mode. Sign-up and reset differ only in the SMS code type
-                // asked for in button1_Click.
-                var result = await _soltefenAPIService.RegisterAsync(requestDto);
+                // Mode 1 resets the password; the reply carries no token, only success and message.
+                var reset = type == 1 ? await _soltefenAPIService.ResetPasswordAsync(requestDto) : null;
+                var result = type == 1 ? new Result<LoginByPhoneResponse?> { Success = reset?.Success == true, ErrorMessage = reset?.ErrorMessage }
+                    : await _soltefenAPIService.RegisterAsync(requestDto);
                 if (result != null && result.Success)
                 {
                     if (result.Data != null && !string.IsNullOrWhiteSpace(result.Data.Token))
