@@ -82,6 +82,7 @@ static class Program
             if (control == typeof(CouponControl) ||
                 control == typeof(ProductDescriptionControl) ||
                 control == typeof(OrderRecordControl) ||
+                control == typeof(UserCenterControl) ||
                 control == typeof(PersonalDataControl) || control == typeof(LogInWithAccountControl) ||
                 control == typeof(LoginWithCaptchaControl))
                 services.AddTransient(control);

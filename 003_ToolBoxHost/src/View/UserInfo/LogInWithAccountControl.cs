@@ -45,9 +45,10 @@ namespace ToolBox.Host.View.UserInfo
             _serviceProvider = serviceProvider;
             _logger = logger;
             _upgradeAppService = upgradeAppService;
-            // A new panel drops any cached token, so nothing from an earlier sign-in is reused.
+            // A new panel drops any cached token and user details, so nothing from an earlier sign-in is reused.
             string cacheKey = $"ToolBox:User:Token";
             _cache.Remove(cacheKey);
+            _cache.Remove("ToolBox:User:Info");
             Num = 0;
             usersDict = new Dictionary<string, LinkedListNode<KeyValuePair<string, LoginShopDto>>>();
             usersList = new LinkedList<KeyValuePair<string, LoginShopDto>>();

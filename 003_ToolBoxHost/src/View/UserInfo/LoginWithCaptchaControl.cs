@@ -66,7 +66,8 @@ namespace ToolBox.Host.View.UserInfo
         private void label3_Click(object sender, EventArgs e)
         {
             ((Form)this.Parent.Parent.Parent.Parent.Parent).Close();
-            Program.ServiceProvider.GetRequiredService<UserRegisterForm>().ShowDialog();         
+            // The register dialog's result becomes the host's DialogResult, as on the account tab.
+            ((Form)this.Parent.Parent.Parent.Parent.Parent).DialogResult = Program.ServiceProvider.GetRequiredService<UserRegisterForm>().ShowDialog();
         }
         private async void loginbutton_Click(object sender, EventArgs e)
         {
