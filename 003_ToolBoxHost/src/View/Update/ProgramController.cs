@@ -115,12 +115,20 @@ public class ProgramController (
     /// </summary>
     private static string GetProcessName(Process process)
     {
-        string cmdline = "/proc/" + process.Id + "/cmdline";
-        if (process.ProcessName.StartsWith("mono") && System.IO.File.Exists(cmdline))
+        try
         {
-            return System.IO.Path.GetFileNameWithoutExtension(System.IO.File.ReadAllText(cmdline).Split('\0').FirstOrDefault(a => a.EndsWith(".exe", StringComparison.OrdinalIgnoreCase)) ?? process.ProcessName);
+            string cmdline = "/proc/" + process.Id + "/cmdline";
+            if (process.ProcessName.StartsWith("mono") && System.IO.File.Exists(cmdline))
+            {
+                return System.IO.Path.GetFileNameWithoutExtension(System.IO.File.ReadAllText(cmdline).Split('\0').FirstOrDefault(a => a.EndsWith(".exe", StringComparison.OrdinalIgnoreCase)) ?? process.ProcessName);
+            }
+            return process.ProcessName;
         }
-        return process.ProcessName;
+        catch (Exception)
+        {
+            // 列出之后已退出的进程不算
+            return "";
+        }
     }
 
     private void Initial()
