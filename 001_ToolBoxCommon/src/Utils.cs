@@ -281,7 +281,8 @@ namespace ToolBox.Common
 		}
 
 		/// <summary>
-		/// Only type 2 is handled. Any other type, or a link with no match, returns "".
+		/// Type 2 reads the id= value or the offer number. Any other type reads the item id of a link of
+		/// the sites in SiteEnum through the PublicParameter patterns. A link with no match returns "".
 		/// </summary>
 		public static string MatchItem(int type, string content)
 		{
@@ -304,6 +305,18 @@ namespace ToolBox.Common
 						if (mat.Success && mat.Groups["id"].Success)
 						{
 							return mat.Groups["id"].Value;
+						}
+					}
+				}
+				else
+				{
+					foreach (var pattern in new[] { PublicParameter.alibabaPattern, PublicParameter.taobaoPattern, PublicParameter.TmallPattern, PublicParameter.pddPattern,
+						PublicParameter.jdPattern, PublicParameter.ddwPattern, PublicParameter.soukuanPattern, PublicParameter.moguPattern })
+					{
+						Match mat = Regex.Match(content, pattern);
+						if (mat.Success && mat.Groups["itemCode"].Success)
+						{
+							return mat.Groups["itemCode"].Value;
 						}
 					}
 				}
