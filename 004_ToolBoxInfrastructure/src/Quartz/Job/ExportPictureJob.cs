@@ -101,9 +101,9 @@ namespace ToolBox.Infrastructure.Quartz.Job
                 }
 
                 // item comes from the same list, so its status set above is already seen here. The
-                // task becomes ExportFinish only when every child is ExportFinish. One ExportFail
-                // leaves the task status unchanged.
-                var failChild = allTaskChildList.FirstOrDefault(x => x.Status != (int)TaskStatusEnum.ExportFinish);
+                // task becomes ExportFinish once no child waits for download, conversion or export:
+                // failed children end their task too, so it no longer holds the jobs' first match.
+                var failChild = allTaskChildList.FirstOrDefault(x => x.Status == (int)TaskStatusEnum.Pending || x.Status == (int)TaskStatusEnum.downloadSuccess || x.Status == (int)TaskStatusEnum.TranFinish);
                 if (failChild == null)
                 {
                     //标记导出完成
@@ -213,7 +213,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
                 foreach (var temp in descPathList)
                 {
                     // IndexOf gives the list position here because every path holds a fresh GUID.
-                    var picTemp = $"<img src=\"{temp}\" alt=\"详情{descPathList.IndexOf(temp)}.jpg\" width=\"789\" height=\"1441\" style=\"max-width:100%\"/><br class=\"img-brk\"/";
+                    var picTemp = $"<img src=\"{temp}\" alt=\"详情{descPathList.IndexOf(temp)}.jpg\" width=\"789\" height=\"1441\" style=\"max-width:100%\"/><br class=\"img-brk\"/>";
 
                     pic += picTemp;
                     pic += "<br class=\"img-brk\" />";
@@ -236,7 +236,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
                         // "id:value:remark".
                         if(!string.IsNullOrEmpty(property.Remark))
                         {
-                            cpvStr += $"{mId.Groups["id"].Value}:{property.Value}:{property.Remark}";
+                            cpvStr += $"{mId.Groups["id"].Value}:{property.Value}:{property.Remark};";
                                 }
                             }
                 }
@@ -329,10 +329,11 @@ namespace ToolBox.Infrastructure.Quartz.Job
                     foreach (var temp in mainPic)
                     {
 
-                        // Files are numbered from 1, for example 主图-1 and 主图-2.
-                        var newFileName = $"主图-{mainPic.IndexOf(temp) + 1}";
+                        // Files are numbered from 1 in the item's picture order, for example 主图-1 and
+                        // 主图-2 (the rows may come back in another order).
+                        var newFileName = $"主图-{temp.PicIndex + 1}";
 
-                        await _productCollectionService.DownloadImageAsync(temp.Url, ToolBox.Common.Utils.GetPath(ExportTypeEnum.产品或数据, task.Id, 1, PicTypeEnum.主图, newFileName, item.ItemKey!, temp.Url));
+                        await _productCollectionService.DownloadImageAsync(temp.Url, ToolBox.Common.Utils.GetPath(ExportTypeEnum.产品或数据, task.Id, 1, PicTypeEnum.主图, newFileName, item.ItemKey!, temp.Url), config);
                     }
                 }
 
@@ -346,7 +347,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
                     var temp1 = propertyList.Where(x => x.IsSell == 1);
                     foreach (var temp in temp1)
                     {
-                        await _productCollectionService.DownloadImageAsync(temp.Url, ToolBox.Common.Utils.GetPath(ExportTypeEnum.产品或数据, task.Id, 1, PicTypeEnum.sku属性图, temp.Value, item.ItemKey!, temp.Url));
+                        await _productCollectionService.DownloadImageAsync(temp.Url, ToolBox.Common.Utils.GetPath(ExportTypeEnum.产品或数据, task.Id, 1, PicTypeEnum.sku属性图, temp.Value, item.ItemKey!, temp.Url), config);
 
                     }
                 }
@@ -369,7 +370,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
                             var name = $"详情图-{i + 1}";
                             var temp = m1[i].Groups["imagUrl"].Value;
 
-                            await _productCollectionService.DownloadImageAsync(temp, ToolBox.Common.Utils.GetPath(ExportTypeEnum.产品或数据, task.Id, 1, PicTypeEnum.详情图, name, item.ItemKey!, temp));
+                            await _productCollectionService.DownloadImageAsync(temp, ToolBox.Common.Utils.GetPath(ExportTypeEnum.产品或数据, task.Id, 1, PicTypeEnum.详情图, name, item.ItemKey!, temp), config);
                         }
                     }
 
