@@ -77,7 +77,6 @@ namespace ToolBox.Host.View.ProductCollectionView
                 }
 
                 _taskService.CreateTask(itemsChild, exportType, 0, null);
-                this.Close();
             }
             catch (Exception ex)
             {
@@ -87,6 +86,7 @@ namespace ToolBox.Host.View.ProductCollectionView
             }
             // Reached only after the task was created, because failures return from the catch.
             AntdUIMessageBox.ModalShow(this, "提示", "已添加任务列表！", TType.Success);
+            this.Close();
         }
         /// <summary>
         /// 过滤手动输入的文本

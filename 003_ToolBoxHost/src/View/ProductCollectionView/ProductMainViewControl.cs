@@ -24,6 +24,22 @@ namespace ToolBox.Host.View.ProductCollectionView
         }
 
         /// <summary>
+        /// 任务列表页；创建时转发它的昵称更新（采集首页的开始按钮也经它的 UserAuth 检查登录和权限）
+        /// </summary>
+        public TaskViewControl TaskView
+        {
+            get
+            {
+                if (_taskView == null)
+                {
+                    _taskView = _serviceProvider.GetRequiredService<TaskViewControl>();
+                    _taskView.UpdateNickNameEvent += name => UpdateNickNameEvent?.Invoke(name);
+                }
+                return _taskView;
+            }
+        }
+
+        /// <summary>
         /// 切换视图：1 采集首页，2 任务列表，3 任务详情（taskId 为要显示的任务）
         /// </summary>
         public void SwitchView(int view, int? taskId = null)
@@ -32,12 +48,7 @@ namespace ToolBox.Host.View.ProductCollectionView
             switch (view)
             {
                 case 2:
-                    if (_taskView == null)
-                    {
-                        _taskView = _serviceProvider.GetRequiredService<TaskViewControl>();
-                        _taskView.UpdateNickNameEvent += name => UpdateNickNameEvent?.Invoke(name);
-                    }
-                    control = _taskView;
+                    control = TaskView;
                     break;
                 case 3:
                     _taskDetailView ??= _serviceProvider.GetRequiredService<TaskDetailViewControl>();
@@ -49,6 +60,7 @@ namespace ToolBox.Host.View.ProductCollectionView
                     break;
                 default:
                     _collectionView ??= _serviceProvider.GetRequiredService<ProductCollectionControl>();
+                    _collectionView.GetTableData();
                     control = _collectionView;
                     break;
             }

@@ -180,8 +180,10 @@ namespace ToolBox.Host.View.ProductCollectionView
             // Both add to the bar. For example, 20 items with 12 completed and 3 failed give 15 /
             // 20 = 0.75, shown as "75%".
             var finishCount = _taskDetailViewList.Count(x => x.Status == (byte)CollectionEnum.Completed);
-            progress.Value = (finishCount + failCount) / totalNum;
-            progress.Text = $"{Math.Round((double)((finishCount + failCount) / totalNum * 100))}%";
+            // A task with no children shows 0%.
+            var done = totalNum == 0 ? 0 : (finishCount + failCount) / totalNum;
+            progress.Value = done;
+            progress.Text = $"{Math.Round((double)(done * 100))}%";
         }
         /// <summary>
         /// 根据任务Id获取子级任务

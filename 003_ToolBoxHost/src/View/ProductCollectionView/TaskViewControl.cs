@@ -129,10 +129,10 @@ namespace ToolBox.Host.View.ProductCollectionView
             table.Columns = columns; // 应用列配置
             //任务类型筛选下拉
             taskTypeSelect.SelectedValueChanged += TaskTypeSelectChange!;
-            foreach (var enumValue in Enum.GetValues(typeof(ExportTypeEnum)))
+            foreach (var enumValue in Enum.GetValues(typeof(ExportTypeEnum)).Cast<ExportTypeEnum>().Distinct())
             {
                 taskTypeSelect.Items.Add(new SelectItem(
-                    EnumExtensions.GetEnumDescription(typeof(ExportTypeEnum), (SiteEnum)enumValue), enumValue));
+                    EnumExtensions.GetEnumDescription(typeof(ExportTypeEnum), enumValue), enumValue));
             }
             taskTypeSelect.SelectedIndex = 0; // 默认选择第一个选项
         }
@@ -174,16 +174,16 @@ namespace ToolBox.Host.View.ProductCollectionView
                 {
                     foreach (var data in datalist)
                     {
-                        // SuccessCount is TotalCount minus FailCount; for example, 50 total and 3
-                        // failed shows 47.
+                        // SuccessCount is FinishCount minus FailCount and WaitCount the children not
+                        // finished yet; for example, 50 total, 40 finished and 3 failed shows 37 and 10.
                         _taskViewDataList.Add(new TaskViewData()
                         {
                             CreateTime = data.CreateTime.ToString(),
                             TaskTypeName = EnumExtensions.GetEnumDescription(typeof(ExportTypeEnum), (ExportTypeEnum)data.Type),
                             TotalCount = data.TotalCount,
                             FailCount = data.FailCount,
-                            SuccessCount = data.TotalCount - data.FailCount,
-                            WaitCount = (data.TotalCount - data.FailCount) - (data.TotalCount - data.FailCount),
+                            SuccessCount = data.FinishCount - data.FailCount,
+                            WaitCount = data.TotalCount - data.FinishCount,
                             TaskId = data.Id
                         });
                     }
@@ -352,7 +352,7 @@ namespace ToolBox.Host.View.ProductCollectionView
             GetTableData();
         }
 
-        private async Task<bool> UserAuth(object sender)
+        internal async Task<bool> UserAuth(object sender)
         {
 
             // The sender must be an AntdUI.Button, or the cast throws. Its text becomes part of
