@@ -1,0 +1,292 @@
+using System.Reflection;
+using System.Windows.Forms;
+using ApiServer;
+using Microsoft.Extensions.Caching.Memory;
+using MiniExcelLibs;
+using Quartz;
+using ToolBox.Common;
+using ToolBox.Common.Enums;
+using ToolBox.Domain.Entities;
+using ToolBox.Domain.Models.Request;
+using ToolBox.Domain.Services;
+using ToolBox.Host.View.ProductCollectionView;
+using ToolBox.Host.View.ProductCollectionView.Dto;
+using ToolBox.Infrastructure.Quartz.Job;
+using Xunit;
+
+namespace ToolBox.Tests;
+
+/// <summary>
+/// 商品采集: tasks made from the collection home and the batch form behind the paid gate, run through
+/// the three background jobs against the goods, category and schema stand-in, to the files on disk.
+/// </summary>
+public class CollectionTests
+{
+    private const string Ali = "https://detail.1688.com/offer/655012345678.html";
+    private const string Taobao = "https://item.taobao.com/item.htm?id=712345678901";
+    private const string Tmall = "https://detail.tmall.com/item.htm?id=698765432101";
+
+    private static string Export(string kind, string key) => Path.Combine(Utils.CurrPath, kind, DateTime.Now.ToString("yyyy-MM-dd"), key);
+
+    [Fact]
+    public void A_picture_task_from_the_home_exports_the_pictures_chosen_in_its_settings()
+    {
+        using var server = Server();
+        using var app = App(server);
+        SignIn(server, app, paid: true);
+        var view = Home(app, Ali, Taobao);
+        OnDialog<DownloadPictureSettingForm>(form =>
+        {
+            ((CheckBox)form.Controls.Find("speccheckbox", true)[0]).Checked = false;
+            ((CheckBox)form.Controls.Find("pngcheckbox", true)[0]).Checked = false;
+            ((Button)form.Controls.Find("okbutton", true)[0]).PerformClick();
+        });
+
+        Click(view.Controls[0], "picButton");
+        Assert.IsType<TaskViewControl>(Until(() => view.Controls[0] as TaskViewControl));
+
+        var task = RunJobs(app);
+        var config = task.Config.ToObject<ExportFileConfig>();
+        Assert.True(config.downloadMainPic && config.downloadDescPic && config.downloadJpg && !config.downloadSpecPic && !config.downloadPng);
+        Assert.Equal(new[] { "主图-1.jpg", "主图-2.jpg" }, Files(Export("导出图片", "655012345678"), "主图"));
+        Assert.Equal(new[] { "详情图-1.jpg" }, Files(Export("导出图片", "655012345678"), "详情图"));
+        Assert.Empty(Files(Export("导出图片", "655012345678"), "规格图"));
+        // t2.png is left out with the png format unticked.
+        Assert.Equal(new[] { "主图-1.jpg" }, Files(Export("导出图片", "712345678901"), "主图"));
+    }
+
+    [Fact]
+    public void A_video_task_from_the_batch_form_exports_the_items_video()
+    {
+        using var server = Server();
+        using var app = App(server);
+        SignIn(server, app, paid: true);
+        var list = app.Get<ProductMainViewControl>().TaskView;
+        var messages = new List<string>();
+        OnDialog<BatchCollectionForm>(form =>
+        {
+            OnDialog<Form>(box => messages.Add(Close(box)));
+            ((RadioButton)form.Controls.Find("videoradio", true)[0]).Checked = true;
+            form.Controls.Find("input", true)[0].Text = "链接：" + Ali;
+            ((Button)form.Controls.Find("okbutton", true)[0]).PerformClick();
+        });
+
+        Click(list, "createtaskbutton");
+        Until(() => messages.Count > 0);
+
+        Assert.Contains("已添加任务列表！", messages[0]);
+        var task = RunJobs(app);
+        Assert.Equal(((int)TaskType.视频, 1, 0), (task.Type, task.FinishCount, task.FailCount));
+        var video = Path.Combine(Export("导出视频", "655012345678"), "女式纯棉短袖T恤 夏季宽松圆领上衣.mp4");
+        Assert.Equal(File.ReadAllBytes(Path.Combine(server.Store.DataDir, "files", "goods", "demo.mp4")), File.ReadAllBytes(video));
+    }
+
+    [Fact]
+    public void A_data_package_task_is_converted_to_the_shop_category_and_exported_from_the_template()
+    {
+        using var server = Server();
+        using var app = App(server);
+        SignIn(server, app, paid: true);
+        var view = Home(app, Ali);
+
+        Click(view.Controls[0], "packetButton");
+        Until(() => view.Controls[0] as TaskViewControl);
+
+        var task = RunJobs(app);
+        var tran = app.Get<ITranService>();
+        var toItem = Run(() => tran.GetToItem(x => x.ItemKey == "655012345678"));
+        // The 1688 category comes from the category stand-in, a category-less title from sort.xlsx.
+        Assert.Equal(("50000671", "50000671"), (toItem.SortKey, app.Get<ToolBox.Infrastructure.Services.TranService>().MatchSort("纯棉短袖T恤").Keys));
+        var folder = Path.Combine(Utils.CurrPath, "导出数据包", "淘宝格式655012345678");
+        var row = (IDictionary<string, object>)MiniExcel.Query(Directory.GetFiles(folder, "*.csv").Single(), true, excelType: ExcelType.XLSX).Single();
+        Assert.Equal(("女式纯棉短袖T恤 夏季宽松圆领上衣", "50000671"), (row["title"], row["cid"].ToString()));
+        Assert.Contains("20000:", (string)row["cateProps"]);
+        Assert.Contains("<br class=\"img-brk\"/><br", (string)row["description"]);
+        Assert.Equal(new[] { "白色.tbi", "黑色.tbi" }, Directory.GetFiles(folder, "*.tbi").Select(Path.GetFileName).OrderBy(x => x));
+        Assert.Single(Directory.GetFiles(Path.Combine(folder, "电脑详情图")));
+    }
+
+    [Fact]
+    public void A_failed_download_ends_its_child_and_task_and_the_next_task_still_runs()
+    {
+        using var server = Server();
+        using var app = App(server);
+        var tasks = app.Get<ITaskService>();
+        var first = tasks.CreateTask(Children(Ali, "https://detail.1688.com/offer/600000000001.html", "https://item.taobao.com/item.htm?id=700000000001"), 1);
+        var next = tasks.CreateTask(Children(Taobao), 1);
+
+        var done = RunJobs(app, next.Id);
+
+        Assert.Equal((int)TaskStatusEnum.ExportFinish, done.Status);
+        Assert.Equal(new[] { TaskStatusEnum.ExportFinish, TaskStatusEnum.downloadFail, TaskStatusEnum.waitPage }.Cast<int>(),
+            tasks.GetTaskDetailList(x => x.TaskId == first.Id).Select(x => x.Status));
+        var list = app.Get<TaskViewControl>();
+        list.GetTableData();
+        var row = Until(() => (((AntdUI.Table)Field(list, "table")).DataSource as List<TaskViewData>)?.SingleOrDefault(x => x.TaskId == first.Id));
+        Assert.Equal((3, 1, 1, 1), (row.TotalCount, row.SuccessCount, row.FailCount, row.WaitCount));
+    }
+
+    [Fact]
+    public void MatchItem_reads_the_item_id_of_a_link_of_each_site()
+    {
+        var links = new Dictionary<string, string>
+        {
+            [Ali] = "655012345678", [Taobao] = "712345678901", [Tmall] = "698765432101",
+            ["https://mobile.yangkeduo.com/goods.html?goods_id=123456"] = "123456", ["https://item.jd.com/100012043978.html"] = "100012043978",
+            ["https://product.dangdang.com/29123456.html"] = "29123456", ["https://www.vvic.com/item/661234"] = "661234",
+            ["https://shop.mogu.com/detail/1mabc2"] = "1mabc2", ["https://example.com/item/1"] = ""
+        };
+
+        Assert.Equal(links.Values, links.Keys.Select(url => Utils.MatchItem((int)CollectionItemType.Unknow, url)));
+        Assert.Equal("9", Utils.MatchItem(2, "https://a.example/x?id=9"));
+    }
+
+    [Fact]
+    public void The_start_buttons_refuse_an_unpaid_account_and_show_why()
+    {
+        using var server = Server();
+        using var app = App(server);
+        SignIn(server, app, paid: false);
+        var view = Home(app, Ali);
+        var messages = new List<string>();
+
+        foreach (var (control, button) in new[] { (view.Controls[0], "videoButton"), ((Control)view.TaskView, "createtaskbutton") })
+        {
+            OnDialog<Form>(box => messages.Add(Close(box)));
+            Click(control, button);
+            Until(() => messages.Count == (button == "videoButton" ? 1 : 2));
+        }
+
+        Assert.All(messages, text => Assert.Contains("没有操作权限，请充值续订", text));
+        Assert.Empty(Run(() => app.Get<ITaskService>().GetTaskList(x => x.Id > 0)));
+        Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), form => form is BatchCollectionForm || form is DownloadPictureSettingForm);
+    }
+
+    private static StandInServer Server()
+    {
+        var server = new StandInServer();
+        server.Start();
+        foreach (var key in new[] { "655012345678", "712345678901" })
+        {
+            foreach (var dir in new[] { Export("导出图片", key), Export("导出视频", key), Path.Combine(Utils.CurrPath, "导出数据包", "淘宝格式" + key) })
+            {
+                if (Directory.Exists(dir))
+                {
+                    Directory.Delete(dir, true);
+                }
+            }
+        }
+        return server;
+    }
+
+    /// <summary>The collection home listing the given links as pending.</summary>
+    private static ProductMainViewControl Home(HostApp app, params string[] urls)
+    {
+        Run(() => app.Get<ITaskService>().BatchInsertWaitRecord(urls.Select(url => new waitcollection_record { Url = url }).ToList()));
+        var view = app.Get<ProductMainViewControl>();
+        view.SwitchView(1);
+        HostApp.Pump(300);
+        return view;
+    }
+
+    private static HostApp App(StandInServer server)
+    {
+        var settings = new[] { "GoodsApiUrl", "AccountApiUrl", "SchemaApiUrl", "CategoryApiUrl" }.ToDictionary(name => "AppConfig:" + name, _ => server.BaseUrl);
+        settings["AppConfig:IpApiUrl"] = server.BaseUrl + "/ip";
+        return new HostApp(settings);
+    }
+
+    /// <summary>Registers an account through the account stand-in and signs in with it, as the login form does.</summary>
+    private static void SignIn(StandInServer server, HostApp app, bool paid)
+    {
+        var api = app.Get<ISoltefenAPIService>();
+        var key = Guid.NewGuid().ToString("N");
+        var phone = "139" + new Random().Next(10000000, 99999999);
+        Run(() => api.GetImageVerifyCode(new ImageVerifyCodeRequest { ImageVerifyCode = key }));
+        Run(() => api.SendPhoneVerifyCodeAsync(new SendPhoneVerifyCodeRequest { Phone = phone, ImgVerifyKey = key, ImgVerifyCode = server.ImageCode(key), VerificationCodeType = 1 }));
+        var login = Run(() => api.RegisterAsync(new LoginByPhoneRequest { Phone = phone, Password = "secret1".ToBase64(), VerifyCode = server.SmsCode(phone, 1) }));
+        app.Get<IMemoryCache>().Set("ToolBox:User:Token", login.Data.Token);
+        if (paid)
+        {
+            server.MarkPaid(phone, DateTime.Now.AddDays(30));
+        }
+    }
+
+    private static List<item_taskchild> Children(params string[] urls) => urls.Select(url => new item_taskchild
+    {
+        ItemUrl = url, ItemKey = Utils.MatchItem(0, url), SysId = ToolBox.Host.Utils.MatchItemSysId(url), Type = 1, CreateTime = DateTime.Now.ToString()
+    }).ToList();
+
+    /// <summary>Runs the three jobs, resolved as the job factory resolves them, until the task (the last one when no id is given) is exported.</summary>
+    private static item_task RunJobs(HostApp app, int taskId = 0)
+    {
+        var tasks = app.Get<ITaskService>();
+        item_task task = null;
+        for (var round = 0; round < 30 && task?.Status != (int)TaskStatusEnum.ExportFinish; round++)
+        {
+            foreach (var job in new[] { typeof(DownLoadPictureJob), typeof(TranProductJob), typeof(ExportPictureJob) })
+            {
+                Task.Run(() => ((IJob)app.Provider.GetService(job)).Execute(null)).Wait();
+            }
+            task = Run(() => tasks.GetTaskList(x => x.Id > 0)).Last(x => taskId == 0 || x.Id == taskId);
+        }
+        return task;
+    }
+
+    private static string[] Files(string folder, string kind)
+    {
+        var dir = Path.Combine(folder, kind);
+        return Directory.Exists(dir) ? Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(x => x).ToArray() : new string[0];
+    }
+
+    /// <summary>Runs an async call off the window thread (its awaits would wait for that thread).</summary>
+    private static T Run<T>(Func<Task<T>> call) => Task.Run(call).Result;
+
+    private static void Run(Func<Task> call) => Task.Run(call).Wait();
+
+    private static object Field(object owner, string name) => owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+
+    /// <summary>Raises Click of a button of a control that is not on screen, as a click would.</summary>
+    private static void Click(object owner, string button)
+    {
+        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field(owner, button), new object[] { EventArgs.Empty });
+    }
+
+    /// <summary>Runs act on the next window of type T (exactly T for Form, the stand-in's message box) once it shows.</summary>
+    private static void OnDialog<T>(Action<T> act) where T : Form
+    {
+        var timer = new System.Windows.Forms.Timer { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (typeof(T) != typeof(Form) || f.GetType() == typeof(Form)));
+            if (form != null)
+            {
+                timer.Dispose();
+                act(form);
+            }
+        };
+        timer.Start();
+    }
+
+    /// <summary>The text of a message box, closed.</summary>
+    private static string Close(Form box)
+    {
+        var text = string.Join("\n", Descendants(box).OfType<System.Windows.Forms.Label>().Select(l => l.Text));
+        box.Close();
+        return text;
+    }
+
+    private static IEnumerable<Control> Descendants(Control control) => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
+    private static T Until<T>(Func<T> value)
+    {
+        for (var end = DateTime.Now.AddSeconds(20); ; HostApp.Pump(100))
+        {
+            var result = value();
+            if ((result is bool ok ? ok : result != null) || DateTime.Now > end)
+            {
+                return result;
+            }
+        }
+    }
+}
