@@ -29,8 +29,8 @@ public class AliproductTaskService : IAliproductTaskService, IDomainService
 
     public aliproduct_task? GetNotFinishTask(int userId, int taskType)
     {
-        // This matches on user and task type only and returns null when there is no such task.
-        return _taskRepository.FirstOrDefault(e => e.UserId == userId && e.TaskType == taskType);
+        // The user's task of this type still at Status 0 (a run sets 1 when it ends); null when there is none.
+        return _taskRepository.FirstOrDefault(e => e.UserId == userId && e.TaskType == taskType && e.Status == 0);
     }
 
     public void DeleteTask(aliproduct_task task)
