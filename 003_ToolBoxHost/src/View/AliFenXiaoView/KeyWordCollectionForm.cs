@@ -117,6 +117,8 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     page_input.Text = DataConvert.ToString(setting.page);
                     minprice_input.Text = DataConvert.ToString(setting.priceMin);
                     maxprice_input.Text = DataConvert.ToString(setting.priceMax);
+                    minsale_input.Text = DataConvert.ToString(setting.saleNumMin);
+                    maxsale_input.Text = DataConvert.ToString(setting.saleNumax);
                     sleep_input.Text = DataConvert.ToString(setting.time);
                     order_select.SelectedValue = DataConvert.ToInt(setting.sortType);
                     save_select.SelectedValue = DataConvert.ToInt(setting.saveType);
@@ -404,9 +406,9 @@ namespace ToolBox.Host.View.AliFenXiaoView
             if (!string.IsNullOrWhiteSpace(page_input.Text))
                 setting.page = DataConvert.ToInt(page_input.Text);
             if (!string.IsNullOrWhiteSpace(minprice_input.Text))
-                setting.priceMin = DataConvert.ToInt(minprice_input.Text);
+                setting.priceMin = DataConvert.ToDecimal(minprice_input.Text);
             if (!string.IsNullOrWhiteSpace(maxprice_input.Text))
-                setting.priceMax = DataConvert.ToInt(maxprice_input.Text);
+                setting.priceMax = DataConvert.ToDecimal(maxprice_input.Text);
             if (!string.IsNullOrWhiteSpace(minsale_input.Text))
                 setting.saleNumMin = DataConvert.ToInt(minsale_input.Text);
             if (!string.IsNullOrWhiteSpace(maxsale_input.Text))
@@ -419,6 +421,10 @@ namespace ToolBox.Host.View.AliFenXiaoView
             setting.yfx = yfx_checkbox.Checked;
             setting.ssbxhship = ssbxhfh_checkbox.Checked;
             setting.baohuan = bh_checkbox.Checked;
+            setting.time = DataConvert.ToInt(sleep_input.Text);
+            setting.txt = txt_radio.Checked;
+            setting.csv = csv_radio.Checked;
+            setting.show = show_chckbox.Checked;
             // The settings are saved before the loop because the loop then reuses setting.page as
             // the current page number. Saving afterwards would store the last page fetched instead
             // of the user's page count.
