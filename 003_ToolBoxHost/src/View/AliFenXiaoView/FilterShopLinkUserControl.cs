@@ -68,6 +68,8 @@ public partial class FilterShopLinkUserControl : UserControl
 
     List<string> filterCargonumList = null;//货号过滤词
 
+    List<string> filterCategoryList = null;//类目黑名单
+
 
 
     /// <summary>
@@ -240,6 +242,10 @@ public partial class FilterShopLinkUserControl : UserControl
                     filterCargonumList = modalForm.GetWordList();
                 }
             }
+            if (type == 0 || type == 4)
+            {
+                filterCategoryList = Program.ServiceProvider.GetRequiredService<SortSettingForm>().GetSortList();
+            }
 
         }
         catch (Exception ex)
@@ -361,11 +367,9 @@ public partial class FilterShopLinkUserControl : UserControl
                     var memberId = await _aliSupplierService.GetMemberIdByShopUrl(domainUrl);
                     if (!string.IsNullOrWhiteSpace(memberId))
                     {
-                        // GetData is an async void and is not awaited, so it returns at its first
-                        // await and this loop moves on to the next shop while earlier shops are
-                        // still being collected. The button re-enable and the task status update
-                        // below can therefore run before the collection finishes.
-                        GetData(item, memberId, domainUrl, page, cookie, aliGoods);
+                        // Each shop is collected to its last page before the next one starts, so
+                        // the button and the task status below change once the collection ends.
+                        await GetData(item, memberId, domainUrl, page, cookie, aliGoods);
                     }
                 }
             }
@@ -382,7 +386,7 @@ public partial class FilterShopLinkUserControl : UserControl
     /// <summary>
     /// 获取供应商商品并分析数据
     /// </summary>
-    private async void GetData(HyKeyWordDto keyWordDto, string memberId, string shopUrl, int page, string cookie, SearchAliGoods aliGoods)
+    private async Task GetData(HyKeyWordDto keyWordDto, string memberId, string shopUrl, int page, string cookie, SearchAliGoods aliGoods)
     {
         try
         {
@@ -422,7 +426,7 @@ public partial class FilterShopLinkUserControl : UserControl
                 {
                     page++;
                     Thread.Sleep(1000);
-                    GetData(keyWordDto, memberId, shopUrl, page, cookie, aliGoods);
+                    await GetData(keyWordDto, memberId, shopUrl, page, cookie, aliGoods);
                 }
             }
         }
@@ -588,6 +592,13 @@ public partial class FilterShopLinkUserControl : UserControl
                             }
                         }
                     }
+                }
+                // Category entries are keys of the category blacklist, compared with categoryId.
+                if (chk_filtercategory.Checked && filterCategoryList != null && filterCategoryList.Contains(data.categoryId))
+                {
+                    data.filterState = 1;
+                    data.filterResaon = "因类目“" + data.categoryName + "”不符被过滤";
+                    return data;
                 }
                 if (chk_filterisonepase.Checked)
                 {
@@ -1079,7 +1090,7 @@ public partial class FilterShopLinkUserControl : UserControl
         if (modalForm != null)
         {
             modalForm.ShowDialog();
-            filterBrandList = modalForm.GetSortList();
+            filterCategoryList = modalForm.GetSortList();
         }
     }
 
