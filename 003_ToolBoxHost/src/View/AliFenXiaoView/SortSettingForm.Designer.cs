@@ -49,6 +49,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
             // 
             // treeView1
             // 
+            treeView1.CheckBoxes = true;
             treeView1.Location = new System.Drawing.Point(10, 41);
             treeView1.Name = "treeView1";
             treeView1.Size = new System.Drawing.Size(613, 597);

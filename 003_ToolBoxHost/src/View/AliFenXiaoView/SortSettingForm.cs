@@ -21,6 +21,11 @@ namespace ToolBox.Host.View.AliFenXiaoView
         /// True means the next click collapses the tree, and each click flips it.
         /// </summary>
         bool CollapseAll = true;
+        /// <summary>
+        /// True while invert or import sets each node itself, so a parent's tick is not pushed down
+        /// over its children.
+        /// </summary>
+        bool noCascade = false;
         public SortSettingForm(ISysSortService sysSortService, Microsoft.Extensions.Logging.ILogger<SortSettingForm> _logger)
         {
             InitializeComponent();
@@ -140,7 +145,9 @@ namespace ToolBox.Host.View.AliFenXiaoView
         /// <param name="e"></param>
         private void btn_fx_Click(object sender, EventArgs e)
         {
+            noCascade = true;
             SelectFanXuanNodes(treeView1.Nodes);
+            noCascade = false;
         }
         /// <summary>
         /// 选择更改事件
@@ -156,7 +163,8 @@ namespace ToolBox.Host.View.AliFenXiaoView
             }
             // Each Checked assignment in the cascade raises AfterCheck again for that child, so
             // every descendant's own handler also pushes the state down its subtree.
-            setChildNodeCheckedState(e.Node, e.Node.Checked);
+            if (!noCascade)
+                setChildNodeCheckedState(e.Node, e.Node.Checked);
         }
         /// <summary>
         /// 展开加载
@@ -483,7 +491,9 @@ namespace ToolBox.Host.View.AliFenXiaoView
                                     }
                                     if (importSorts.Count > 0)
                                     {
+                                        noCascade = true;
                                         SelectedNodes(treeView1.Nodes);
+                                        noCascade = false;
                                     }
                                 }
                             }
