@@ -1,0 +1,555 @@
+using System.Net;
+using System.Reflection;
+using System.Windows.Forms;
+using ApiServer;
+using Microsoft.Extensions.Caching.Memory;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Web.WebView2.WinForms;
+using Newtonsoft.Json;
+using ToolBox.Common;
+using ToolBox.Domain.Entities;
+using ToolBox.Domain.Models.Dto;
+using ToolBox.Domain.Models.Request;
+using ToolBox.Domain.Services;
+using ToolBox.Host.Dtos.AliFenXiao;
+using ToolBox.Host.View.AliFenXiaoView;
+using Xunit;
+
+namespace ToolBox.Tests;
+
+/// <summary>
+/// The 1688 distribution tabs against the stand-in server: each job from its buttons, behind the
+/// paid-subscription gate (the account is marked paid in-process unless a test says otherwise).
+/// </summary>
+public class FenXiaoTests
+{
+    private const string Offer = "https://detail.1688.com/offer/";
+
+    [Fact]
+    public void Keyword_collection_gathers_each_keyword_within_the_price_bounds_and_exports_txt_and_xlsx()
+    {
+        using var env = new Env();
+        var form = env.Show(env.App.Get<KeyWordCollectionForm>());
+        env.Dialogs.On<PasteWordForm>(f => { Field<Control>(f, "txtUrls").Text = "T恤\r\n连衣裙"; Call(f, "startBtn_Click"); });
+        Click(form, "InputBtn");
+        Field<Control>(form, "minprice_input").Text = "19.9";
+        Field<Control>(form, "sleep_input").Text = "600";
+        Field<AntdUI.Radio>(form, "txt_radio").Checked = true;
+        Field<AntdUI.Select>(form, "save_select").SelectedValue = 1;
+        env.Cookie("__cn_logon__=true");
+        Click(form, "startBtn");
+        Until(() => Field<aliproduct_task>(form, "productTask")?.Status == 1);
+        var rows = (List<AliItemResponseDto>)Field<AntdUI.Table>(form, "datatable").DataSource;
+        Assert.Equal(new[] { "T恤 655012345679 25.50 640", "连衣裙 655087654321 48.00 356" }, rows.Select(r => $"{r.keyWord} {r.onlineKey} {r.price} {r.saleCount}"));
+        Until(() => env.Tasks.GetProductList(Field<int>(form, "_taskId")).Count == 2);
+
+        Click(form, "exportBtn");
+        var txt = env.Export("关键词采集", 1).Single();
+        Assert.Equal(new[] { Offer + "655012345679.html", Offer + "655087654321.html" }, File.ReadAllLines(txt));
+        Field<AntdUI.Radio>(form, "csv_radio").Checked = true;
+        Field<AntdUI.Select>(form, "save_select").SelectedValue = 0;
+        Click(form, "exportBtn");
+        var xlsx = EPPlusHelper.LoadExcel(env.Export("关键词采集", 2).Single(f => f.EndsWith(".xlsx")));
+        Assert.Equal(new[] { "关键词", "T恤", "连衣裙" }, xlsx.Rows.Cast<System.Data.DataRow>().Select(r => (string)r[0]));
+
+        // The next open shows the saved conditions and offers no finished task for resume.
+        var again = ActivatorUtilities.CreateInstance<KeyWordCollectionForm>(env.App.Provider);
+        Assert.Equal(new[] { "19.9", "600", "True" }, new[] { Field<Control>(again, "minprice_input").Text, Field<Control>(again, "sleep_input").Text, Field<AntdUI.Radio>(again, "txt_radio").Checked.ToString() });
+        Assert.DoesNotContain(env.Dialogs.Seen, s => s.Contains("是否恢复"));
+    }
+
+    [Fact]
+    public void Link_filter_imports_the_link_column_runs_three_workers_through_the_filters_and_exports()
+    {
+        using var env = new Env();
+        var control = env.Show(env.App.Get<AliLinksFilterControl>());
+        var sheet = Path.Combine(env.Temp, "links.xlsx");
+        EPPlusHelper.ExpropToExcel(sheet, new List<string> { "序号", "商品链接" },
+            new[] { "655012345678", "655012345679", "655087654321", "600000000001" }.Select((id, i) => new[] { (i + 1).ToString(), Offer + id + ".html" }).ToList());
+        env.Dialogs.On("DialogForm", f => PickFile(f, sheet));
+        Click(control, "InputBtn");
+        Field<Control>(control, "txt_tasknum").Text = "3";
+        Field<Control>(control, "txt_minBatchNum").Text = "2";
+        Field<AntdUI.Checkbox>(control, "chk_filtersevenday").Checked = true;
+        Click(control, "startBtn");
+        Until(() => Field<int>(control, "successCount") == 4);
+        var expected = new[] { "√-符合条件", "×-因非7天无理由退货不符被过滤", "×-因发货时效不符被过滤", "×-商品已删除或下架" };
+        Assert.Equal(expected, ((List<AliFilterDto>)Field<AntdUI.Table>(control, "datatable").DataSource).Select(r => r.statusName));
+        Until(() => env.Tasks.GetNotFinishTask(0, 1) == null);
+
+        Click(control, "exportBtn");
+        var rows = EPPlusHelper.LoadExcel(env.Export("链接过滤分析", 1).Single()).Rows.Cast<System.Data.DataRow>();
+        Assert.Equal(new[] { "执行结果" }.Concat(expected), rows.Select(r => (string)r[13]));
+    }
+
+    /// <summary>
+    /// Without a 1688 cookie the start asks for the login (CheckLoginForm); the cookie it stores is
+    /// the session the dropship advice needs. A second run after a new paste handles each link once.
+    /// </summary>
+    [Fact]
+    public void Dropship_analysis_signs_in_to_1688_fills_the_advice_filters_by_channel_and_exports_every_row()
+    {
+        using var env = new Env();
+        var control = env.Show(env.App.Get<AliConsignFilterControl>());
+        env.Dialogs.On<CheckLoginForm>(f => Confirm(f, "__cn_logon__=true; cookie2=abc"));
+        Paste(control, Offer + "655012345678.html\n" + Offer + "655087654321.html\n" + Offer + "600000000001.html");
+        Field<AntdUI.SelectMultiple>(control, "cmb_md").SelectedValue = new object[] { "抖音" };
+        Field<Control>(control, "txt_time").Text = "1";
+        Field<Control>(control, "txt_minBatchNum").Text = "5";
+        Click(control, "startBtn");
+        Until(() => Field<int>(control, "successCount") == 3);
+        Assert.Equal("__cn_logon__=true;cookie2=abc", env.App.Get<IMemoryCache>().Get<string>("ToolBox:AliUserCookie"));
+        var rows = (List<AliFilterDto>)Field<AntdUI.Table>(control, "datatable").DataSource;
+        Assert.Equal(new[] { "淘宝(菜鸟),抖音 1280 √-符合条件", "拼多多 356 ×-因未支持抖音面单被过滤", "  ×-商品已删除或下架" }, rows.Select(r => $"{r.cipherTextChannelList} {r.orderCnt30d} {r.statusName}"));
+
+        Click(control, "exportBtn");
+        Assert.Equal(4, EPPlusHelper.LoadExcel(env.Export("链接代发分析", 1).Single()).Rows.Count);
+
+        Paste(control, Offer + "655012345678.html\n" + Offer + "655087654321.html");
+        Click(control, "startBtn");
+        Until(() => Field<int>(control, "successCount") == 2);
+        HostApp.Pump(1500);
+        Assert.Equal(2, Field<int>(control, "successCount"));
+        Assert.Equal(2, env.Tasks.GetProductList(Field<int>(control, "_taskId")).Count);
+    }
+
+    /// <summary>
+    /// A cookie without a signed-in session gets the safety check's address; the check page's x5sec,
+    /// handed back through ValidCaptchaForm, makes the one retry go through.
+    /// </summary>
+    [Fact]
+    public void Dropship_analysis_retries_an_offer_once_with_the_cookie_of_the_safety_check()
+    {
+        using var env = new Env();
+        var control = env.Show(env.App.Get<AliConsignFilterControl>());
+        env.Cookie("cna=guest");
+        Paste(control, Offer + "655012345678.html");
+        Field<Control>(control, "txt_minBatchNum").Text = "5";
+        Click(control, "startBtn");
+        ValidCaptchaForm captcha = null;
+        Until(() => (captcha = Application.OpenForms.OfType<ValidCaptchaForm>().FirstOrDefault(f => Source(f)?.Contains("/captcha") == true)) != null);
+        Assert.Null(((List<AliFilterDto>)Field<AntdUI.Table>(control, "datatable").DataSource).Single().h48_rate);
+        var page = new WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(Source(captcha));
+        Confirm(captcha, System.Text.RegularExpressions.Regex.Match(page, @"x5sec=\w+").Value);
+        Until(() => Field<int>(control, "successCount") == 1);
+        var row = ((List<AliFilterDto>)Field<AntdUI.Table>(control, "datatable").DataSource).Single();
+        Assert.Equal("96% √-符合条件", row.h48_rate + " " + row.statusName);
+        Assert.False(captcha.Visible);
+    }
+
+    /// <summary>
+    /// Wangwang ids go through the supplier stand-in; the category dialog's choice is the category
+    /// blacklist (not the brand list).
+    /// </summary>
+    [Fact]
+    public void Shop_filter_collects_each_shop_of_a_wangwang_id_or_link_filters_and_exports()
+    {
+        using var env = new Env();
+        env.Categories();
+        var control = env.Show(env.App.Get<FilterShopLinkUserControl>());
+        Paste(control, "杭州棉语服饰\r\nhttps://qunshang88.1688.com");
+        Until(() => (Field<AntdUI.Table>(control, "keyWordListtable").DataSource as List<HyKeyWordDto>)?.Count == 2);
+        env.Dialogs.On<SortSettingForm>(f => { Node(f, "连衣裙").Checked = true; Call(f, "startBtn_Click"); });
+        Call(control, "button1_Click");
+        Field<Control>(control, "txt_deliveryTime").Text = "100";
+        Field<Control>(control, "txt_postFee").Text = "10";
+        Field<Control>(control, "txt_minBatchNum").Text = "5";
+        Field<AntdUI.Checkbox>(control, "chk_filtercategory").Checked = true;
+        Field<AntdUI.Checkbox>(control, "chk_filterbrand").Checked = true;
+        Field<AntdUI.Checkbox>(control, "chk_filtersevenday").Checked = true;
+        env.Cookie("__cn_logon__=true");
+        Click(control, "startBtn");
+        Until(() => Field<aliproduct_task>(control, "productTask")?.Status == 1);
+        var rows = (List<AliFilterDto>)Field<AntdUI.Table>(control, "datatable").DataSource;
+        Assert.Equal(new[] { "https://qunshang88.1688.com 655087654321 ×-因类目“连衣裙”不符被过滤",
+            "https://shop1mianyu.1688.com 655012345678 √-符合条件", "https://shop1mianyu.1688.com 655012345679 ×-因不支持7天无理由退货被过滤" }, rows.Select(r => $"{r.shopUrl} {MatchLinkUrl.GetLink(r.url).onlinekey} {r.statusName}"));
+
+        Click(control, "exportBtn");
+        Assert.Equal(4, EPPlusHelper.LoadExcel(env.Export("店铺商品过滤", 1).Single()).Rows.Count);
+    }
+
+    /// <summary>The dropship tab's title button edits the list its analysis loads (page type 1).</summary>
+    [Fact]
+    public void Blacklist_words_are_saved_per_page_and_come_back_on_the_next_open()
+    {
+        using var env = new Env();
+        var control = env.Show(env.App.Get<AliConsignFilterControl>());
+        env.Dialogs.On<SetFitlerWordForm>(f => { Field<Control>(f, "txtUrls").Text = "连衣裙\r\n打底衫"; Call(f, "startBtn_Click"); });
+        Click(control, "btn_title");
+        Assert.Equal(new[] { "连衣裙", "打底衫" }, Field<List<string>>(control, "filterTitleList"));
+        string shown = null;
+        env.Dialogs.On<SetFitlerWordForm>(f => { shown = Field<Control>(f, "txtUrls").Text; f.Close(); });
+        Click(control, "btn_title");
+        Assert.Equal("连衣裙\r\n打底衫", shown);
+        var next = ActivatorUtilities.CreateInstance<AliConsignFilterControl>(env.App.Provider);
+        Until(() => Field<List<string>>(next, "filterTitleList")?.Count == 2);
+    }
+
+    [Fact]
+    public void Category_blacklist_searches_selects_inverts_exports_imports_and_saves()
+    {
+        using var env = new Env();
+        env.Categories();
+        var form = env.App.Get<SortSettingForm>();
+        var tree = Field<TreeView>(form, "treeView1");
+        Assert.Equal(new[] { "女装", "鞋靴" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+        string Checked() => string.Join(",", All(tree.Nodes).Where(n => n.Checked).Select(n => n.Text));
+
+        Field<Control>(form, "txt_key").Text = "连衣裙";
+        Call(form, "btn_search_Click");
+        Assert.Equal(System.Drawing.Color.Blue, Node(form, "连衣裙").ForeColor);
+        Field<AntdUI.Checkbox>(form, "chk_filtertitle").Checked = true;
+        Assert.Equal("女装,女式T恤,连衣裙,鞋靴,女鞋", Checked());
+        Call(form, "btn_cancel_Click");
+        Node(form, "连衣裙").Checked = true;
+        Call(form, "btn_fx_Click");
+        Assert.Equal("女装,女式T恤,鞋靴,女鞋", Checked());
+
+        var file = Path.Combine(env.Temp, "sorts.dat");
+        env.Dialogs.On("DialogForm", f => PickFile(f, file));
+        Call(form, "btn_export_Click");
+        Assert.Equal(new[] { "10166", "1038378" }, JsonConvert.DeserializeObject<FilterSortExport>(File.ReadAllText(file)).Top);
+        Call(form, "btn_cancel_Click");
+        Call(form, "btn_import_Click");
+        Assert.Equal("女装,女式T恤,鞋靴,女鞋", Checked());
+
+        Call(form, "startBtn_Click");
+        var next = env.App.Get<SortSettingForm>();
+        Assert.Equal(new[] { "10166", "127380009", "1038378", "127384001" }, next.GetSortList());
+        Assert.Equal("女装,女式T恤,鞋靴,女鞋", string.Join(",", All(Field<TreeView>(next, "treeView1").Nodes).Where(n => n.Checked).Select(n => n.Text)));
+    }
+
+    /// <summary>Opening the tabs offers each unfinished task (Status 0) once; a finished one is not offered.</summary>
+    [Fact]
+    public void Each_tab_offers_its_unfinished_task_for_resume_when_it_opens()
+    {
+        using var env = new Env();
+        var keywords = JsonConvert.SerializeObject(new[] { new HyKeyWordDto { name = "T恤", status = 1, currentCount = 1, totalCount = 2 } });
+        var row = JsonConvert.SerializeObject(new AliFilterDto { url = Offer + "655012345678.html", statusName = "√-符合条件" });
+        foreach (var (type, status, data, child) in new[] { (0, 0, keywords, JsonConvert.SerializeObject(new AliItemResponseDto { title = "女式纯棉短袖T恤" })),
+                     (1, 0, "", row), (2, 1, "", row), (3, 0, keywords, row) })
+        {
+            var task = env.Tasks.InsertProductTask(new aliproduct_task { TaskType = type, Status = status, Data = data, Createtime = DateTime.Now, Modifytime = DateTime.Now });
+            env.Tasks.InsertProductChildTask(new aliproduct_taskchild { TaskId = task.Id, DataType = type, ProductData = child, Createtime = DateTime.Now });
+        }
+        var tabs = env.Show(env.App.Get<FenXiaoTabsControl>());
+        for (var i = 1; i < 4; i++)
+        {
+            Field<AntdUI.Tabs>(tabs, "tabs1").SelectedIndex = i;
+        }
+        Assert.Equal(3, env.Dialogs.Seen.Count(s => s.Contains("是否恢复上次未完成")));
+        Assert.Equal(new[] { 1, 1, 0, 1 }, new Control[] { env.App.Get<KeyWordCollectionForm>(), env.App.Get<AliLinksFilterControl>(), env.App.Get<AliConsignFilterControl>(), env.App.Get<FilterShopLinkUserControl>() }
+            .Select(c => (Field<AntdUI.Table>(c, "datatable").DataSource as System.Collections.IList)?.Count ?? 0));
+    }
+
+    /// <summary>Each filter of the link and dropship analyses on a crafted item: the item passes, and fails on the one field changed.</summary>
+    [Fact]
+    public void Each_filter_passes_the_crafted_item_and_rejects_it_with_its_reason()
+    {
+        using var env = new Env(paid: false);
+        var links = ActivatorUtilities.CreateInstance<AliLinksFilterControl>(env.App.Provider);
+        Fill(links, ("txt_deliveryTime", "72"), ("txt_postFee", "10"), ("txt_minBatchNum", "2"), ("minprice_input", "10"), ("maxprice_input", "50"), ("minnum_input", "10"), ("maxnum_input", "1000"));
+        foreach (var name in new[] { "chk_filtertitle", "chk_filterbrand", "chk_filtercargonumber", "chk_filtercategory", "chk_filterisonepase", "chk_filtersevenday" })
+        {
+            Field<AntdUI.Checkbox>(links, name).Checked = true;
+        }
+        Until(() => Field<List<string>>(links, "filterCargonumList") != null);
+        HostApp.Pump(300);
+        SetField(links, "filterTitleList", new List<string> { "", "二手" });
+        SetField(links, "filterBrandList", new List<string> { "仿牌" });
+        SetField(links, "filterCargonumList", new List<string> { "X-" });
+        SetField(links, "filterCategoryList", new List<string> { "999" });
+        var cases = new (Action<GetTaoBaoGoodsDto>, string)[]
+        {
+            (g => { }, null),
+            (g => g.deliveryTime = 73, "因发货时效不符被过滤"),
+            (g => g.PostageFee = 11, "因运费不符被过滤"),
+            (g => { g.PostageFee = 11; g.freeShipping = true; }, null),
+            (g => g.aliSaleInfo = "{\"minOrderQuantity\":3}", "因起批量不符被过滤"),
+            (g => g.price = "50.01", "因价格不符被过滤"),
+            (g => g.num = 9, "因库存数不符被过滤"),
+            (g => g.title = "二手T恤", "因标题含有“二手”不符被过滤"),
+            (g => g.attributes["品牌"] = "仿牌棉语", "因品牌不符被过滤"),
+            (g => g.attributes["货号"] = "X-1", "因货号不符被过滤"),
+            (g => g.categoryId = "999", "因类目“女式T恤”不符被过滤"),
+            (g => g.isOnePsale = false, "因非一件代发不符被过滤"),
+            (g => g.qtwlybt = false, "因非7天无理由退货不符被过滤"),
+        };
+        foreach (var (change, reason) in cases)
+        {
+            var goods = Goods();
+            change(goods);
+            var result = Invoke<GetTaoBaoGoodsDto>(links, "GetFilterData", goods);
+            Assert.Equal(reason, result.filterState == 1 ? result.filterResaon : null);
+        }
+
+        var consign = ActivatorUtilities.CreateInstance<AliConsignFilterControl>(env.App.Provider);
+        Fill(consign, ("minorder_input", "10"), ("maxorder_input", "100"), ("txt_minBatchNum", "2"), ("minprice_input", "10"), ("maxprice_input", "50"));
+        Field<AntdUI.SelectMultiple>(consign, "cmb_md").SelectedValue = new object[] { "拼多多", "抖音" };
+        Field<AntdUI.DatePickerRange>(consign, "publishRange").Value = new[] { new DateTime(2024, 3, 1), new DateTime(2024, 4, 1) };
+        Field<AntdUI.Checkbox>(consign, "chk_filterisonepase").Checked = true;
+        var dropship = new (Action<GetTaoBaoGoodsDto, AliFilterDto>, string)[]
+        {
+            ((g, a) => { }, null),
+            ((g, a) => a.cipherTextChannelList = "淘宝(菜鸟),快手", "因未支持拼多多,抖音面单被过滤"),
+            ((g, a) => a.offerPublishDate = "2024-04-01", "因发布时间不符被过滤"),
+            ((g, a) => a.orderCnt30d = "100", "因代发订单数不符被过滤"),
+            ((g, a) => g.aliSaleInfo = "{\"minOrderQuantity\":3}", "因起批量不符被过滤"),
+            ((g, a) => g.price = "9.99", "因价格不符被过滤"),
+            ((g, a) => g.isOnePsale = false, "因不包邮被过滤"),
+            ((g, a) => { g.isOnePsale = false; g.freeShipping = true; }, null),
+        };
+        foreach (var (change, reason) in dropship)
+        {
+            var goods = Goods();
+            var item = new AliFilterDto { cipherTextChannelList = "淘宝(菜鸟),抖音", offerPublishDate = "2024-03-18", orderCnt30d = "99" };
+            change(goods, item);
+            var result = Invoke<GetTaoBaoGoodsDto>(consign, "GetFilterData", goods, item);
+            Assert.Equal(reason, result.filterState == 1 ? result.filterResaon : null);
+        }
+    }
+
+    /// <summary>An account without a paid subscription is refused at every start and export; nothing runs.</summary>
+    [Fact]
+    public void Every_start_and_export_is_refused_for_an_unpaid_account()
+    {
+        using var env = new Env(paid: false);
+        var controls = new Control[] { env.App.Get<KeyWordCollectionForm>(), env.App.Get<AliLinksFilterControl>(), env.App.Get<AliConsignFilterControl>(), env.App.Get<FilterShopLinkUserControl>() };
+        Paste(controls[1], Offer + "655012345678.html");
+        foreach (var control in controls.Select(env.Show))
+        {
+            Click(control, "startBtn");
+            Until(() => env.Dialogs.Seen.Count(s => s.Contains("没有操作权限，请充值续订")) == Array.IndexOf(controls, control) * 2 + 1);
+            Click(control, "exportBtn");
+            Until(() => env.Dialogs.Seen.Count(s => s.Contains("没有操作权限，请充值续订")) == Array.IndexOf(controls, control) * 2 + 2);
+        }
+        Assert.Equal(8, env.Dialogs.Seen.Count);
+        Assert.All(new[] { 0, 1, 2, 3 }, type => Assert.Null(env.Tasks.GetNotFinishTask(0, type)));
+        Assert.False(Directory.Exists(Env.ExportDir));
+        Assert.Equal("等待解析", ((List<AliFilterDto>)Field<AntdUI.Table>(controls[1], "datatable").DataSource).Single().statusName);
+    }
+
+    private static GetTaoBaoGoodsDto Goods() => new GetTaoBaoGoodsDto
+    {
+        title = "女式纯棉短袖T恤", price = "19.80", num = 500, deliveryTime = 48, PostageFee = 5, isOnePsale = true, qtwlybt = true,
+        categoryId = "127380009", categoryName = "女式T恤", aliSaleInfo = "{\"minOrderQuantity\":2}",
+        attributes = new Dictionary<string, string> { ["品牌"] = "棉语", ["货号"] = "MY-T2301" }
+    };
+
+    private static IEnumerable<TreeNode> All(TreeNodeCollection nodes) =>
+        nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
+
+    private static TreeNode Node(Form form, string text) => All(Field<TreeView>(form, "treeView1").Nodes).Single(n => n.Text == text);
+
+    /// <summary>Pastes text from the clipboard with the control's paste button.</summary>
+    private static void Paste(Control control, string text)
+    {
+        Clipboard.SetText(text);
+        Click(control, "parseBtn");
+        HostApp.Pump(300);
+    }
+
+    /// <summary>Pastes cookies into the WebView2 stand-in of a form and confirms them.</summary>
+    private static void Confirm(Form form, string cookies)
+    {
+        Until(() => Source(form) != null);
+        var page = Field<WebView2>(form, "webView").Controls[0];
+        page.Controls.OfType<TextBox>().Single(t => t.Multiline).Text = cookies;
+        page.Controls.OfType<System.Windows.Forms.Button>().Single().PerformClick();
+    }
+
+    private static string Source(Form form) => Field<WebView2>(form, "webView").CoreWebView2?.Source;
+
+    /// <summary>Names a file in an open or save dialog and confirms it.</summary>
+    private static void PickFile(Form dialog, string path)
+    {
+        dialog.Controls.OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = path;
+        dialog.Controls.OfType<System.Windows.Forms.Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+    }
+
+    private static void Fill(Control owner, params (string Name, string Text)[] fields)
+    {
+        foreach (var (name, text) in fields)
+        {
+            Field<Control>(owner, name).Text = text;
+        }
+    }
+
+    private static void Until(Func<bool> done, int seconds = 30)
+    {
+        for (var end = DateTime.Now.AddSeconds(seconds); !done(); HostApp.Pump(50))
+        {
+            Assert.True(DateTime.Now < end, "timed out");
+        }
+    }
+
+    private static T Field<T>(object owner, string name) =>
+        (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+
+    private static void SetField(object owner, string name, object value) =>
+        owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, value);
+
+    private static T Invoke<T>(object owner, string method, params object[] args) =>
+        (T)owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+
+    private static void Call(object owner, string handler, object sender = null) =>
+        owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new[] { sender, EventArgs.Empty });
+
+    /// <summary>Clicks a button of a control: its handler with the button as sender (the gate reads its text).</summary>
+    private static void Click(Control owner, string button)
+    {
+        Call(owner, button + "_Click", Field<Control>(owner, button));
+        HostApp.Pump(200);
+    }
+
+    private static string Texts(Control control) => control.Text + "\n" + string.Join("\n", control.Controls.Cast<Control>().Select(Texts));
+
+    /// <summary>
+    /// The stand-in server, the Host's services pointed at it, a signed-up account (paid unless told
+    /// otherwise) and a dialog answerer; the settings and exports the tabs write are removed.
+    /// </summary>
+    private sealed class Env : IDisposable
+    {
+        public static readonly string ExportDir = AppDomain.CurrentDomain.BaseDirectory + "导出数据";
+
+        private static readonly string SettingDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Setting");
+
+        private readonly StandInServer _server = new StandInServer();
+
+        private readonly Form _window = new Form { Width = 1300, Height = 850 };
+
+        public Env(bool paid = true)
+        {
+            Clean();
+            _server.Start();
+            var url = _server.BaseUrl;
+            App = new HostApp(new Dictionary<string, string>
+            {
+                ["AppConfig:AccountApiUrl"] = url, ["AppConfig:GoodsApiUrl"] = url, ["AppConfig:SupplierApiUrl"] = url,
+                ["AppConfig:AliWebUrl"] = url, ["AppConfig:IpApiUrl"] = url + "/ip"
+            });
+            var api = App.Get<ISoltefenAPIService>();
+            const string phone = "13900001688";
+            Wait(api.GetImageVerifyCode(new ImageVerifyCodeRequest { ImageVerifyCode = phone }));
+            Wait(api.SendPhoneVerifyCodeAsync(new SendPhoneVerifyCodeRequest { Phone = phone, ImgVerifyKey = phone, ImgVerifyCode = _server.ImageCode(phone), VerificationCodeType = 1 }));
+            var reply = Wait(api.RegisterAsync(new LoginByPhoneRequest { Phone = phone, Password = "YWJjMTIz", VerifyCode = _server.SmsCode(phone, 1) }));
+            App.Get<IMemoryCache>().Set("ToolBox:User:Token", reply.Data.Token);
+            if (paid)
+            {
+                _server.MarkPaid(phone, DateTime.Now.AddDays(30));
+            }
+            Dialogs = new Dialogs();
+            Directory.CreateDirectory(Temp);
+        }
+
+        public HostApp App { get; }
+
+        public Dialogs Dialogs { get; }
+
+        public IAliproductTaskService Tasks => App.Get<IAliproductTaskService>();
+
+        public string Temp { get; } = Path.Combine(Path.GetTempPath(), "fenxiao-" + Guid.NewGuid().ToString("N"));
+
+        public void Cookie(string cookie) => App.Get<IMemoryCache>().Set("ToolBox:AliUserCookie", cookie);
+
+        /// <summary>Test data: 1688 categories in sys_sort (nothing in the program fills it).</summary>
+        public void Categories()
+        {
+            var rows = new[] { ("10166", "女装", "0"), ("127380009", "女式T恤", "10166"), ("127380011", "连衣裙", "10166"), ("1038378", "鞋靴", "0"), ("127384001", "女鞋", "1038378") };
+            Wait(App.Get<ISysSortService>().InsertList(rows.Select(r => new sys_sort { SysId = 7, SortKey = r.Item1, Name = r.Item2, ParentKey = r.Item3, CreateTime = DateTime.Now, ModifyTime = DateTime.Now }).ToList()));
+        }
+
+        /// <summary>Puts a tab's view in a shown window, as MainForm does.</summary>
+        public T Show<T>(T control) where T : Control
+        {
+            _window.Controls.Clear();
+            _window.Controls.Add(control);
+            _window.Show();
+            return control;
+        }
+
+        /// <summary>The files of an export folder once there are count of them.</summary>
+        public string[] Export(string folder, int count)
+        {
+            var dir = Path.Combine(ExportDir, folder);
+            Until(() => Directory.Exists(dir) && Directory.GetFiles(dir).Length == count);
+            return Directory.GetFiles(dir);
+        }
+
+        private static void Clean()
+        {
+            if (Directory.Exists(ExportDir))
+            {
+                Directory.Delete(ExportDir, true);
+            }
+            foreach (var name in new[] { "KeyWordSetting", "aliLinkFilterSetting", "ConsignFilterSetting", "shopLinkFilter", "0_FilterSort", "Title", "Title_代发分析", "Brand", "Brand_代发分析", "CargoNumber", "CargoNumber_代发分析" })
+            {
+                File.Delete(Path.Combine(SettingDir, name + ".xml"));
+            }
+        }
+
+        private static T Wait<T>(Task<T> task)
+        {
+            Until(() => task.IsCompleted);
+            return task.Result;
+        }
+
+        private static void Wait(Task task) => Until(() => task.IsCompleted);
+
+        public void Dispose()
+        {
+            Dialogs.Dispose();
+            foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                form.Dispose();
+            }
+            App.Dispose();
+            _server.Dispose();
+            Clean();
+            Directory.Delete(Temp, true);
+        }
+    }
+
+    /// <summary>
+    /// Answers the dialogs a job opens (they block until closed): each is noted in Seen with its
+    /// texts, then handed to the answer given for its type (or type name), else closed with OK.
+    /// </summary>
+    private sealed class Dialogs : IDisposable
+    {
+        private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 100 };
+        private readonly Dictionary<string, Action<Form>> _answers = new Dictionary<string, Action<Form>>();
+        private readonly HashSet<Form> _handled = new HashSet<Form>();
+
+        public Dialogs()
+        {
+            _timer.Tick += (s, e) =>
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    if (!_handled.Add(form))
+                    {
+                        continue;
+                    }
+                    Seen.Add(form.GetType().Name + ": " + Texts(form));
+                    if (_answers.TryGetValue(form.GetType().Name, out var answer))
+                    {
+                        answer(form);
+                    }
+                    else
+                    {
+                        form.DialogResult = DialogResult.OK;
+                    }
+                }
+            };
+            _timer.Start();
+        }
+
+        public List<string> Seen { get; } = new List<string>();
+
+        public void On<T>(Action<T> answer) where T : Form => _answers[typeof(T).Name] = form => answer((T)form);
+
+        public void On(string typeName, Action<Form> answer) => _answers[typeName] = answer;
+
+        public void Dispose() => _timer.Dispose();
+    }
+}
