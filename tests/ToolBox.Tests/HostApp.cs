@@ -35,6 +35,8 @@ public sealed class HostApp : IDisposable
         Provider = services.BuildServiceProvider();
         program.GetProperty("ServiceProvider").SetValue(null, Provider);
         Environment.CurrentDirectory = HostDir;
+        // Mono's file dialogs start in the desktop folder, which Windows always has and a new Linux user may not.
+        Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
         SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
         Get<IUpgradeDbService>().UpgradeDb("", "");
     }
