@@ -13,6 +13,7 @@ using ToolBox.Host.View.ProductCollectionView;
 using ToolBox.Host.View.ProductCollectionView.Dto;
 using ToolBox.Infrastructure.Quartz.Job;
 using Xunit;
+using static ToolBox.Tests.HostApp;
 
 namespace ToolBox.Tests;
 
@@ -32,10 +33,10 @@ public class CollectionTests
     public void A_picture_task_from_the_home_exports_the_pictures_chosen_in_its_settings()
     {
         using var server = Server();
-        using var app = App(server);
-        SignIn(server, app, paid: true);
+        using var app = new HostApp(server);
+        app.SignUp("13900000001", paid: true);
         var view = Home(app, Ali, Taobao);
-        OnDialog<DownloadPictureSettingForm>(form =>
+        app.Dialogs.On<DownloadPictureSettingForm>(form =>
         {
             ((CheckBox)form.Controls.Find("speccheckbox", true)[0]).Checked = false;
             ((CheckBox)form.Controls.Find("pngcheckbox", true)[0]).Checked = false;
@@ -43,7 +44,7 @@ public class CollectionTests
         });
 
         Click(view.Controls[0], "picButton");
-        Assert.IsType<TaskViewControl>(Until(() => view.Controls[0] as TaskViewControl));
+        Until(() => view.Controls[0] is TaskViewControl);
 
         var task = RunJobs(app);
         var config = task.Config.ToObject<ExportFileConfig>();
@@ -59,22 +60,20 @@ public class CollectionTests
     public void A_video_task_from_the_batch_form_exports_the_items_video()
     {
         using var server = Server();
-        using var app = App(server);
-        SignIn(server, app, paid: true);
+        using var app = new HostApp(server);
+        app.SignUp("13900000002", paid: true);
         var list = app.Get<ProductMainViewControl>().TaskView;
-        var messages = new List<string>();
-        OnDialog<BatchCollectionForm>(form =>
+        app.Dialogs.On<BatchCollectionForm>(form =>
         {
-            OnDialog<Form>(box => messages.Add(Close(box)));
             ((RadioButton)form.Controls.Find("videoradio", true)[0]).Checked = true;
             form.Controls.Find("input", true)[0].Text = "链接：" + Ali;
             ((Button)form.Controls.Find("okbutton", true)[0]).PerformClick();
         });
 
         Click(list, "createtaskbutton");
-        Until(() => messages.Count > 0);
+        Until(() => app.Dialogs.Seen.Count == 2);
 
-        Assert.Contains("已添加任务列表！", messages[0]);
+        Assert.Equal(new[] { nameof(BatchCollectionForm), "✔ 提示\n已添加任务列表！" }, app.Dialogs.Seen);
         var task = RunJobs(app);
         Assert.Equal(((int)TaskType.视频, 1, 0), (task.Type, task.FinishCount, task.FailCount));
         var video = Path.Combine(Export("导出视频", "655012345678"), "女式纯棉短袖T恤 夏季宽松圆领上衣.mp4");
@@ -85,16 +84,16 @@ public class CollectionTests
     public void A_data_package_task_is_converted_to_the_shop_category_and_exported_from_the_template()
     {
         using var server = Server();
-        using var app = App(server);
-        SignIn(server, app, paid: true);
+        using var app = new HostApp(server);
+        app.SignUp("13900000003", paid: true);
         var view = Home(app, Ali);
 
         Click(view.Controls[0], "packetButton");
-        Until(() => view.Controls[0] as TaskViewControl);
+        Until(() => view.Controls[0] is TaskViewControl);
 
         var task = RunJobs(app);
         var tran = app.Get<ITranService>();
-        var toItem = Run(() => tran.GetToItem(x => x.ItemKey == "655012345678"));
+        var toItem = Wait(tran.GetToItem(x => x.ItemKey == "655012345678"));
         // The 1688 category comes from the category stand-in, a category-less title from sort.xlsx.
         Assert.Equal(("50000671", "50000671"), (toItem.SortKey, app.Get<ToolBox.Infrastructure.Services.TranService>().MatchSort("纯棉短袖T恤").Keys));
         var folder = Path.Combine(Utils.CurrPath, "导出数据包", "淘宝格式655012345678");
@@ -110,7 +109,7 @@ public class CollectionTests
     public void A_failed_download_ends_its_child_and_task_and_the_next_task_still_runs()
     {
         using var server = Server();
-        using var app = App(server);
+        using var app = new HostApp(server);
         var tasks = app.Get<ITaskService>();
         var first = tasks.CreateTask(Children(Ali, "https://detail.1688.com/offer/600000000001.html", "https://item.taobao.com/item.htm?id=700000000001"), 1);
         var next = tasks.CreateTask(Children(Taobao), 1);
@@ -122,7 +121,8 @@ public class CollectionTests
             tasks.GetTaskDetailList(x => x.TaskId == first.Id).Select(x => x.Status));
         var list = app.Get<TaskViewControl>();
         list.GetTableData();
-        var row = Until(() => (((AntdUI.Table)Field(list, "table")).DataSource as List<TaskViewData>)?.SingleOrDefault(x => x.TaskId == first.Id));
+        TaskViewData row = null;
+        Until(() => (row = (Field<AntdUI.Table>(list, "table").DataSource as List<TaskViewData>)?.SingleOrDefault(x => x.TaskId == first.Id)) != null);
         Assert.Equal((3, 1, 1, 1), (row.TotalCount, row.SuccessCount, row.FailCount, row.WaitCount));
     }
 
@@ -145,21 +145,19 @@ public class CollectionTests
     public void The_start_buttons_refuse_an_unpaid_account_and_show_why()
     {
         using var server = Server();
-        using var app = App(server);
-        SignIn(server, app, paid: false);
+        using var app = new HostApp(server);
+        app.SignUp("13900000004");
         var view = Home(app, Ali);
-        var messages = new List<string>();
 
         foreach (var (control, button) in new[] { (view.Controls[0], "videoButton"), ((Control)view.TaskView, "createtaskbutton") })
         {
-            OnDialog<Form>(box => messages.Add(Close(box)));
             Click(control, button);
-            Until(() => messages.Count == (button == "videoButton" ? 1 : 2));
+            Until(() => app.Dialogs.Seen.Count == (button == "videoButton" ? 1 : 2));
         }
 
-        Assert.All(messages, text => Assert.Contains("没有操作权限，请充值续订", text));
-        Assert.Empty(Run(() => app.Get<ITaskService>().GetTaskList(x => x.Id > 0)));
-        Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), form => form is BatchCollectionForm || form is DownloadPictureSettingForm);
+        // Only the refusals opened: neither the batch form nor the picture settings.
+        Assert.All(app.Dialogs.Seen, text => Assert.Contains("没有操作权限，请充值续订", text));
+        Assert.Empty(Wait(app.Get<ITaskService>().GetTaskList(x => x.Id > 0)));
     }
 
     private static StandInServer Server()
@@ -182,34 +180,11 @@ public class CollectionTests
     /// <summary>The collection home listing the given links as pending.</summary>
     private static ProductMainViewControl Home(HostApp app, params string[] urls)
     {
-        Run(() => app.Get<ITaskService>().BatchInsertWaitRecord(urls.Select(url => new waitcollection_record { Url = url }).ToList()));
+        Wait(app.Get<ITaskService>().BatchInsertWaitRecord(urls.Select(url => new waitcollection_record { Url = url }).ToList()));
         var view = app.Get<ProductMainViewControl>();
         view.SwitchView(1);
         HostApp.Pump(300);
         return view;
-    }
-
-    private static HostApp App(StandInServer server)
-    {
-        var settings = new[] { "GoodsApiUrl", "AccountApiUrl", "SchemaApiUrl", "CategoryApiUrl" }.ToDictionary(name => "AppConfig:" + name, _ => server.BaseUrl);
-        settings["AppConfig:IpApiUrl"] = server.BaseUrl + "/ip";
-        return new HostApp(settings);
-    }
-
-    /// <summary>Registers an account through the account stand-in and signs in with it, as the login form does.</summary>
-    private static void SignIn(StandInServer server, HostApp app, bool paid)
-    {
-        var api = app.Get<ISoltefenAPIService>();
-        var key = Guid.NewGuid().ToString("N");
-        var phone = "139" + new Random().Next(10000000, 99999999);
-        Run(() => api.GetImageVerifyCode(new ImageVerifyCodeRequest { ImageVerifyCode = key }));
-        Run(() => api.SendPhoneVerifyCodeAsync(new SendPhoneVerifyCodeRequest { Phone = phone, ImgVerifyKey = key, ImgVerifyCode = server.ImageCode(key), VerificationCodeType = 1 }));
-        var login = Run(() => api.RegisterAsync(new LoginByPhoneRequest { Phone = phone, Password = "secret1".ToBase64(), VerifyCode = server.SmsCode(phone, 1) }));
-        app.Get<IMemoryCache>().Set("ToolBox:User:Token", login.Data.Token);
-        if (paid)
-        {
-            server.MarkPaid(phone, DateTime.Now.AddDays(30));
-        }
     }
 
     private static List<item_taskchild> Children(params string[] urls) => urls.Select(url => new item_taskchild
@@ -226,9 +201,9 @@ public class CollectionTests
         {
             foreach (var job in new[] { typeof(DownLoadPictureJob), typeof(TranProductJob), typeof(ExportPictureJob) })
             {
-                Task.Run(() => ((IJob)app.Provider.GetService(job)).Execute(null)).Wait();
+                Wait(Task.Run(() => ((IJob)app.Provider.GetService(job)).Execute(null)));
             }
-            task = Run(() => tasks.GetTaskList(x => x.Id > 0)).Last(x => taskId == 0 || x.Id == taskId);
+            task = Wait(tasks.GetTaskList(x => x.Id > 0)).Last(x => taskId == 0 || x.Id == taskId);
         }
         return task;
     }
@@ -237,56 +212,5 @@ public class CollectionTests
     {
         var dir = Path.Combine(folder, kind);
         return Directory.Exists(dir) ? Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(x => x).ToArray() : new string[0];
-    }
-
-    /// <summary>Runs an async call off the window thread (its awaits would wait for that thread).</summary>
-    private static T Run<T>(Func<Task<T>> call) => Task.Run(call).Result;
-
-    private static void Run(Func<Task> call) => Task.Run(call).Wait();
-
-    private static object Field(object owner, string name) => owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-
-    /// <summary>Raises Click of a button of a control that is not on screen, as a click would.</summary>
-    private static void Click(object owner, string button)
-    {
-        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field(owner, button), new object[] { EventArgs.Empty });
-    }
-
-    /// <summary>Runs act on the next window of type T (exactly T for Form, the stand-in's message box) once it shows.</summary>
-    private static void OnDialog<T>(Action<T> act) where T : Form
-    {
-        var timer = new System.Windows.Forms.Timer { Interval = 100 };
-        timer.Tick += (s, e) =>
-        {
-            var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (typeof(T) != typeof(Form) || f.GetType() == typeof(Form)));
-            if (form != null)
-            {
-                timer.Dispose();
-                act(form);
-            }
-        };
-        timer.Start();
-    }
-
-    /// <summary>The text of a message box, closed.</summary>
-    private static string Close(Form box)
-    {
-        var text = string.Join("\n", Descendants(box).OfType<System.Windows.Forms.Label>().Select(l => l.Text));
-        box.Close();
-        return text;
-    }
-
-    private static IEnumerable<Control> Descendants(Control control) => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
-
-    private static T Until<T>(Func<T> value)
-    {
-        for (var end = DateTime.Now.AddSeconds(20); ; HostApp.Pump(100))
-        {
-            var result = value();
-            if ((result is bool ok ? ok : result != null) || DateTime.Now > end)
-            {
-                return result;
-            }
-        }
     }
 }

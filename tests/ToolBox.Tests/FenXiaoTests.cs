@@ -14,6 +14,7 @@ using ToolBox.Domain.Services;
 using ToolBox.Host.Dtos.AliFenXiao;
 using ToolBox.Host.View.AliFenXiaoView;
 using Xunit;
+using static ToolBox.Tests.HostApp;
 
 namespace ToolBox.Tests;
 
@@ -30,7 +31,7 @@ public class FenXiaoTests
     {
         using var env = new Env();
         var form = env.Show(env.App.Get<KeyWordCollectionForm>());
-        env.Dialogs.On<PasteWordForm>(f => { Field<Control>(f, "txtUrls").Text = "T恤\r\n连衣裙"; Call(f, "startBtn_Click"); });
+        env.App.Dialogs.On<PasteWordForm>(f => { Field<Control>(f, "txtUrls").Text = "T恤\r\n连衣裙"; Call(f, "startBtn_Click"); });
         Click(form, "InputBtn");
         Field<Control>(form, "minprice_input").Text = "19.9";
         Field<Control>(form, "sleep_input").Text = "600";
@@ -55,7 +56,7 @@ public class FenXiaoTests
         // The next open shows the saved conditions and offers no finished task for resume.
         var again = ActivatorUtilities.CreateInstance<KeyWordCollectionForm>(env.App.Provider);
         Assert.Equal(new[] { "19.9", "600", "True" }, new[] { Field<Control>(again, "minprice_input").Text, Field<Control>(again, "sleep_input").Text, Field<AntdUI.Radio>(again, "txt_radio").Checked.ToString() });
-        Assert.DoesNotContain(env.Dialogs.Seen, s => s.Contains("是否恢复"));
+        Assert.DoesNotContain(env.App.Dialogs.Seen, s => s.Contains("是否恢复"));
     }
 
     [Fact]
@@ -66,7 +67,7 @@ public class FenXiaoTests
         var sheet = Path.Combine(env.Temp, "links.xlsx");
         EPPlusHelper.ExpropToExcel(sheet, new List<string> { "序号", "商品链接" },
             new[] { "655012345678", "655012345679", "655087654321", "600000000001" }.Select((id, i) => new[] { (i + 1).ToString(), Offer + id + ".html" }).ToList());
-        env.Dialogs.On("DialogForm", f => PickFile(f, sheet));
+        env.App.Dialogs.On("DialogForm", f => PickFile(f, sheet));
         Click(control, "InputBtn");
         Field<Control>(control, "txt_tasknum").Text = "3";
         Field<Control>(control, "txt_minBatchNum").Text = "2";
@@ -91,7 +92,7 @@ public class FenXiaoTests
     {
         using var env = new Env();
         var control = env.Show(env.App.Get<AliConsignFilterControl>());
-        env.Dialogs.On<CheckLoginForm>(f => Confirm(f, "__cn_logon__=true; cookie2=abc"));
+        env.App.Dialogs.On<CheckLoginForm>(f => Confirm(f, "__cn_logon__=true; cookie2=abc"));
         Paste(control, Offer + "655012345678.html\n" + Offer + "655087654321.html\n" + Offer + "600000000001.html");
         Field<AntdUI.SelectMultiple>(control, "cmb_md").SelectedValue = new object[] { "抖音" };
         Field<Control>(control, "txt_time").Text = "1";
@@ -149,7 +150,7 @@ public class FenXiaoTests
         var control = env.Show(env.App.Get<FilterShopLinkUserControl>());
         Paste(control, "杭州棉语服饰\r\nhttps://qunshang88.1688.com");
         Until(() => (Field<AntdUI.Table>(control, "keyWordListtable").DataSource as List<HyKeyWordDto>)?.Count == 2);
-        env.Dialogs.On<SortSettingForm>(f => { Node(f, "连衣裙").Checked = true; Call(f, "startBtn_Click"); });
+        env.App.Dialogs.On<SortSettingForm>(f => { Node(f, "连衣裙").Checked = true; Call(f, "startBtn_Click"); });
         Call(control, "button1_Click");
         Field<Control>(control, "txt_deliveryTime").Text = "100";
         Field<Control>(control, "txt_postFee").Text = "10";
@@ -174,11 +175,11 @@ public class FenXiaoTests
     {
         using var env = new Env();
         var control = env.Show(env.App.Get<AliConsignFilterControl>());
-        env.Dialogs.On<SetFitlerWordForm>(f => { Field<Control>(f, "txtUrls").Text = "连衣裙\r\n打底衫"; Call(f, "startBtn_Click"); });
+        env.App.Dialogs.On<SetFitlerWordForm>(f => { Field<Control>(f, "txtUrls").Text = "连衣裙\r\n打底衫"; Call(f, "startBtn_Click"); });
         Click(control, "btn_title");
         Assert.Equal(new[] { "连衣裙", "打底衫" }, Field<List<string>>(control, "filterTitleList"));
         string shown = null;
-        env.Dialogs.On<SetFitlerWordForm>(f => { shown = Field<Control>(f, "txtUrls").Text; f.Close(); });
+        env.App.Dialogs.On<SetFitlerWordForm>(f => { shown = Field<Control>(f, "txtUrls").Text; f.Close(); });
         Click(control, "btn_title");
         Assert.Equal("连衣裙\r\n打底衫", shown);
         var next = ActivatorUtilities.CreateInstance<AliConsignFilterControl>(env.App.Provider);
@@ -206,7 +207,7 @@ public class FenXiaoTests
         Assert.Equal("女装,女式T恤,鞋靴,女鞋", Checked());
 
         var file = Path.Combine(env.Temp, "sorts.dat");
-        env.Dialogs.On("DialogForm", f => PickFile(f, file));
+        env.App.Dialogs.On("DialogForm", f => PickFile(f, file));
         Call(form, "btn_export_Click");
         Assert.Equal(new[] { "10166", "1038378" }, JsonConvert.DeserializeObject<FilterSortExport>(File.ReadAllText(file)).Top);
         Call(form, "btn_cancel_Click");
@@ -237,7 +238,7 @@ public class FenXiaoTests
         {
             Field<AntdUI.Tabs>(tabs, "tabs1").SelectedIndex = i;
         }
-        Assert.Equal(3, env.Dialogs.Seen.Count(s => s.Contains("是否恢复上次未完成")));
+        Assert.Equal(3, env.App.Dialogs.Seen.Count(s => s.Contains("是否恢复上次未完成")));
         Assert.Equal(new[] { 1, 1, 0, 1 }, new Control[] { env.App.Get<KeyWordCollectionForm>(), env.App.Get<AliLinksFilterControl>(), env.App.Get<AliConsignFilterControl>(), env.App.Get<FilterShopLinkUserControl>() }
             .Select(c => (Field<AntdUI.Table>(c, "datatable").DataSource as System.Collections.IList)?.Count ?? 0));
     }
@@ -319,11 +320,11 @@ public class FenXiaoTests
         foreach (var control in controls.Select(env.Show))
         {
             Click(control, "startBtn");
-            Until(() => env.Dialogs.Seen.Count(s => s.Contains("没有操作权限，请充值续订")) == Array.IndexOf(controls, control) * 2 + 1);
+            Until(() => env.App.Dialogs.Seen.Count(s => s.Contains("没有操作权限，请充值续订")) == Array.IndexOf(controls, control) * 2 + 1);
             Click(control, "exportBtn");
-            Until(() => env.Dialogs.Seen.Count(s => s.Contains("没有操作权限，请充值续订")) == Array.IndexOf(controls, control) * 2 + 2);
+            Until(() => env.App.Dialogs.Seen.Count(s => s.Contains("没有操作权限，请充值续订")) == Array.IndexOf(controls, control) * 2 + 2);
         }
-        Assert.Equal(8, env.Dialogs.Seen.Count);
+        Assert.Equal(8, env.App.Dialogs.Seen.Count);
         Assert.All(new[] { 0, 1, 2, 3 }, type => Assert.Null(env.Tasks.GetNotFinishTask(0, type)));
         Assert.False(Directory.Exists(Env.ExportDir));
         Assert.Equal("等待解析", ((List<AliFilterDto>)Field<AntdUI.Table>(controls[1], "datatable").DataSource).Single().statusName);
@@ -367,46 +368,15 @@ public class FenXiaoTests
         dialog.Controls.OfType<System.Windows.Forms.Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
     }
 
-    private static void Fill(Control owner, params (string Name, string Text)[] fields)
-    {
-        foreach (var (name, text) in fields)
-        {
-            Field<Control>(owner, name).Text = text;
-        }
-    }
-
-    private static void Until(Func<bool> done, int seconds = 30)
-    {
-        for (var end = DateTime.Now.AddSeconds(seconds); !done(); HostApp.Pump(50))
-        {
-            Assert.True(DateTime.Now < end, "timed out");
-        }
-    }
-
-    private static T Field<T>(object owner, string name) =>
-        (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-
     private static void SetField(object owner, string name, object value) =>
         owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, value);
 
     private static T Invoke<T>(object owner, string method, params object[] args) =>
         (T)owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
 
-    private static void Call(object owner, string handler, object sender = null) =>
-        owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new[] { sender, EventArgs.Empty });
-
-    /// <summary>Clicks a button of a control: its handler with the button as sender (the gate reads its text).</summary>
-    private static void Click(Control owner, string button)
-    {
-        Call(owner, button + "_Click", Field<Control>(owner, button));
-        HostApp.Pump(200);
-    }
-
-    private static string Texts(Control control) => control.Text + "\n" + string.Join("\n", control.Controls.Cast<Control>().Select(Texts));
-
     /// <summary>
-    /// The stand-in server, the Host's services pointed at it, a signed-up account (paid unless told
-    /// otherwise) and a dialog answerer; the settings and exports the tabs write are removed.
+    /// The stand-in server, the Host's services pointed at it and a signed-up account (paid unless told
+    /// otherwise); the settings and exports the tabs write are removed.
     /// </summary>
     private sealed class Env : IDisposable
     {
@@ -422,29 +392,12 @@ public class FenXiaoTests
         {
             Clean();
             _server.Start();
-            var url = _server.BaseUrl;
-            App = new HostApp(new Dictionary<string, string>
-            {
-                ["AppConfig:AccountApiUrl"] = url, ["AppConfig:GoodsApiUrl"] = url, ["AppConfig:SupplierApiUrl"] = url,
-                ["AppConfig:AliWebUrl"] = url, ["AppConfig:IpApiUrl"] = url + "/ip"
-            });
-            var api = App.Get<ISoltefenAPIService>();
-            const string phone = "13900001688";
-            Wait(api.GetImageVerifyCode(new ImageVerifyCodeRequest { ImageVerifyCode = phone }));
-            Wait(api.SendPhoneVerifyCodeAsync(new SendPhoneVerifyCodeRequest { Phone = phone, ImgVerifyKey = phone, ImgVerifyCode = _server.ImageCode(phone), VerificationCodeType = 1 }));
-            var reply = Wait(api.RegisterAsync(new LoginByPhoneRequest { Phone = phone, Password = "YWJjMTIz", VerifyCode = _server.SmsCode(phone, 1) }));
-            App.Get<IMemoryCache>().Set("ToolBox:User:Token", reply.Data.Token);
-            if (paid)
-            {
-                _server.MarkPaid(phone, DateTime.Now.AddDays(30));
-            }
-            Dialogs = new Dialogs();
+            App = new HostApp(_server);
+            App.SignUp("13900001688", paid);
             Directory.CreateDirectory(Temp);
         }
 
         public HostApp App { get; }
-
-        public Dialogs Dialogs { get; }
 
         public IAliproductTaskService Tasks => App.Get<IAliproductTaskService>();
 
@@ -488,68 +441,12 @@ public class FenXiaoTests
             }
         }
 
-        private static T Wait<T>(Task<T> task)
-        {
-            Until(() => task.IsCompleted);
-            return task.Result;
-        }
-
-        private static void Wait(Task task) => Until(() => task.IsCompleted);
-
         public void Dispose()
         {
-            Dialogs.Dispose();
-            foreach (var form in Application.OpenForms.Cast<Form>().ToList())
-            {
-                form.Dispose();
-            }
             App.Dispose();
             _server.Dispose();
             Clean();
             Directory.Delete(Temp, true);
         }
-    }
-
-    /// <summary>
-    /// Answers the dialogs a job opens (they block until closed): each is noted in Seen with its
-    /// texts, then handed to the answer given for its type (or type name), else closed with OK.
-    /// </summary>
-    private sealed class Dialogs : IDisposable
-    {
-        private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 100 };
-        private readonly Dictionary<string, Action<Form>> _answers = new Dictionary<string, Action<Form>>();
-        private readonly HashSet<Form> _handled = new HashSet<Form>();
-
-        public Dialogs()
-        {
-            _timer.Tick += (s, e) =>
-            {
-                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
-                {
-                    if (!_handled.Add(form))
-                    {
-                        continue;
-                    }
-                    Seen.Add(form.GetType().Name + ": " + Texts(form));
-                    if (_answers.TryGetValue(form.GetType().Name, out var answer))
-                    {
-                        answer(form);
-                    }
-                    else
-                    {
-                        form.DialogResult = DialogResult.OK;
-                    }
-                }
-            };
-            _timer.Start();
-        }
-
-        public List<string> Seen { get; } = new List<string>();
-
-        public void On<T>(Action<T> answer) where T : Form => _answers[typeof(T).Name] = form => answer((T)form);
-
-        public void On(string typeName, Action<Form> answer) => _answers[typeName] = answer;
-
-        public void Dispose() => _timer.Dispose();
     }
 }

@@ -10,12 +10,13 @@ using ToolBox.Host.View.Recharge.Dto;
 using ToolBox.Host.View.UserInfo;
 using ToolBox.Host.View.UserInfo.Dto;
 using Xunit;
+using static ToolBox.Tests.HostApp;
 
 namespace ToolBox.Tests;
 
 /// <summary>
 /// Recharge page, ordering a package and the order records, against the billing stand-in (which
-/// never answers paid). Dialogs the jobs open are answered by <see cref="Dialogs"/>.
+/// never answers paid). Dialogs the jobs open are answered by the app's <see cref="Dialogs"/>.
 /// </summary>
 public class RechargeTests
 {
@@ -32,17 +33,17 @@ public class RechargeTests
                 .Select(c => Field<Control>(c.Item1, c.Item2).Text));
 
         Call(collect, "buybutton_Click");
-        Until(() => run.Dialogs.Seen.Count == 1);
-        Assert.Equal(new[] { nameof(UserLoginForm) }, run.Dialogs.Seen);
+        Until(() => run.App.Dialogs.Seen.Count == 1);
+        Assert.Equal(new[] { nameof(UserLoginForm) }, run.App.Dialogs.Seen);
 
-        run.SignUp("13700000001");
+        run.App.SignUp("13700000001");
         page.LoadCoupon();
         var coupons = Field<FlowLayoutPanel>(page, "flowLayoutPanel1").Controls;
         Until(() => coupons.Count == 1);
         Assert.Equal("满29可用", Field<Control>(coupons[0], "manjianlabel").Text);
         Assert.Equal(10m, decimal.Parse(Field<Control>(coupons[0], "amountlabel").Text));
         string product = null;
-        run.Dialogs.On<OrderPackageForm>(form => product = Field<Control>(form, "ProductNamelabel").Text);
+        run.App.Dialogs.On<OrderPackageForm>(form => { product = Field<Control>(form, "ProductNamelabel").Text; form.Close(); });
         Call(collect, "buybutton_Click");
         Until(() => product != null);
         Assert.Equal("全站商品采集", product);
@@ -59,12 +60,12 @@ public class RechargeTests
 
         Field<Control>(form, "CouponCodeInput").Text = "NOSUCH";
         Call(form, "ExchangeCouponbtn_Click");
-        Until(() => run.Dialogs.Seen.Count == 1);
+        Until(() => run.App.Dialogs.Seen.Count == 1);
         Assert.Equal("29", amount.Text);
         Field<Control>(form, "CouponCodeInput").Text = "VIP20";
         Call(form, "ExchangeCouponbtn_Click");
-        Until(() => run.Dialogs.Seen.Count == 2);
-        Assert.Equal(new[] { "优惠码无效", "不满足使用条件！最小使用金额:100元" }, run.Dialogs.Seen);
+        Until(() => run.App.Dialogs.Seen.Count == 2);
+        Assert.Equal(new[] { "优惠码无效", "不满足使用条件！最小使用金额:100元" }, run.App.Dialogs.Seen);
         Assert.Equal("29", amount.Text);
 
         Call(form, "type6label_Click", Field<Control>(form, "type6label"));
@@ -76,7 +77,7 @@ public class RechargeTests
 
         // Held past PayForm's 3-second payment check: a paid answer would close it first.
         string page = null;
-        run.Dialogs.On<PayForm>(pay => page = Texts(pay), hold: 4000);
+        run.App.Dialogs.On<PayForm>(pay => { page = Texts(pay); pay.Close(); }, hold: 4000);
         Call(form, "zf_btn_Click");
         Until(() => page != null);
         var order = run.Server.Store.State.Orders.Single();
@@ -84,7 +85,7 @@ public class RechargeTests
         Assert.Contains("应付金额：￥125", page);
         Assert.Equal((0, 125m, coupon), (order.Status, order.PayAmount, order.UserCouponId));
         Assert.DoesNotContain(coupon, select.Items.OfType<AntdUI.SelectItem>().Select(i => i.Tag));
-        Assert.Equal(new[] { "优惠码无效", "不满足使用条件！最小使用金额:100元", nameof(PayForm) }, run.Dialogs.Seen);
+        Assert.Equal(new[] { "优惠码无效", "不满足使用条件！最小使用金额:100元", nameof(PayForm) }, run.App.Dialogs.Seen);
     }
 
     [Fact]
@@ -108,8 +109,8 @@ public class RechargeTests
         Assert.Equal(new[] { "未支付/去支付", "未支付（已过期）/删除", "履约中/续订" }, ids.Select(id => Row(id).StatusName.Text + "/" + Row(id).OperateName.Text));
 
         string page = null, product = null;
-        run.Dialogs.On<PayForm>(pay => page = Texts(pay));
-        run.Dialogs.On<OrderPackageForm>(form => product = Field<Control>(form, "ProductNamelabel").Text);
+        run.App.Dialogs.On<PayForm>(pay => { page = Texts(pay); pay.Close(); });
+        run.App.Dialogs.On<OrderPackageForm>(form => { product = Field<Control>(form, "ProductNamelabel").Text; form.Close(); });
         Call(records, "Table1_CellClick", table, new AntdUI.TableClickEventArgs(Row(ids[0]), 10));
         Until(() => page != null);
         Assert.Contains("订单号：" + ids[0], page);
@@ -119,22 +120,19 @@ public class RechargeTests
         Until(() => product != null);
         Assert.Equal("全站商品采集", product);
         Assert.Equal(new[] { 0, 3, 1 }, run.Server.Store.State.Orders.Select(o => o.Status));
-        Assert.Equal(new[] { nameof(PayForm), nameof(OrderPackageForm) }, run.Dialogs.Seen);
+        Assert.Equal(new[] { nameof(PayForm), nameof(OrderPackageForm) }, run.App.Dialogs.Seen);
     }
 
-    /// <summary>
-    /// The stand-in server, the program's services pointed at it and the dialog answerer; with a phone,
-    /// that account is registered and logged in.
-    /// </summary>
+    /// <summary>The stand-in server and the program's services pointed at it; with a phone, that account is registered and logged in.</summary>
     private sealed class Run : IDisposable
     {
         public Run(string phone = null)
         {
             Server.Start();
-            App = new HostApp(new() { ["AppConfig:AccountApiUrl"] = Server.BaseUrl });
+            App = new HostApp(Server);
             if (phone != null)
             {
-                SignUp(phone);
+                App.SignUp(phone);
             }
         }
 
@@ -142,90 +140,10 @@ public class RechargeTests
 
         public HostApp App { get; }
 
-        public Dialogs Dialogs { get; } = new();
-
-        /// <summary>Registers phone through the program's service and keeps its token as a login does.</summary>
-        public void SignUp(string phone)
-        {
-            var api = App.Get<ISoltefenAPIService>();
-            Wait(api.GetImageVerifyCode(new ImageVerifyCodeRequest { ImageVerifyCode = phone }));
-            Wait(api.SendPhoneVerifyCodeAsync(new SendPhoneVerifyCodeRequest { Phone = phone, ImgVerifyKey = phone, ImgVerifyCode = Server.ImageCode(phone), VerificationCodeType = 1 }));
-            var reply = Wait(api.RegisterAsync(new LoginByPhoneRequest { Phone = phone, Password = "YWJjMTIz", VerifyCode = Server.SmsCode(phone, 1) }));
-            App.Get<IMemoryCache>().Set("ToolBox:User:Token", reply.Data.Token);
-        }
-
         public void Dispose()
         {
-            Dialogs.Dispose();
             App.Dispose();
             Server.Dispose();
         }
-    }
-
-    private static T Wait<T>(Task<T> task)
-    {
-        Until(() => task.IsCompleted);
-        return task.Result;
-    }
-
-    private static void Until(Func<bool> done)
-    {
-        for (var end = DateTime.Now.AddSeconds(20); !done(); HostApp.Pump(50))
-        {
-            Assert.True(DateTime.Now < end, "timed out");
-        }
-    }
-
-    private static T Field<T>(object owner, string name) =>
-        (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-
-    private static void Call(object owner, string handler, object sender = null, EventArgs args = null) =>
-        owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new[] { sender, args ?? EventArgs.Empty });
-
-    private static string Texts(Control control) => control.Text + "\n" + string.Join("\n", control.Controls.Cast<Control>().Select(Texts));
-
-    /// <summary>
-    /// Answers the dialogs a job opens (they block until closed): each one is noted in Seen (a message
-    /// box by its text), kept open for its hold time, handed to its answer, if any, and closed.
-    /// </summary>
-    private sealed class Dialogs : IDisposable
-    {
-        private static readonly FieldInfo MessageText = typeof(Form).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm")
-            .GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-
-        private readonly System.Windows.Forms.Timer _timer = new() { Interval = 100 };
-        private readonly Dictionary<Type, (int Hold, Action<Form> Answer)> _answers = new();
-        private readonly Dictionary<Form, DateTime> _opened = new();
-
-        public Dialogs()
-        {
-            _timer.Tick += Tick;
-            _timer.Start();
-        }
-
-        public List<string> Seen { get; } = new();
-
-        public void On<T>(Action<T> answer, int hold = 0) where T : Form => _answers[typeof(T)] = (hold, form => answer((T)form));
-
-        private void Tick(object sender, EventArgs e)
-        {
-            foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-            {
-                if (!_opened.ContainsKey(form))
-                {
-                    _opened[form] = DateTime.Now;
-                    Seen.Add(form.GetType() == MessageText.DeclaringType ? (string)MessageText.GetValue(form) : form.GetType().Name);
-                }
-                _answers.TryGetValue(form.GetType(), out var answer);
-                if (_opened[form] != DateTime.MaxValue && DateTime.Now >= _opened[form].AddMilliseconds(answer.Hold))
-                {
-                    _opened[form] = DateTime.MaxValue;
-                    answer.Answer?.Invoke(form);
-                    form.Close();
-                }
-            }
-        }
-
-        public void Dispose() => _timer.Dispose();
     }
 }

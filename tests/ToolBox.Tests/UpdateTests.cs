@@ -13,6 +13,7 @@ namespace ToolBox.Tests;
 /// The main program's upgrade check and the updater (002_UpdateApp) against the update service's
 /// stand-in, hosted in this process, and its release folder. The updater's updateConfig.xml (the
 /// one beside UpdateApp.exe, which the main program reads too) is written per case and restored.
+/// A prompt the updater opens is confirmed by <see cref="Dialogs"/>.
 /// </summary>
 public sealed class UpdateTests : IDisposable
 {
@@ -20,6 +21,7 @@ public sealed class UpdateTests : IDisposable
     private readonly string _install = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
     private readonly string _configFile = Path.Combine(UpdateConfig.StartPath, "updateConfig.xml");
     private readonly string _shippedConfig;
+    private readonly Dialogs _dialogs = new Dialogs();
 
     public UpdateTests()
     {
@@ -31,6 +33,7 @@ public sealed class UpdateTests : IDisposable
 
     public void Dispose()
     {
+        _dialogs.Dispose();
         _server.Stop();
         File.WriteAllText(_configFile, _shippedConfig);
         Directory.Delete(_install, true);
