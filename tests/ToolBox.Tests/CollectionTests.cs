@@ -38,9 +38,9 @@ public class CollectionTests
         var view = Home(app, Ali, Taobao);
         app.Dialogs.On<DownloadPictureSettingForm>(form =>
         {
-            ((CheckBox)form.Controls.Find("speccheckbox", true)[0]).Checked = false;
-            ((CheckBox)form.Controls.Find("pngcheckbox", true)[0]).Checked = false;
-            ((Button)form.Controls.Find("okbutton", true)[0]).PerformClick();
+            ((CheckBox)Find(form, "speccheckbox")).Checked = false;
+            ((CheckBox)Find(form, "pngcheckbox")).Checked = false;
+            ((Button)Find(form, "okbutton")).PerformClick();
         });
 
         Click(view.Controls[0], "picButton");
@@ -65,9 +65,9 @@ public class CollectionTests
         var list = app.Get<ProductMainViewControl>().TaskView;
         app.Dialogs.On<BatchCollectionForm>(form =>
         {
-            ((RadioButton)form.Controls.Find("videoradio", true)[0]).Checked = true;
-            form.Controls.Find("input", true)[0].Text = "链接：" + Ali;
-            ((Button)form.Controls.Find("okbutton", true)[0]).PerformClick();
+            ((RadioButton)Find(form, "videoradio")).Checked = true;
+            Find(form, "input").Text = "链接：" + Ali;
+            ((Button)Find(form, "okbutton")).PerformClick();
         });
 
         Click(list, "createtaskbutton");

@@ -74,12 +74,7 @@ public sealed class UpdateTests : IDisposable
         WriteConfig("1.00.01", ListUrl);
 
         using var form = ClickNext();
-        var until = DateTime.Now.AddSeconds(30);
-        while (form.btnNextStep.Text != "完成" && DateTime.Now < until)
-        {
-            Application.DoEvents();
-            Thread.Sleep(20);
-        }
+        HostApp.Until(() => form.btnNextStep.Text == "完成");
 
         Assert.Equal("应用程序已成功升级到最新版本:1.00.02", FinishNote(form));
         var release = Path.Combine(_server.Store.DataDir, "release", "files");
