@@ -2,9 +2,11 @@
 # Builds the solution, starts the stand-in server (stubs/ApiServer) on 127.0.0.1:5080 and then the
 # main program from its output folder; `./start.sh updater` starts the updater from the program's
 # Upgrade folder the way the program does. Under Xvfb when no display is set. The stand-in server
-# stops when the program exits.
+# stops once neither the program nor the updater runs from that folder (the program starts the
+# updater, which restarts the program).
 set -euo pipefail
 cd "$(dirname "$0")"
+if [ -z "${DISPLAY:-}" ]; then exec xvfb-run -a "$0" "$@"; fi
 dotnet build ToolBox.sln -c Debug -nologo -v q
 export MONO_IOMAP=all
 mono stubs/ApiServer/bin/Debug/net48/ApiServer.exe 5080 &
@@ -12,9 +14,15 @@ server=$!
 trap 'kill $server 2>/dev/null || true' EXIT
 cd 003_ToolBoxHost/bin/Debug/net48
 if [ "${1:-}" = updater ]; then
-  run=(mono Upgrade/UpdateApp.exe /c "${PWD// /,}/ToolBox.Host.exe")
+  mono Upgrade/UpdateApp.exe /c "${PWD// /,}/ToolBox.Host.exe" || true
 else
-  run=(mono ToolBox.Host.exe "$@")
+  mono ToolBox.Host.exe "$@" || true
 fi
-if [ -z "${DISPLAY:-}" ]; then run=(xvfb-run -a "${run[@]}"); fi
-"${run[@]}"
+running() {
+  local p
+  for p in $(pgrep -f '(ToolBox\.Host|UpdateApp)\.exe'); do
+    [ "$(readlink "/proc/$p/cwd")" = "$PWD" ] && return 0
+  done
+  return 1
+}
+while running; do sleep 1; done
