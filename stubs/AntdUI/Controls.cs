@@ -31,14 +31,38 @@ public class Panel : System.Windows.Forms.Panel
     }
 }
 
+/// <summary>
+/// Draws its text clipped to its box (Mono's Label draws nothing when a line of text overflows the box);
+/// it wraps only when the box has room for a second line.
+/// </summary>
 public class Label : System.Windows.Forms.Label
 {
     public bool TextMultiLine { get; set; } = true;
+
+    protected override void OnPaint(PaintEventArgs e)
+    {
+        var flags = TextMultiLine && Height >= 2 * FontHeight ? TextFormatFlags.WordBreak : TextFormatFlags.SingleLine | (AutoEllipsis ? TextFormatFlags.EndEllipsis : 0);
+        TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, ForeColor, flags | Align.Flags(TextAlign));
+    }
 }
 
 public class Button : System.Windows.Forms.Button
 {
-    public TTypeMini Type { get; set; }
+    private TTypeMini type;
+
+    /// <summary>Primary paints the button in the primary colour.</summary>
+    public TTypeMini Type
+    {
+        get => type;
+        set
+        {
+            type = value;
+            if (value == TTypeMini.Primary)
+            {
+                BackColor = Color.FromArgb(22, 119, 255);
+            }
+        }
+    }
 
     public float BorderWidth { get; set; }
 
@@ -59,6 +83,25 @@ public class Checkbox : CheckBox
     {
         base.OnCheckedChanged(e);
         CheckedChanged?.Invoke(this, new BoolEventArgs(Checked));
+    }
+
+    /// <summary>The check box, then the text on one line clipped to the box (Mono's draws no text that overflows).</summary>
+    protected override void OnPaint(PaintEventArgs e)
+    {
+        var box = new Rectangle(0, (Height - 13) / 2, 13, 13);
+        ControlPaint.DrawCheckBox(e.Graphics, box, Checked ? ButtonState.Checked : ButtonState.Normal);
+        TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(17, 0, Width - 17, Height), ForeColor, TextFormatFlags.SingleLine | Align.Flags(TextAlign));
+    }
+}
+
+internal static class Align
+{
+    /// <summary>The TextRenderer flags for a WinForms text alignment.</summary>
+    public static TextFormatFlags Flags(ContentAlignment align)
+    {
+        int a = (int)align;
+        return ((a & 0x444) != 0 ? TextFormatFlags.Right : (a & 0x222) != 0 ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left)
+            | ((a & 0x700) != 0 ? TextFormatFlags.Bottom : (a & 0x070) != 0 ? TextFormatFlags.VerticalCenter : TextFormatFlags.Top);
     }
 }
 
