@@ -72,18 +72,16 @@ public sealed class AccountTests : IDisposable
         using var server = Server(("13800000002", "pwd2", "李四"));
         using var app = new HostApp(server);
         var main = Main(app);
-        var captchaShown = false;
         app.Dialogs.On<UserLoginForm>(form =>
         {
             ((AntdUI.Tabs)Find(form, "tabs")).SelectedIndex = 1;
             var captcha = Find(form, "LoginWithCaptchaControl");
             Fill(captcha, ("phoneinput", "13800000002"));
-            captchaShown = SmsCode(captcha, server, "13800000002", 2, "button1");
+            SmsCode(captcha, server, "13800000002", 2, "button1");
             Click(captcha, "loginbutton");
         });
         Click(main, "nicklabel");
         Shows(main, "nicklabel", "李四");
-        Assert.True(captchaShown);
         Assert.Equal(new[] { nameof(UserLoginForm) }, app.Dialogs.Seen);
     }
 
@@ -272,15 +270,14 @@ public sealed class AccountTests : IDisposable
 
     /// <summary>
     /// Types the image code the form shows, asks for the SMS code with the send button and types the
-    /// code sent; returns whether the captcha picture was shown.
+    /// code sent.
     /// </summary>
-    private static bool SmsCode(Control form, StandInServer server, string phone, int purpose, string sendButton)
+    private static void SmsCode(Control form, StandInServer server, string phone, int purpose, string sendButton)
     {
         Until(() => ((AntdUI.Avatar)Find(form, "avatar1")).Image != null);
         Fill(form, ("imgcodeinput", server.ImageCode((string)form.GetType().GetField("ImgVerifyKey").GetValue(form))));
         Click(form, sendButton);
         Until(() => server.SmsCode(phone, purpose) != null);
         Fill(form, ("phonecodeinput", server.SmsCode(phone, purpose)));
-        return ((AntdUI.Avatar)Find(form, "avatar1")).Image != null;
     }
 }

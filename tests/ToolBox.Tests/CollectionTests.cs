@@ -117,6 +117,7 @@ public class CollectionTests
         var done = RunJobs(app, next.Id);
 
         Assert.Equal((int)TaskStatusEnum.ExportFinish, done.Status);
+        Assert.Equal((int)TaskStatusEnum.ExportFinish, Wait(tasks.GetTaskList(x => x.Id == first.Id)).Single().Status);
         Assert.Equal(new[] { TaskStatusEnum.ExportFinish, TaskStatusEnum.downloadFail, TaskStatusEnum.waitPage }.Cast<int>(),
             tasks.GetTaskDetailList(x => x.TaskId == first.Id).Select(x => x.Status));
         var list = app.Get<TaskViewControl>();

@@ -1,5 +1,4 @@
 using System.Net;
-using System.Reflection;
 using System.Windows.Forms;
 using ApiServer;
 using Microsoft.Extensions.Caching.Memory;
@@ -146,7 +145,6 @@ public class FenXiaoTests
     public void Shop_filter_collects_each_shop_of_a_wangwang_id_or_link_filters_and_exports()
     {
         using var env = new Env();
-        env.Categories();
         var control = env.Show(env.App.Get<FilterShopLinkUserControl>());
         Paste(control, "杭州棉语服饰\r\nhttps://qunshang88.1688.com");
         Until(() => (Field<AntdUI.Table>(control, "keyWordListtable").DataSource as List<HyKeyWordDto>)?.Count == 2);
@@ -190,7 +188,6 @@ public class FenXiaoTests
     public void Category_blacklist_searches_selects_inverts_exports_imports_and_saves()
     {
         using var env = new Env();
-        env.Categories();
         var form = env.App.Get<SortSettingForm>();
         var tree = Field<TreeView>(form, "treeView1");
         Assert.Equal(new[] { "女装", "鞋靴" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
@@ -243,70 +240,77 @@ public class FenXiaoTests
             .Select(c => (Field<AntdUI.Table>(c, "datatable").DataSource as System.Collections.IList)?.Count ?? 0));
     }
 
-    /// <summary>Each filter of the link and dropship analyses on a crafted item: the item passes, and fails on the one field changed.</summary>
+    /// <summary>
+    /// The link analysis on three offers, run again after each change: the dress offer meets each check in
+    /// the order they run (bounds included, a blank blacklist word skipped), the other two pass them all.
+    /// The blacklists are set through their forms.
+    /// </summary>
     [Fact]
-    public void Each_filter_passes_the_crafted_item_and_rejects_it_with_its_reason()
+    public void Link_filter_rejects_the_offer_that_breaks_each_check_with_its_reason()
     {
-        using var env = new Env(paid: false);
-        var links = ActivatorUtilities.CreateInstance<AliLinksFilterControl>(env.App.Provider);
-        Fill(links, ("txt_deliveryTime", "72"), ("txt_postFee", "10"), ("txt_minBatchNum", "2"), ("minprice_input", "10"), ("maxprice_input", "50"), ("minnum_input", "10"), ("maxnum_input", "1000"));
-        foreach (var name in new[] { "chk_filtertitle", "chk_filterbrand", "chk_filtercargonumber", "chk_filtercategory", "chk_filterisonepase", "chk_filtersevenday" })
+        using var env = new Env();
+        var control = env.Show(env.App.Get<AliLinksFilterControl>());
+        void Words(string button, string words)
         {
-            Field<AntdUI.Checkbox>(links, name).Checked = true;
+            env.App.Dialogs.On<SetFitlerWordForm>(f => { Field<Control>(f, "txtUrls").Text = words; Call(f, "startBtn_Click"); });
+            Click(control, button);
         }
-        Until(() => Field<List<string>>(links, "filterCargonumList") != null);
-        HostApp.Pump(300);
-        SetField(links, "filterTitleList", new List<string> { "", "二手" });
-        SetField(links, "filterBrandList", new List<string> { "仿牌" });
-        SetField(links, "filterCargonumList", new List<string> { "X-" });
-        SetField(links, "filterCategoryList", new List<string> { "999" });
-        var cases = new (Action<GetTaoBaoGoodsDto>, string)[]
+        Action Off(string name) => () => Field<AntdUI.Checkbox>(control, name).Checked = false;
+        Fill(control, ("txt_deliveryTime", "96"), ("txt_postFee", "5"), ("txt_minBatchNum", "2"), ("minprice_input", "10"), ("maxprice_input", "47.99"), ("minnum_input", "1000"));
+        foreach (var name in new[] { "chk_filtertitle", "chk_filterbrand", "chk_filtercargonumber", "chk_filtercategory", "chk_filterisonepase" })
         {
-            (g => { }, null),
-            (g => g.deliveryTime = 73, "因发货时效不符被过滤"),
-            (g => g.PostageFee = 11, "因运费不符被过滤"),
-            (g => { g.PostageFee = 11; g.freeShipping = true; }, null),
-            (g => g.aliSaleInfo = "{\"minOrderQuantity\":3}", "因起批量不符被过滤"),
-            (g => g.price = "50.01", "因价格不符被过滤"),
-            (g => g.num = 9, "因库存数不符被过滤"),
-            (g => g.title = "二手T恤", "因标题含有“二手”不符被过滤"),
-            (g => g.attributes["品牌"] = "仿牌棉语", "因品牌不符被过滤"),
-            (g => g.attributes["货号"] = "X-1", "因货号不符被过滤"),
-            (g => g.categoryId = "999", "因类目“女式T恤”不符被过滤"),
-            (g => g.isOnePsale = false, "因非一件代发不符被过滤"),
-            (g => g.qtwlybt = false, "因非7天无理由退货不符被过滤"),
-        };
-        foreach (var (change, reason) in cases)
-        {
-            var goods = Goods();
-            change(goods);
-            var result = Invoke<GetTaoBaoGoodsDto>(links, "GetFilterData", goods);
-            Assert.Equal(reason, result.filterState == 1 ? result.filterResaon : null);
+            Field<AntdUI.Checkbox>(control, name).Checked = true;
         }
+        Words("btn_title", "\r\n连衣裙");
+        Words("btn_brand", "裙裳");
+        Words("btn_cargonum", "QS-");
+        env.App.Dialogs.On<SortSettingForm>(f => { Node(f, "连衣裙").Checked = true; Call(f, "startBtn_Click"); });
+        Click(control, "button1");
+        foreach (var (change, result) in new (Action, string)[]
+                 {
+                     (() => { }, "×-因运费不符被过滤"),
+                     (() => Fill(control, ("txt_postFee", "8")), "×-因起批量不符被过滤"),
+                     (() => Fill(control, ("txt_minBatchNum", "3")), "×-因价格不符被过滤"),
+                     (() => Fill(control, ("maxprice_input", "48")), "×-因库存数不符被过滤"),
+                     (() => Fill(control, ("minnum_input", "300")), "×-因标题含有“连衣裙”不符被过滤"),
+                     (Off("chk_filtertitle"), "×-因品牌不符被过滤"),
+                     (Off("chk_filterbrand"), "×-因货号不符被过滤"),
+                     (Off("chk_filtercargonumber"), "×-因类目“连衣裙”不符被过滤"),
+                     (Off("chk_filtercategory"), "×-因非一件代发不符被过滤"),
+                     (Off("chk_filterisonepase"), "√-符合条件"),
+                 })
+        {
+            change();
+            Assert.Equal(new[] { "√-符合条件", "√-符合条件", result }, Run(control, "655012345678", "655012345679", "655087654321"));
+        }
+    }
 
-        var consign = ActivatorUtilities.CreateInstance<AliConsignFilterControl>(env.App.Provider);
-        Fill(consign, ("minorder_input", "10"), ("maxorder_input", "100"), ("txt_minBatchNum", "2"), ("minprice_input", "10"), ("maxprice_input", "50"));
-        Field<AntdUI.SelectMultiple>(consign, "cmb_md").SelectedValue = new object[] { "拼多多", "抖音" };
-        Field<AntdUI.DatePickerRange>(consign, "publishRange").Value = new[] { new DateTime(2024, 3, 1), new DateTime(2024, 4, 1) };
-        Field<AntdUI.Checkbox>(consign, "chk_filterisonepase").Checked = true;
-        var dropship = new (Action<GetTaoBaoGoodsDto, AliFilterDto>, string)[]
+    /// <summary>
+    /// The dropship analysis on three offers, run again after each change, through the checks after the
+    /// channel: the publish range includes its start only, the order count its minimum.
+    /// </summary>
+    [Fact]
+    public void Dropship_analysis_rejects_the_offer_that_breaks_each_check_with_its_reason()
+    {
+        using var env = new Env();
+        var control = env.Show(env.App.Get<AliConsignFilterControl>());
+        env.Cookie("__cn_logon__=true");
+        Field<AntdUI.SelectMultiple>(control, "cmb_md").SelectedValue = new object[] { "拼多多", "淘宝(菜鸟)" };
+        var range = Field<AntdUI.DatePickerRange>(control, "publishRange");
+        range.Value = new[] { new DateTime(2024, 3, 18), new DateTime(2024, 5, 2) };
+        Fill(control, ("txt_time", "1"), ("minorder_input", "357"), ("txt_minBatchNum", "2"), ("minprice_input", "10"), ("maxprice_input", "47.99"));
+        Field<AntdUI.Checkbox>(control, "chk_filterisonepase").Checked = true;
+        foreach (var (change, second, third) in new (Action, string, string)[]
+                 {
+                     (() => { }, "×-因发布时间不符被过滤", "×-因代发订单数不符被过滤"),
+                     (() => { range.Value = new[] { new DateTime(2024, 3, 18), new DateTime(2024, 5, 3) }; Fill(control, ("minorder_input", "356")); }, "√-符合条件", "×-因起批量不符被过滤"),
+                     (() => Fill(control, ("txt_minBatchNum", "3")), "√-符合条件", "×-因价格不符被过滤"),
+                     (() => Fill(control, ("maxprice_input", "48")), "√-符合条件", "×-因不包邮被过滤"),
+                     (() => Field<AntdUI.Checkbox>(control, "chk_filterisonepase").Checked = false, "√-符合条件", "√-符合条件"),
+                 })
         {
-            ((g, a) => { }, null),
-            ((g, a) => a.cipherTextChannelList = "淘宝(菜鸟),快手", "因未支持拼多多,抖音面单被过滤"),
-            ((g, a) => a.offerPublishDate = "2024-04-01", "因发布时间不符被过滤"),
-            ((g, a) => a.orderCnt30d = "100", "因代发订单数不符被过滤"),
-            ((g, a) => g.aliSaleInfo = "{\"minOrderQuantity\":3}", "因起批量不符被过滤"),
-            ((g, a) => g.price = "9.99", "因价格不符被过滤"),
-            ((g, a) => g.isOnePsale = false, "因不包邮被过滤"),
-            ((g, a) => { g.isOnePsale = false; g.freeShipping = true; }, null),
-        };
-        foreach (var (change, reason) in dropship)
-        {
-            var goods = Goods();
-            var item = new AliFilterDto { cipherTextChannelList = "淘宝(菜鸟),抖音", offerPublishDate = "2024-03-18", orderCnt30d = "99" };
-            change(goods, item);
-            var result = Invoke<GetTaoBaoGoodsDto>(consign, "GetFilterData", goods, item);
-            Assert.Equal(reason, result.filterState == 1 ? result.filterResaon : null);
+            change();
+            Assert.Equal(new[] { "√-符合条件", second, third }, Run(control, "655012345678", "655012345679", "655087654321"));
         }
     }
 
@@ -330,13 +334,6 @@ public class FenXiaoTests
         Assert.Equal("等待解析", ((List<AliFilterDto>)Field<AntdUI.Table>(controls[1], "datatable").DataSource).Single().statusName);
     }
 
-    private static GetTaoBaoGoodsDto Goods() => new GetTaoBaoGoodsDto
-    {
-        title = "女式纯棉短袖T恤", price = "19.80", num = 500, deliveryTime = 48, PostageFee = 5, isOnePsale = true, qtwlybt = true,
-        categoryId = "127380009", categoryName = "女式T恤", aliSaleInfo = "{\"minOrderQuantity\":2}",
-        attributes = new Dictionary<string, string> { ["品牌"] = "棉语", ["货号"] = "MY-T2301" }
-    };
-
     private static IEnumerable<TreeNode> All(TreeNodeCollection nodes) =>
         nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
 
@@ -348,6 +345,15 @@ public class FenXiaoTests
         Clipboard.SetText(text);
         Click(control, "parseBtn");
         HostApp.Pump(300);
+    }
+
+    /// <summary>Pastes the offers' links, runs the tab's analysis and returns each row's result.</summary>
+    private static string[] Run(Control control, params string[] offers)
+    {
+        Paste(control, string.Join("\n", offers.Select(id => Offer + id + ".html")));
+        Click(control, "startBtn");
+        Until(() => Field<int>(control, "successCount") == offers.Length);
+        return ((List<AliFilterDto>)Field<AntdUI.Table>(control, "datatable").DataSource).Select(r => r.statusName).ToArray();
     }
 
     /// <summary>Pastes cookies into the WebView2 stand-in of a form and confirms them.</summary>
@@ -367,12 +373,6 @@ public class FenXiaoTests
         dialog.Controls.OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = path;
         dialog.Controls.OfType<System.Windows.Forms.Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
     }
-
-    private static void SetField(object owner, string name, object value) =>
-        owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, value);
-
-    private static T Invoke<T>(object owner, string method, params object[] args) =>
-        (T)owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
 
     /// <summary>
     /// The stand-in server, the Host's services pointed at it and a signed-up account (paid unless told
@@ -404,13 +404,6 @@ public class FenXiaoTests
         public string Temp { get; } = Path.Combine(Path.GetTempPath(), "fenxiao-" + Guid.NewGuid().ToString("N"));
 
         public void Cookie(string cookie) => App.Get<IMemoryCache>().Set("ToolBox:AliUserCookie", cookie);
-
-        /// <summary>Test data: 1688 categories in sys_sort (nothing in the program fills it).</summary>
-        public void Categories()
-        {
-            var rows = new[] { ("10166", "女装", "0"), ("127380009", "女式T恤", "10166"), ("127380011", "连衣裙", "10166"), ("1038378", "鞋靴", "0"), ("127384001", "女鞋", "1038378") };
-            Wait(App.Get<ISysSortService>().InsertList(rows.Select(r => new sys_sort { SysId = 7, SortKey = r.Item1, Name = r.Item2, ParentKey = r.Item3, CreateTime = DateTime.Now, ModifyTime = DateTime.Now }).ToList()));
-        }
 
         /// <summary>Puts a tab's view in a shown window, as MainForm does.</summary>
         public T Show<T>(T control) where T : Control

@@ -16,7 +16,8 @@ namespace ToolBox.Tests;
 /// The services as Program.Main joins them, with the Configs and the working folder of the Host
 /// output (the start command runs there), a temporary database, a WinForms synchronization context
 /// on the test's thread and a <see cref="Dialogs"/> answerer. With a stand-in server, every server
-/// address setting points at it. The windows a test leaves open are disposed at the end.
+/// address setting points at it; settings, given as configuration keys, override the rest. The windows
+/// a test leaves open are disposed at the end.
 /// </summary>
 public sealed class HostApp : IDisposable
 {
@@ -32,17 +33,21 @@ public sealed class HostApp : IDisposable
 
     private readonly StandInServer _server;
 
-    public HostApp(StandInServer server = null)
+    public HostApp(StandInServer server = null, Dictionary<string, string> settings = null)
     {
         _server = server;
         var values = new Dictionary<string, string> { ["ToolBoxConn"] = "Data Source=" + _dbFile };
         if (server != null)
         {
-            foreach (var name in new[] { "GoodsApiUrl", "AccountApiUrl", "SchemaApiUrl", "CategoryApiUrl", "SupplierApiUrl", "AliWebUrl" })
+            foreach (var name in new[] { "GoodsApiUrl", "AccountApiUrl", "SchemaApiUrl", "CategoryApiUrl", "SupplierApiUrl", "AliWebUrl", "upgradeDomain" })
             {
                 values["AppConfig:" + name] = server.BaseUrl;
             }
             values["AppConfig:IpApiUrl"] = server.BaseUrl + "/ip";
+        }
+        foreach (var setting in settings ?? new Dictionary<string, string>())
+        {
+            values[setting.Key] = setting.Value;
         }
         var program = typeof(MainForm).Assembly.GetType("ToolBox.Host.Program");
         program.GetProperty("Configuration").SetValue(null, new ConfigurationBuilder()

@@ -57,15 +57,15 @@ public sealed class UpdateTests : IDisposable
     private static string FinishNote(Form form) => form.Controls.Find("lbllNote", true).Single().Text;
 
     [Fact]
-    public async Task NeedUpgrade_is_true_only_while_the_installed_version_is_older_than_the_release()
+    public void NeedUpgrade_is_true_only_while_the_installed_version_is_older_than_the_release()
     {
-        using var app = new TestApp(appConfig: new Dictionary<string, string> { ["upgradeDomain"] = _server.BaseUrl, ["UpgradePath"] = UpdateConfig.StartPath });
+        using var app = new HostApp(_server, new Dictionary<string, string> { ["AppConfig:UpgradePath"] = UpdateConfig.StartPath });
         var upgrade = app.Get<IUpgradeAppService>();
 
         WriteConfig("1.00.01", ListUrl);
-        Assert.True((await upgrade.NeedUpgrade("/opt/toolbox/ToolBox.Host.exe")).needUpgrade);
+        Assert.True(HostApp.Wait(upgrade.NeedUpgrade("/opt/toolbox/ToolBox.Host.exe")).needUpgrade);
         WriteConfig("1.00.02", ListUrl);
-        Assert.False((await upgrade.NeedUpgrade("/opt/toolbox/ToolBox.Host.exe")).needUpgrade);
+        Assert.False(HostApp.Wait(upgrade.NeedUpgrade("/opt/toolbox/ToolBox.Host.exe")).needUpgrade);
     }
 
     [Fact]

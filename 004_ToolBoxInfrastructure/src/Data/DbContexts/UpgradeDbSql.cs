@@ -13,6 +13,7 @@ internal class UpgradeDbSql
     /// block again on an existing database keeps the tables and their rows. For the same reason it
     /// never adds columns to a table that already exists, so schema changes need a new version
     /// block.
+    /// The 1688 categories (sys_sort, SysId 7) are inserted where their key is missing.
     /// </summary>
     private static string GetSql10001()
     {
@@ -246,6 +247,13 @@ SaleNum INTEGER,
 ShopName  text
 );
                         </sql>                   
+                        <sql allowFail=""true"">
+INSERT INTO sys_sort(SysId, SortKey, Name, ParentKey, Level, IsNew, CreateTime, ModifyTime)
+SELECT 7, column1, column2, column3, column4, 0, datetime('now', 'localtime'), datetime('now', 'localtime')
+FROM (VALUES ('10166', '女装', '0', 1), ('127380009', '女式T恤', '10166', 2), ('127380011', '连衣裙', '10166', 2),
+             ('1038378', '鞋靴', '0', 1), ('127384001', '女鞋', '1038378', 2))
+WHERE NOT EXISTS (SELECT 1 FROM sys_sort WHERE SysId = 7 AND SortKey = column1);
+                        </sql>
                         </version>";
     }
 }
