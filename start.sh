@@ -5,8 +5,8 @@
 # stops once neither the program nor the updater runs from that folder (the program starts the
 # updater, which restarts the program).
 set -euo pipefail
-cd "$(dirname "$0")"
 if [ -z "${DISPLAY:-}" ]; then exec xvfb-run -a "$0" "$@"; fi
+cd "$(dirname "$0")"
 dotnet build ToolBox.sln -c Debug -nologo -v q
 export MONO_IOMAP=all
 mono stubs/ApiServer/bin/Debug/net48/ApiServer.exe 5080 &
