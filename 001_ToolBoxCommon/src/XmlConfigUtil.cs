@@ -32,7 +32,7 @@ namespace ToolBox.Common
 				return null;
 			}
 			string temp = name.Replace(".", "/");
-			if (!name.EndsWith("//"))
+			if (!name.StartsWith("//"))
 			{
 				temp = "//" + temp;
 			}

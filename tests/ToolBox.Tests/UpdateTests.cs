@@ -2,6 +2,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using ApiServer;
+using ToolBox.Common;
 using ToolBox.Domain.Services.Initialization;
 using UpdateApp;
 using UpdateUtil;
@@ -66,6 +67,7 @@ public sealed class UpdateTests : IDisposable
         Assert.True(HostApp.Wait(upgrade.NeedUpgrade("/opt/toolbox/ToolBox.Host.exe")).needUpgrade);
         WriteConfig("1.00.02", ListUrl);
         Assert.False(HostApp.Wait(upgrade.NeedUpgrade("/opt/toolbox/ToolBox.Host.exe")).needUpgrade);
+        Assert.Equal("1.00.02", new XmlConfigUtil(_configFile).GetXmlConfig("//curVer"));
     }
 
     [Fact]
