@@ -384,6 +384,7 @@ namespace UpdateApp
                                     if (!exeProcess.HasExited)
                                     {
                                         exeProcess.Kill();
+                                        exeProcess.WaitForExit();
                                     }
                                 }
                             }

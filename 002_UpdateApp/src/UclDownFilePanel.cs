@@ -242,7 +242,7 @@ namespace UpdateApp
 					this.timer.Stop();
 					if ( this.fromDown != null && this.uclFinish != null)
 					{
-						// A null updateFailMsg means the worker raised no exception.
+						// A null updateFailMsg means the worker neither raised an exception nor missed a file.
 						if (updateFailMsg == null)
 						{
 							string message = "应用程序已成功升级到最新版本:" + UpdateUtil.UpdateConfig.CurVersioin;
@@ -388,6 +388,10 @@ namespace UpdateApp
 						UpdateConfig.SetConfigValue("lastVer",UpdateConfig.GetConfigValue("curVer"));
 						UpdateConfig.SetConfigValue("curVer",updateFileList.LatestVersion);
 					}
+					else
+					{
+						updateFailMsg = "升级文件未能全部下载";
+					}
 				}
 			}
 			catch (UpdateUtil.UpdateException ex)
@@ -412,7 +416,14 @@ namespace UpdateApp
 				// The temp directory under StartPath is removed after both success and failure.
 				if (System.IO.Directory.Exists(updateTempDir))
 				{
-					System.IO.Directory.Delete(updateTempDir,true);
+					try
+					{
+						System.IO.Directory.Delete(updateTempDir,true);
+					}
+					catch (Exception ex)
+					{
+						UpdateUtil.UpdateLog.ErrorHandler("删除升级临时文件失败",ex);
+					}
 
 				}
 

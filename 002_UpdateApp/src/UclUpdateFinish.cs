@@ -100,7 +100,7 @@ namespace UpdateApp
 			this.txtVerDesc.Name = "txtVerDesc";
 			this.txtVerDesc.Multiline =true;
 			this.txtVerDesc.ReadOnly=true;
-			this.txtVerDesc.ScrollBars=ScrollBars.Horizontal;
+			this.txtVerDesc.ScrollBars=ScrollBars.Vertical;
 			this.txtVerDesc.Size = new System.Drawing.Size(476, 256);
 			this.txtVerDesc.TabIndex = 5;
 			this.txtVerDesc.Text = "";
