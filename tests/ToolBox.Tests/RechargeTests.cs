@@ -53,10 +53,13 @@ public class RechargeTests
     public void Ordering_a_package_prices_months_and_coupons_refuses_a_wrong_code_and_a_coupon_below_its_minimum_and_leaves_the_order_unpaid()
     {
         using var run = new Run("13700000002");
+        // A second money coupon of the account, smaller than the new user's 10 off: the larger one is applied.
+        var given = run.Server.Store.State.Coupons.Single();
+        run.Server.Store.State.Coupons.Add(new UserCoupon { UserCouponId = ++run.Server.Store.State.NextId, AccountId = given.AccountId, CouponName = "立减5元", Type = 1, CouponType = 1, Value = 5, MinOrderFee = 29, StartDate = given.StartDate, EndDate = given.EndDate, Status = given.Status });
         var form = run.App.Get<OrderPackageForm>();
         var amount = Field<Control>(form, "amountlabel");
         form.SetOrder(new OrderDetail { ProudctName = "全站商品采集", ProudctType = 1 });
-        Until(() => amount.Text == "19");
+        Until(() => amount.Text == "19", () => amount.Text);
 
         Field<Control>(form, "CouponCodeInput").Text = "NOSUCH";
         Call(form, "ExchangeCouponbtn_Click");
@@ -71,7 +74,7 @@ public class RechargeTests
         Call(form, "type6label_Click", Field<Control>(form, "type6label"));
         Assert.Equal("135", amount.Text);
         var select = Field<AntdUI.Select>(form, "couponselect");
-        var coupon = run.Server.Store.State.Coupons.Single(c => c.CouponType == 1).UserCouponId;
+        var coupon = given.UserCouponId;
         select.SelectedValue = coupon;
         Assert.Equal("125", amount.Text);
 
@@ -86,6 +89,14 @@ public class RechargeTests
         Assert.Equal((0, 125m, coupon), (order.Status, order.PayAmount, order.UserCouponId));
         Assert.DoesNotContain(coupon, select.Items.OfType<AntdUI.SelectItem>().Select(i => i.Tag));
         Assert.Equal(new[] { "优惠码无效", "不满足使用条件！最小使用金额:100元", nameof(PayForm) }, run.App.Dialogs.Seen);
+
+        // Without the price list (the server gone), a package click leaves the price empty.
+        run.Server.Stop();
+        var offline = run.App.Get<OrderPackageForm>();
+        offline.SetOrder(new OrderDetail { ProudctName = "全站商品采集", ProudctType = 1 });
+        Pump(500);
+        Call(offline, "type6label_Click", Field<Control>(offline, "type6label"));
+        Assert.Equal("", Field<Control>(offline, "amountlabel").Text);
     }
 
     [Fact]

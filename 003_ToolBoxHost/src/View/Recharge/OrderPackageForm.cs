@@ -12,8 +12,8 @@ namespace ToolBox.Host.View.Recharge
     {
         private OrderDetail _orderDetail;
         private readonly ISoltefenAPIService _soltefenAPIService;
-        private List<AppOrderInfoResponse> appOrderInfos;
-        private List<Domain.Models.Response.GetUserCouponResponse> getUserCoupons;
+        private List<AppOrderInfoResponse> appOrderInfos = new();
+        private List<Domain.Models.Response.GetUserCouponResponse> getUserCoupons = new();
         private readonly IServiceProvider _serviceProvider;
         private AntdUI.Label currLabel;
         public OrderPackageForm(ISoltefenAPIService soltefenAPIService, IServiceProvider serviceProvider)
@@ -40,7 +40,7 @@ namespace ToolBox.Host.View.Recharge
         /// <summary>
         /// Loads the package prices for the product type, then the coupons, and pre-applies a money
         /// coupon to the 1-month price. That package is the one InitSelect highlights first. async
-        /// void, so callers do not wait for it, and appOrderInfos stays null until the request
+        /// void, so callers do not wait for it, and appOrderInfos stays empty until the request
         /// returns.
         /// </summary>
         private async void ProductInfo(int type)
@@ -80,6 +80,8 @@ namespace ToolBox.Host.View.Recharge
 
                                 _orderDetail.UserCouponId = item.UserCouponId;
                                 couponselect.SelectedValue = _orderDetail.UserCouponId;
+                                // The coupons come largest first, so the first that fits is the best.
+                                break;
                             }
                         }
                     }
@@ -382,8 +384,8 @@ namespace ToolBox.Host.View.Recharge
             CouponNamelabel.Visible = false;
             if (userCouponId > 0)
             {
-                // getUserCoupons is never null once CouponList has finished, because the empty
-                // case assigns a new list.
+                // getUserCoupons is never null: it starts empty, and CouponList's empty case
+                // assigns a new list.
                 var userCoupon = getUserCoupons.FirstOrDefault(c => c.UserCouponId == userCouponId);
                 if (userCoupon != null)
                 {
