@@ -128,6 +128,32 @@ public class CollectionTests
     }
 
     [Fact]
+    public void The_task_list_takes_in_the_last_day_of_a_range_and_shows_the_newest_first()
+    {
+        using var app = new HostApp();
+        var tasks = app.Get<ITaskService>();
+        var made = Enumerable.Range(0, 3).Select(i => tasks.CreateTask(Children(Taobao), 1)).ToList();
+        var list = app.Get<TaskViewControl>();
+        var picker = Field<AntdUI.DatePickerRange>(list, "datePickerRange");
+        List<int> Shown() => (Field<AntdUI.Table>(list, "table").DataSource as List<TaskViewData>)?.Select(x => x.TaskId).ToList();
+
+        // A range ending today, as the picker gives it (dates at midnight), holds today's tasks.
+        picker.Value = new[] { DateTime.Today, DateTime.Today };
+        Call(list, "datePickerRange_ValueChanged", picker, new AntdUI.DateTimesEventArgs(picker.Value));
+        Until(() => Shown()?.Count == 3, () => Shown()?.Count);
+
+        picker.Value = null;
+        foreach (var (task, day) in made.Zip(new[] { new DateTime(2024, 1, 9, 8, 0, 0), new DateTime(2023, 12, 31, 8, 0, 0), new DateTime(2024, 1, 10, 8, 0, 0) }, (t, d) => (t, d)))
+        {
+            task.CreateTime = day;
+            tasks.UpdateTask(task);
+        }
+        list.GetTableData();
+        var newestFirst = new[] { made[2].Id, made[0].Id, made[1].Id };
+        Until(() => Shown()?.SequenceEqual(newestFirst) == true, () => string.Join(",", Shown() ?? new List<int>()));
+    }
+
+    [Fact]
     public void MatchItem_reads_the_item_id_of_a_link_of_each_site()
     {
         var links = new Dictionary<string, string>

@@ -147,15 +147,15 @@ namespace ToolBox.Host.View.ProductCollectionView
             _taskViewDataList = new List<TaskViewData>(); // 初始化任务视图数据列表
 
             List<item_task> list = new List<item_task>();
-            // Both date bounds are exclusive, and index 1 is read, so a date range must hold two
-            // values. A taskType of 0 means every type.
+            // The range runs from the start date to the end of the end date's day, and index 1 is
+            // read, so a date range must hold two values. A taskType of 0 means every type.
             if (dateTimes != null && dateTimes.Count() > 0 && taskType != 0)
             {
-                list = await _taskService.GetTaskList(x => x.CreateTime > dateTimes[0] && x.CreateTime < dateTimes[1] && x.Type == taskType);
+                list = await _taskService.GetTaskList(x => x.CreateTime > dateTimes[0] && x.CreateTime < dateTimes[1].AddDays(1) && x.Type == taskType);
             }
             else if (dateTimes != null && dateTimes.Count() >0)
             {
-                list = await _taskService.GetTaskList(x => x.CreateTime > dateTimes[0] && x.CreateTime<dateTimes[1]);
+                list = await _taskService.GetTaskList(x => x.CreateTime > dateTimes[0] && x.CreateTime<dateTimes[1].AddDays(1));
             }
             else if(taskType !=0)
             {
@@ -193,7 +193,7 @@ namespace ToolBox.Host.View.ProductCollectionView
             totalLabel.Text = $"共{list.Count()}项"; // 更新分页总数显示
             //分页数据
             var finalDatas =
-    _taskViewDataList.OrderByDescending(x => x.CreateTime).Skip((page - 1) * pageSize).Take(pageSize).ToList();
+    _taskViewDataList.OrderByDescending(x => Convert.ToDateTime(x.CreateTime)).Skip((page - 1) * pageSize).Take(pageSize).ToList();
             // Sort numbers rows within the current page only. Page 3 with a page size of 20 skips
             // 40 rows and numbers the next 20 from 1 to 20.
             int rowNumber=0;
