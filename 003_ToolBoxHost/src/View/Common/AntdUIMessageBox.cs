@@ -14,8 +14,8 @@ public static class AntdUIMessageBox
                 control,
                 title, message,type);
         }
-        // The walk starts at the parent, so a top-level form passed in gets no owner.
-        var topForm = control.Parent;
+        // The walk starts at the control itself, so a form passed in owns the modal.
+        var topForm = control;
         while (topForm is not (System.Windows.Forms.Form or null))
         {
             topForm = topForm.Parent;
@@ -36,7 +36,7 @@ public static class AntdUIMessageBox
     public static void MessageShow(Control control, string msg, TType type = TType.Info)
     {
        
-        var topForm = control.Parent;
+        var topForm = control;
         while (topForm is not (System.Windows.Forms.Form or null))
         {
             topForm = topForm.Parent;
