@@ -107,7 +107,7 @@ namespace ToolBox.Host
             userlabel.TabIndex = 1;
             userlabel.Text = "个人中心";
             userlabel.Click += userlabel_Click;
-            userlabel.Leave += userlabel_Leave;
+            userlabel.MouseLeave += userlabel_Leave;
             userlabel.MouseEnter += userlabel_MouseEnter;
             // 
             // userpictureBox

@@ -194,7 +194,9 @@ namespace ToolBox.Host
             // line throws.
             var item = iconList.FirstOrDefault(x => x.panel == panel);
             item.panel.Back = item.label.BackColor = item.pictureBox.BackColor = backColor;
+            var oldImage = item.pictureBox.Image;
             item.pictureBox.Image = ToolBox.Common.Utils.SvgToImage(item.svgPath, svgColor, new Size(28, 28));
+            oldImage?.Dispose();
             item.label.ForeColor = foreColor;
 
         }
