@@ -63,8 +63,8 @@ public class DownloadPictureSettingForm : Window
     {
         this.StartPosition = FormStartPosition.CenterParent;
         windowBar1.BackColor = all2checkbox.BackColor = allcheckbox.BackColor = speccheckbox.BackColor = mainpiccheckbox.BackColor
-            = mainpiccheckbox.BackColor = desccheckbox.BackColor = addwhitecheckbox.BackColor = divider1.BackColor = jpegcheckbox.BackColor
-                = pngcheckbox.BackColor = jpegcheckbox.BackColor = gifcheckbox.BackColor = bmpcheckbox.BackColor =  panel1.BackColor = Color.White;
+            = mobilecheckbox.BackColor = desccheckbox.BackColor = addwhitecheckbox.BackColor = divider1.BackColor = jpegcheckbox.BackColor
+                = pngcheckbox.BackColor = jpgcheckbox.BackColor = gifcheckbox.BackColor = bmpcheckbox.BackColor =  panel1.BackColor = Color.White;
         label2.ForeColor = label4.ForeColor = Color.FromArgb(164, 164, 164);
         // Runs after InitializeComponent has wired the CheckedChanged handlers, so ticking both
         // "select all" boxes cascades to every child box and sets the public flags to true.

@@ -43,13 +43,16 @@ namespace ToolBox.Host.View.ProductCollectionView
             zhandianflowLayoutPanel.WrapContents = true;
             zhandianflowLayoutPanel.AutoScroll = true;
             // Clearing both columns first means a repeated call replaces the entries instead of
-            // appending to them. Empty lists leave a column with no entries.
+            // appending to them; the old labels are disposed. Empty lists leave a column with no
+            // entries.
+            foreach (var old in zhandianflowLayoutPanel.Controls.Cast<Control>().ToList()) old.Dispose();
             zhandianflowLayoutPanel.Controls.Clear();
 
             bangdanflowLayoutPanel.Padding = new Padding(5, 5, 5, 5);
             bangdanflowLayoutPanel.FlowDirection = FlowDirection.LeftToRight;
             bangdanflowLayoutPanel.WrapContents = true;
             bangdanflowLayoutPanel.AutoScroll = true;
+            foreach (var old in bangdanflowLayoutPanel.Controls.Cast<Control>().ToList()) old.Dispose();
             bangdanflowLayoutPanel.Controls.Clear();
 
             foreach (var item in siets)

@@ -140,9 +140,8 @@ namespace ToolBox.Host.View.ProductCollectionView
                                 task.Status = taskChild.Status = (byte)CollectionEnum.Pending;
                                 task.FinishCount = task.FinishCount - 1;
                                 task.FailCount = task.FailCount - 1;
-                                // These writes are started without being awaited, so the spin
-                                // callback does not wait for them to finish.
-                                Task.Run(() =>
+                                // The writes are awaited, so the reload below shows the new status.
+                                await Task.Run(() =>
                                 {
                                     _taskService.TaskChildUpdateNoTracking(taskChild);
                                     _taskService.UpdateNoTracking(task);
@@ -151,6 +150,7 @@ namespace ToolBox.Host.View.ProductCollectionView
 
                             // Keeps the spinner up for one second before the list is reloaded.
                             System.Threading.Thread.Sleep(1000);
+                            BeginInvoke(new Action(() => GetTableData(record.TaskId)));
                         });
                         //重新刷新列表 
                         GetTableData(record.TaskId);
