@@ -284,6 +284,7 @@ namespace ToolBox.Host.View.Update
             Name = "ExcuteUseProgessBarForm";
             StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             Text = "执行进度";
+            Load += new System.EventHandler(ExcuteUseProgessBarForm_Load);
             ResumeLayout(false);
             PerformLayout();
         }

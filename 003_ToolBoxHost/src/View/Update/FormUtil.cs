@@ -21,8 +21,11 @@ namespace ToolBox.Host.View.Update
 					{
 						if (_invokeLabel is null)
 						{
-							_invokeLabel = new System.Windows.Forms.Label();
-							var handle = _invokeLabel.Handle;
+							// Published only once its handle exists, so a reader outside the lock
+							// never gets a label without one.
+							var label = new System.Windows.Forms.Label();
+							var handle = label.Handle;
+							_invokeLabel = label;
 						}
 					}
 				}

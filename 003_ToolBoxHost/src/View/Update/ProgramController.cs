@@ -232,11 +232,11 @@ public class ProgramController (
 		}
 		finally
 		{
-			// Runs on every path, including a normal close; killing its own process can prevent
-			// the log line after it from being written.
+			// Runs on every path, including a normal close; the exit is logged before the process
+			// kills itself.
+            _logger.LogInformation("程序退出");
 			Application.Exit();
             KillSelf();
-            _logger.LogInformation("程序退出");
         }
 	}
 }
