@@ -102,7 +102,9 @@ namespace ToolBox.Host.View.Recharge
             this.flowLayoutPanel1.FlowDirection = FlowDirection.LeftToRight;
             this.flowLayoutPanel1.WrapContents = true;
             this.flowLayoutPanel1.AutoScroll = true;
-            // Clearing first makes a repeat call replace the coupons instead of appending to them.
+            // Clearing first makes a repeat call replace the coupons instead of appending to them;
+            // the old coupon cards are disposed.
+            foreach (var old in this.flowLayoutPanel1.Controls.Cast<Control>().ToList()) old.Dispose();
             this.flowLayoutPanel1.Controls.Clear();
             var token = await _soltefenAPIService.GetAuthToken();
             // Without an auth token the user counts as signed out, and the coupon list stays

@@ -143,7 +143,7 @@ namespace ToolBox.Host.View.UserInfo
                 }
                 if (chkSaveUser.Checked)
                 {
-                    password = txtUserPwd.Text.Trim();
+                    password = txtUserPwd.Text;
                 }
 
                 var loginShopDto = new LoginShopDto { Phone = account, Password = ProtectPassword(password), IsChecked = chkSaveUser.Checked, AutoLogin = AutoLoginBtn.Checked };

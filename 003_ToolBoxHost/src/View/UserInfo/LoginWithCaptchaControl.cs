@@ -46,15 +46,15 @@ namespace ToolBox.Host.View.UserInfo
         private async void InitQRCode()
         {
             // Every refresh makes a new key, so an answer typed for an earlier picture no longer
-            // matches.
+            // matches. The key is kept with the picture it belongs to.
             var code = Guid.NewGuid().ToString();
             ImageVerifyCodeRequest imageVerifyCodeRequest = new ImageVerifyCodeRequest();
             imageVerifyCodeRequest.ImageVerifyCode = code;
-            ImgVerifyKey = code;
             var result =  await _soltefenAPIService.GetImageVerifyCode(imageVerifyCodeRequest);
-            // On a null or failed result the previous picture stays in place.
+            // On a null or failed result the previous picture and its key stay in place.
             if (result!=null && result.Success)
             {               
+                ImgVerifyKey = code;
                 avatar1.Image = ImageHelper.Base64ToImage(result.Data);
             }
         }

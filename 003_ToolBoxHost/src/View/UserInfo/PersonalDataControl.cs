@@ -45,6 +45,7 @@ namespace ToolBox.Host.View.UserInfo
                 var userInfoResponse = await _userInfoService.GetUserInfoAsync();
                 if (userInfoResponse != null)
                 {
+                    phonelabel.ForeColor = pwdlabel.ForeColor = usernamelabel.ForeColor = ForeColor;
                     phonelabel.Text = userInfoResponse.Mobile;
                     usernamelabel.Text = userInfoResponse.NickName;
                     pwdlabel.Text = "******";

@@ -36,18 +36,18 @@ namespace ToolBox.Host.View.UserInfo
         #region 初始化图形验证码
         /// <summary>
         /// Each call makes a new GUID key, so clicking the image replaces the previous key. The key
-        /// is stored before the await. If the request fails, the old image stays on screen while
-        /// the key has already changed.
+        /// is stored with the image it belongs to. If the request fails, the old image and its key
+        /// stay.
         /// </summary>
         private async void InitQRCode()
         {
             string str = Guid.NewGuid().ToString();
             var request = new ImageVerifyCodeRequest();
             request.ImageVerifyCode = str;
-            ImgVerifyKey = str;
             var result = await _soltefenAPIService.GetImageVerifyCode(request);
             if (result != null && result.Success)
             {
+                ImgVerifyKey = str;
                 avatar1.Image = ImageHelper.Base64ToImage(result.Data);
             }
         }
@@ -138,7 +138,7 @@ namespace ToolBox.Host.View.UserInfo
         //修改
         private async void button2_Click(object sender, EventArgs e)
         {
-            if (ValidShopAccount())
+            if (ValidOldShopAccount() && ValidShopAccount() && ValidPhoneCode())
             {
                 // Only the SMS code goes with this request. The image captcha is used only when
                 // asking for the SMS.

@@ -83,10 +83,12 @@ namespace ToolBox.Host.View.UserInfo
 
         private void grzllabel_Click(object sender, EventArgs e)
         {
-            // Each click clears the view area and adds a newly resolved control. UpdateNick is
-            // attached to every new instance so nickname changes keep reaching the owner. The
-            // other item is reset here because its own MouseLeave will not run.
+            // Each click clears the view area, disposing the view it held, and adds a newly resolved
+            // control. UpdateNick is attached to every new instance so nickname changes keep
+            // reaching the owner. The other item is reset here because its own MouseLeave will not
+            // run.
             currLabel = (AntdUI.Label)sender;
+            foreach (var old in dockerpanel.Controls.Cast<Control>().ToList()) old.Dispose();
             dockerpanel.Controls.Clear();
             var personalData = _serviceProvider.GetRequiredService<PersonalDataControl>();
             personalData.UpdateNickNameEvent += UpdateNick;
@@ -100,6 +102,7 @@ namespace ToolBox.Host.View.UserInfo
         private void dgjllabel_Click(object sender, EventArgs e)
         {
             currLabel = (AntdUI.Label)sender;
+            foreach (var old in dockerpanel.Controls.Cast<Control>().ToList()) old.Dispose();
             dockerpanel.Controls.Clear();
             var orderRecord = _serviceProvider.GetRequiredService<OrderRecordControl>();
             dockerpanel.Controls.Add(orderRecord);

@@ -57,15 +57,14 @@ namespace ToolBox.Host.View.UserInfo
         /// </summary>
         private async void InitQRCode()
         {
-            // A new key on every load, so a code typed for an earlier image is sent with the newer
-            // key.
+            // A new key on every load; it is kept only with the image it belongs to.
             var guid = Guid.NewGuid().ToString();
-            ImgVerifyKey = guid;
 
             var result = await _soltefenAPIService.GetImageVerifyCode(new ImageVerifyCodeRequest { ImageVerifyCode = guid });
 
             if (result != null && result.Success)
             {
+                ImgVerifyKey = guid;
                 avatar1.Image = ImageHelper.Base64ToImage(result.Data);
             }
         }
@@ -117,7 +116,7 @@ namespace ToolBox.Host.View.UserInfo
             {
                 LoginByPhoneRequest requestDto = new LoginByPhoneRequest
                 {
-                    Phone = phoneinput.Text,
+                    Phone = phoneinput.Text.Trim(),
                     Password = pwdinput.Text.ToBase64(),
                     VerifyCode = phonecodeinput.Text,
                     Ip = await _soltefenAPIService.GetPublicIPAddressAsync(),
