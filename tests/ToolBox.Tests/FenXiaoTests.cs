@@ -240,6 +240,21 @@ public class FenXiaoTests
             .Select(c => (Field<AntdUI.Table>(c, "datatable").DataSource as System.Collections.IList)?.Count ?? 0));
     }
 
+    /// <summary>A sheet without a header row: its first row, an offer link, is imported with the rest.</summary>
+    [Fact]
+    public void Link_and_dropship_analyses_import_a_sheet_without_header_from_its_first_row()
+    {
+        using var env = new Env();
+        var sheet = Path.Combine(env.Temp, "links.csv");
+        File.WriteAllLines(sheet, new[] { "1," + Offer + "655012345678.html", "2," + Offer + "655087654321.html" });
+        env.App.Dialogs.On("DialogForm", f => PickFile(f, sheet));
+        foreach (var control in new Control[] { env.App.Get<AliLinksFilterControl>(), env.App.Get<AliConsignFilterControl>() }.Select(env.Show))
+        {
+            Click(control, "InputBtn");
+            Assert.Equal(new[] { Offer + "655012345678.html", Offer + "655087654321.html" }, ((List<AliFilterDto>)Field<AntdUI.Table>(control, "datatable").DataSource).Select(r => r.url));
+        }
+    }
+
     /// <summary>
     /// The link analysis on three offers, run again after each change: the dress offer meets each check in
     /// the order they run (bounds included, a blank blacklist word skipped), the other two pass them all.

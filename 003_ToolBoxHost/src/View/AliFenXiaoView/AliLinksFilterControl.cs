@@ -335,15 +335,19 @@ namespace ToolBox.Host.View.AliFenXiaoView
                         {
                             // Header detection looks only at the first row, and only when it has
                             // more than one column. If a cell there contains 链接 or a 1688 offer
-                            // URL, that column is used for every row and the first row itself is
-                            // skipped. Otherwise column 0 is read from the first row on.
+                            // URL, that column is used for every row, and the first row itself is
+                            // skipped as a header unless that cell is an offer link. Otherwise
+                            // column 0 is read from the first row on.
                             if (dt.Rows[i].ItemArray.Length > 1 && i == 0)
                             {
                                 int getTitleLink = GetLinkIndex(dt.Rows[i].ItemArray);
                                 if (getTitleLink > -1)
                                 {
                                     titleLink = getTitleLink;
-                                    continue;
+                                    if (!DataConvert.ToString(dt.Rows[i].ItemArray[titleLink]).Contains("detail.1688.com/offer/"))
+                                    {
+                                        continue;
+                                    }
                                 }
 
                             }
