@@ -240,6 +240,31 @@ public class FenXiaoTests
             .Select(c => (Field<AntdUI.Table>(c, "datatable").DataSource as System.Collections.IList)?.Count ?? 0));
     }
 
+    /// <summary>
+    /// A link or dropship task resumed when its tab opens holds the rows analysed before: a start counts
+    /// them toward the total and ends at once, storing none of them again.
+    /// </summary>
+    [Fact]
+    public void A_resumed_link_or_dropship_task_ends_at_its_start_with_each_row_stored_once()
+    {
+        using var env = new Env();
+        env.Cookie("__cn_logon__=true");
+        foreach (var type in new[] { 1, 2 })
+        {
+            var task = env.Tasks.InsertProductTask(new aliproduct_task { TaskType = type, Data = "", Createtime = DateTime.Now, Modifytime = DateTime.Now });
+            foreach (var id in new[] { "655012345678", "655087654321" })
+            {
+                var row = JsonConvert.SerializeObject(new AliFilterDto { url = Offer + id + ".html", statusName = "√-符合条件" });
+                env.Tasks.InsertProductChildTask(new aliproduct_taskchild { TaskId = task.Id, DataType = type, OnlineKey = id, ProductData = row, Createtime = DateTime.Now });
+            }
+            var control = env.Show(type == 1 ? (Control)env.App.Get<AliLinksFilterControl>() : env.App.Get<AliConsignFilterControl>());
+            Click(control, "startBtn");
+            Until(() => Field<int>(control, "successCount") == 2 && Field<Control>(control, "lbl_state").Text == "执行完成");
+            Assert.Equal("2", Field<Control>(control, "lbl_totalcount").Text);
+            Assert.Equal(2, env.Tasks.GetProductList(task.Id).Count);
+        }
+    }
+
     /// <summary>A sheet without a header row: its first row, an offer link, is imported with the rest.</summary>
     [Fact]
     public void Link_and_dropship_analyses_import_a_sheet_without_header_from_its_first_row()

@@ -633,10 +633,13 @@ namespace ToolBox.Host.View.AliFenXiaoView
                 if (products != null && products.Count > 0)
                 {
                     // The queue holds the same AliFilterDto objects the table is bound to, so
-                    // UpdateRowItem writes results straight into the visible rows. Every row is
-                    // queued again on each start, including rows already finished or filtered
-                    // before a stop.
-                    queue = new ConcurrentQueue<AliFilterDto>(products);
+                    // UpdateRowItem writes results straight into the visible rows. Only the rows
+                    // still waiting are queued: those finished or filtered before a stop, or
+                    // restored with a task, are stored already and count as executed.
+                    queue = new ConcurrentQueue<AliFilterDto>(products.Where(e => e.statusName == "等待解析"));
+                    successCount = products.Count - queue.Count;
+                    failCount = products.Count(e => e.status == 1);
+                    SetProgressInfo();
                     // Each of the tasknum background threads drains this one queue, and TryDequeue
                     // hands any item to only one thread.
                     for (int i = 0; i < tasknum; i++)
@@ -1252,9 +1255,10 @@ namespace ToolBox.Host.View.AliFenXiaoView
                                     }
                                 }
                             });
-                            // Only the rows are restored. The progress counters and links stay as
-                            // they were.
+                            // The rows are restored, and links with them, so a start takes its
+                            // total from the restored rows. The progress counters stay as they were.
                             datatable.DataSource = aliItems;
+                            links = aliItems.Select(e => e.url).ToList();
                         }
                     }
                     else
