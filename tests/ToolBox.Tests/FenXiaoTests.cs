@@ -84,7 +84,8 @@ public class FenXiaoTests
 
     /// <summary>
     /// Without a 1688 cookie the start asks for the login (CheckLoginForm); the cookie it stores is
-    /// the session the dropship advice needs. A second run after a new paste handles each link once.
+    /// the session the dropship advice needs. A second run after a new paste handles each link once, also
+    /// when its start is clicked twice.
     /// </summary>
     [Fact]
     public void Dropship_analysis_signs_in_to_1688_fills_the_advice_filters_by_channel_and_exports_every_row()
@@ -107,7 +108,8 @@ public class FenXiaoTests
 
         Paste(control, Offer + "655012345678.html\n" + Offer + "655087654321.html");
         Click(control, "startBtn");
-        Until(() => Field<int>(control, "successCount") == 2);
+        Click(control, "startBtn");
+        Until(() => Field<int>(control, "successCount") >= 2);
         HostApp.Pump(1500);
         Assert.Equal(2, Field<int>(control, "successCount"));
         Assert.Equal(2, env.Tasks.GetProductList(Field<int>(control, "_taskId")).Count);
@@ -115,7 +117,8 @@ public class FenXiaoTests
 
     /// <summary>
     /// A cookie without a signed-in session gets the safety check's address; the check page's x5sec,
-    /// handed back through ValidCaptchaForm, makes the one retry go through.
+    /// handed back through ValidCaptchaForm, makes the one retry go through. Closing the check, stopping
+    /// and starting again brings it back, and its cookie still handles the offer once.
     /// </summary>
     [Fact]
     public void Dropship_analysis_retries_an_offer_once_with_the_cookie_of_the_safety_check()
@@ -129,9 +132,16 @@ public class FenXiaoTests
         ValidCaptchaForm captcha = null;
         Until(() => (captcha = Application.OpenForms.OfType<ValidCaptchaForm>().FirstOrDefault(f => Source(f)?.Contains("/captcha") == true)) != null);
         Assert.Null(((List<AliFilterDto>)Field<AntdUI.Table>(control, "datatable").DataSource).Single().h48_rate);
+        captcha.Close();
+        Click(control, "stopBtn");
+        Click(control, "startBtn");
+        Until(() => captcha.Visible);
         var page = new WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(Source(captcha));
         Confirm(captcha, System.Text.RegularExpressions.Regex.Match(page, @"x5sec=\w+").Value);
-        Until(() => Field<int>(control, "successCount") == 1);
+        Until(() => Field<int>(control, "successCount") >= 1);
+        HostApp.Pump(1500);
+        Assert.Equal(1, Field<int>(control, "successCount"));
+        Assert.Single(env.Tasks.GetProductList(Field<int>(control, "_taskId")));
         var row = ((List<AliFilterDto>)Field<AntdUI.Table>(control, "datatable").DataSource).Single();
         Assert.Equal("96% √-符合条件", row.h48_rate + " " + row.statusName);
         Assert.False(captcha.Visible);
