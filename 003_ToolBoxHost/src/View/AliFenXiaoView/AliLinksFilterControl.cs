@@ -28,10 +28,11 @@ namespace ToolBox.Host.View.AliFenXiaoView
         private int totalCount = 0;
         /// <summary>
         /// successCount is the executed count (已执行) and failCount the filtered count (已过滤).
-        /// InitProgressBar resets both.
+        /// InitProgressBar resets both. The workers and the UI thread both count, so each
+        /// increment is atomic.
         /// </summary>
         private int successCount = 0;
-        private int failCount { get; set; }
+        private int failCount;
         /// <summary>
         /// 0 means no task record yet; startBtn_Click inserts one.
         /// </summary>
@@ -710,7 +711,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                         // plus items with no data, count toward the 已过滤 figure.
                         if (goodsItem != null && goodsItem.filterState == 1)
                         {
-                            failCount++;
+                            Interlocked.Increment(ref failCount);
                         }
                     }
                     else
@@ -723,7 +724,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                         {
                             UpdateRowItem(item, null);
                         }
-                        failCount++;
+                        Interlocked.Increment(ref failCount);
                     }
 
                 }
@@ -732,8 +733,8 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     // A URL from which MatchLinkUrl yields no online key counts as both executed
                     // and filtered. Its row is not touched, so it keeps "等待解析", and no record is
                     // saved for it.
-                    failCount++;
-                    successCount++;
+                    Interlocked.Increment(ref failCount);
+                    Interlocked.Increment(ref successCount);
                 }
 
                 // This is posted after the row update, so the UI thread applies that update before
@@ -754,7 +755,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
         {
             // successCount is the 已执行 figure. Every item that reaches here counts, whether it
             // passed or was filtered.
-            successCount++;
+            Interlocked.Increment(ref successCount);
             if (item != null && aliItem != null)
             {
                 item.sellerLoginId = aliItem.SellerLoginId;
