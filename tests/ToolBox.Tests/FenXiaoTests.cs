@@ -84,7 +84,8 @@ public class FenXiaoTests
 
     /// <summary>
     /// Without a 1688 cookie the start asks for the login (CheckLoginForm); the cookie it stores is
-    /// the session the dropship advice needs. A second run after a new paste handles each link once.
+    /// the session the dropship advice needs. A second run after a new paste handles each link once, also
+    /// when its start is clicked twice.
     /// </summary>
     [Fact]
     public void Dropship_analysis_signs_in_to_1688_fills_the_advice_filters_by_channel_and_exports_every_row()
@@ -107,7 +108,8 @@ public class FenXiaoTests
 
         Paste(control, Offer + "655012345678.html\n" + Offer + "655087654321.html");
         Click(control, "startBtn");
-        Until(() => Field<int>(control, "successCount") == 2);
+        Click(control, "startBtn");
+        Until(() => Field<int>(control, "successCount") >= 2);
         HostApp.Pump(1500);
         Assert.Equal(2, Field<int>(control, "successCount"));
         Assert.Equal(2, env.Tasks.GetProductList(Field<int>(control, "_taskId")).Count);
@@ -115,7 +117,8 @@ public class FenXiaoTests
 
     /// <summary>
     /// A cookie without a signed-in session gets the safety check's address; the check page's x5sec,
-    /// handed back through ValidCaptchaForm, makes the one retry go through.
+    /// handed back through ValidCaptchaForm, makes the one retry go through. Closing the check, stopping
+    /// and starting again brings it back, and its cookie still handles the offer once.
     /// </summary>
     [Fact]
     public void Dropship_analysis_retries_an_offer_once_with_the_cookie_of_the_safety_check()
@@ -129,9 +132,16 @@ public class FenXiaoTests
         ValidCaptchaForm captcha = null;
         Until(() => (captcha = Application.OpenForms.OfType<ValidCaptchaForm>().FirstOrDefault(f => Source(f)?.Contains("/captcha") == true)) != null);
         Assert.Null(((List<AliFilterDto>)Field<AntdUI.Table>(control, "datatable").DataSource).Single().h48_rate);
+        captcha.Close();
+        Click(control, "stopBtn");
+        Click(control, "startBtn");
+        Until(() => captcha.Visible);
         var page = new WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(Source(captcha));
         Confirm(captcha, System.Text.RegularExpressions.Regex.Match(page, @"x5sec=\w+").Value);
-        Until(() => Field<int>(control, "successCount") == 1);
+        Until(() => Field<int>(control, "successCount") >= 1);
+        HostApp.Pump(1500);
+        Assert.Equal(1, Field<int>(control, "successCount"));
+        Assert.Single(env.Tasks.GetProductList(Field<int>(control, "_taskId")));
         var row = ((List<AliFilterDto>)Field<AntdUI.Table>(control, "datatable").DataSource).Single();
         Assert.Equal("96% √-符合条件", row.h48_rate + " " + row.statusName);
         Assert.False(captcha.Visible);
@@ -238,6 +248,46 @@ public class FenXiaoTests
         Assert.Equal(3, env.App.Dialogs.Seen.Count(s => s.Contains("是否恢复上次未完成")));
         Assert.Equal(new[] { 1, 1, 0, 1 }, new Control[] { env.App.Get<KeyWordCollectionForm>(), env.App.Get<AliLinksFilterControl>(), env.App.Get<AliConsignFilterControl>(), env.App.Get<FilterShopLinkUserControl>() }
             .Select(c => (Field<AntdUI.Table>(c, "datatable").DataSource as System.Collections.IList)?.Count ?? 0));
+    }
+
+    /// <summary>
+    /// A link or dropship task resumed when its tab opens holds the rows analysed before: a start counts
+    /// them toward the total and ends at once, storing none of them again.
+    /// </summary>
+    [Fact]
+    public void A_resumed_link_or_dropship_task_ends_at_its_start_with_each_row_stored_once()
+    {
+        using var env = new Env();
+        env.Cookie("__cn_logon__=true");
+        foreach (var type in new[] { 1, 2 })
+        {
+            var task = env.Tasks.InsertProductTask(new aliproduct_task { TaskType = type, Data = "", Createtime = DateTime.Now, Modifytime = DateTime.Now });
+            foreach (var id in new[] { "655012345678", "655087654321" })
+            {
+                var row = JsonConvert.SerializeObject(new AliFilterDto { url = Offer + id + ".html", statusName = "√-符合条件" });
+                env.Tasks.InsertProductChildTask(new aliproduct_taskchild { TaskId = task.Id, DataType = type, OnlineKey = id, ProductData = row, Createtime = DateTime.Now });
+            }
+            var control = env.Show(type == 1 ? (Control)env.App.Get<AliLinksFilterControl>() : env.App.Get<AliConsignFilterControl>());
+            Click(control, "startBtn");
+            Until(() => Field<int>(control, "successCount") == 2 && Field<Control>(control, "lbl_state").Text == "执行完成");
+            Assert.Equal("2", Field<Control>(control, "lbl_totalcount").Text);
+            Assert.Equal(2, env.Tasks.GetProductList(task.Id).Count);
+        }
+    }
+
+    /// <summary>A sheet without a header row: its first row, an offer link, is imported with the rest.</summary>
+    [Fact]
+    public void Link_and_dropship_analyses_import_a_sheet_without_header_from_its_first_row()
+    {
+        using var env = new Env();
+        var sheet = Path.Combine(env.Temp, "links.csv");
+        File.WriteAllLines(sheet, new[] { "1," + Offer + "655012345678.html", "2," + Offer + "655087654321.html" });
+        env.App.Dialogs.On("DialogForm", f => PickFile(f, sheet));
+        foreach (var control in new Control[] { env.App.Get<AliLinksFilterControl>(), env.App.Get<AliConsignFilterControl>() }.Select(env.Show))
+        {
+            Click(control, "InputBtn");
+            Assert.Equal(new[] { Offer + "655012345678.html", Offer + "655087654321.html" }, ((List<AliFilterDto>)Field<AntdUI.Table>(control, "datatable").DataSource).Select(r => r.url));
+        }
     }
 
     /// <summary>

@@ -28,10 +28,11 @@ namespace ToolBox.Host.View.AliFenXiaoView
         private int totalCount = 0;
         /// <summary>
         /// successCount is the executed count (已执行) and failCount the filtered count (已过滤).
-        /// InitProgressBar resets both.
+        /// InitProgressBar resets both. The workers and the UI thread both count, so each
+        /// increment is atomic.
         /// </summary>
         private int successCount = 0;
-        private int failCount { get; set; }
+        private int failCount;
         /// <summary>
         /// 0 means no task record yet; startBtn_Click inserts one.
         /// </summary>
@@ -335,15 +336,19 @@ namespace ToolBox.Host.View.AliFenXiaoView
                         {
                             // Header detection looks only at the first row, and only when it has
                             // more than one column. If a cell there contains 链接 or a 1688 offer
-                            // URL, that column is used for every row and the first row itself is
-                            // skipped. Otherwise column 0 is read from the first row on.
+                            // URL, that column is used for every row, and the first row itself is
+                            // skipped as a header unless that cell is an offer link. Otherwise
+                            // column 0 is read from the first row on.
                             if (dt.Rows[i].ItemArray.Length > 1 && i == 0)
                             {
                                 int getTitleLink = GetLinkIndex(dt.Rows[i].ItemArray);
                                 if (getTitleLink > -1)
                                 {
                                     titleLink = getTitleLink;
-                                    continue;
+                                    if (!DataConvert.ToString(dt.Rows[i].ItemArray[titleLink]).Contains("detail.1688.com/offer/"))
+                                    {
+                                        continue;
+                                    }
                                 }
 
                             }
@@ -629,10 +634,13 @@ namespace ToolBox.Host.View.AliFenXiaoView
                 if (products != null && products.Count > 0)
                 {
                     // The queue holds the same AliFilterDto objects the table is bound to, so
-                    // UpdateRowItem writes results straight into the visible rows. Every row is
-                    // queued again on each start, including rows already finished or filtered
-                    // before a stop.
-                    queue = new ConcurrentQueue<AliFilterDto>(products);
+                    // UpdateRowItem writes results straight into the visible rows. Only the rows
+                    // still waiting are queued: those finished or filtered before a stop, or
+                    // restored with a task, are stored already and count as executed.
+                    queue = new ConcurrentQueue<AliFilterDto>(products.Where(e => e.statusName == "等待解析"));
+                    successCount = products.Count - queue.Count;
+                    failCount = products.Count(e => e.status == 1);
+                    SetProgressInfo();
                     // Each of the tasknum background threads drains this one queue, and TryDequeue
                     // hands any item to only one thread.
                     for (int i = 0; i < tasknum; i++)
@@ -703,7 +711,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                         // plus items with no data, count toward the 已过滤 figure.
                         if (goodsItem != null && goodsItem.filterState == 1)
                         {
-                            failCount++;
+                            Interlocked.Increment(ref failCount);
                         }
                     }
                     else
@@ -716,7 +724,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                         {
                             UpdateRowItem(item, null);
                         }
-                        failCount++;
+                        Interlocked.Increment(ref failCount);
                     }
 
                 }
@@ -725,8 +733,8 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     // A URL from which MatchLinkUrl yields no online key counts as both executed
                     // and filtered. Its row is not touched, so it keeps "等待解析", and no record is
                     // saved for it.
-                    failCount++;
-                    successCount++;
+                    Interlocked.Increment(ref failCount);
+                    Interlocked.Increment(ref successCount);
                 }
 
                 // This is posted after the row update, so the UI thread applies that update before
@@ -747,7 +755,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
         {
             // successCount is the 已执行 figure. Every item that reaches here counts, whether it
             // passed or was filtered.
-            successCount++;
+            Interlocked.Increment(ref successCount);
             if (item != null && aliItem != null)
             {
                 item.sellerLoginId = aliItem.SellerLoginId;
@@ -1248,9 +1256,10 @@ namespace ToolBox.Host.View.AliFenXiaoView
                                     }
                                 }
                             });
-                            // Only the rows are restored. The progress counters and links stay as
-                            // they were.
+                            // The rows are restored, and links with them, so a start takes its
+                            // total from the restored rows. The progress counters stay as they were.
                             datatable.DataSource = aliItems;
+                            links = aliItems.Select(e => e.url).ToList();
                         }
                     }
                     else
