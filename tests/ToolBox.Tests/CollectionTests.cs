@@ -128,6 +128,21 @@ public class CollectionTests
     }
 
     [Fact]
+    public void A_data_package_task_whose_every_child_fails_conversion_ends_failed()
+    {
+        using var server = Server();
+        using var schema = new LocalServer(request => (500, ""));
+        using var app = new HostApp(server, new Dictionary<string, string> { ["AppConfig:SchemaApiUrl"] = schema.Url });
+        var children = Children(Taobao);
+        children[0].Type = (int)TaskType.数据包;
+        var task = app.Get<ITaskService>().CreateTask(children, (int)TaskType.数据包);
+
+        var done = RunJobs(app, task.Id);
+
+        Assert.Equal(((int)TaskStatusEnum.TranFail, 1, 1), (done.Status, done.FinishCount, done.FailCount));
+    }
+
+    [Fact]
     public void MatchItem_reads_the_item_id_of_a_link_of_each_site()
     {
         var links = new Dictionary<string, string>

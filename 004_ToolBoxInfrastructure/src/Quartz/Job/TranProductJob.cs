@@ -148,6 +148,14 @@ namespace ToolBox.Infrastructure.Quartz.Job
                         _taskService.UpdateTaskChild(item);
                         
                     }
+                    else
+                    {
+                        item.Status = (int)TaskStatusEnum.TranFail;
+                        item.FailReason = "未找到商品";
+                        task.FailCount++;
+                        task.FinishCount++;
+                        _taskService.UpdateTaskChild(item);
+                    }
                 }
 
 
@@ -157,19 +165,19 @@ namespace ToolBox.Infrastructure.Quartz.Job
                 var exportFailCount = allTaskChildList.Count(x => x.Status == (int)TaskStatusEnum.ExportFail);
                 var tranFailCount = allTaskChildList.Count(x => x.Status == (int)TaskStatusEnum.TranFail);
                 var exportFinishCount = allTaskChildList.Count(x => x.Status == (int)TaskStatusEnum.ExportFinish);
-                // The checks run in order, and a later match overwrites an earlier one. For
-                // example, 4 children that are all TranFail satisfy all three checks, so the task
-                // ends as ExportFinish. With 2 TranFail and 3 ExportFinish, checks two and three
-                // match, and the result is also ExportFinish.
+                // The checks run in order, and a later match overwrites an earlier one, except that a
+                // task whose children all failed conversion stays TranFail. For example, with 2
+                // TranFail and 3 ExportFinish, checks two and three match, and the result is
+                // ExportFinish.
                 if (tranFailCount == allTaskChildList.Count() && allTaskChildList.Count > 0)
                 {
                     task.Status = (int)TaskStatusEnum.TranFail;
                 }
-                if(tranFailCount== allTaskChildList.Count() - exportFinishCount&& allTaskChildList.Count > 0)
+                if(task.Status != (int)TaskStatusEnum.TranFail && tranFailCount== allTaskChildList.Count() - exportFinishCount&& allTaskChildList.Count > 0)
                 {
                     task.Status = (int)TaskStatusEnum.TranFinish;
                 }
-                if (waitCount + exportFailCount + tranFailCount + exportFinishCount == allTaskChildList.Count()&& allTaskChildList.Count > 0)
+                if (task.Status != (int)TaskStatusEnum.TranFail && waitCount + exportFailCount + tranFailCount + exportFinishCount == allTaskChildList.Count()&& allTaskChildList.Count > 0)
                 {
                     task.Status = (int)TaskStatusEnum.ExportFinish;
                 }
