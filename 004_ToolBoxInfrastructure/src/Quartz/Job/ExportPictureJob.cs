@@ -46,6 +46,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
             // Picks the first task whose Type is not 2 and whose Status is 0, 1 or 3. Every export
             // type is served by this single query.
             var task = await _taskService.TaskFirstOrDefaultAsync(x => x.Type != 2 && (x.Status == 1 || x.Status == 0 || x.Status == 3));
+            item_taskchild? item = null;
             try
             {
                 if (task == null) return;
@@ -62,7 +63,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
 
                 if (taskChildList!=null&&taskChildList.Count() > 0)
                 {
-                    var item = taskChildList.FirstOrDefault();
+                    item = taskChildList.FirstOrDefault();
                     var id = item!.Id;
                     lock (_locker)
                     {
@@ -83,7 +84,8 @@ namespace ToolBox.Infrastructure.Quartz.Job
                     {
 
                         // ExportPic has no catch of its own. An exception skips the child status
-                        // change and the child save, and goes to the catch below.
+                        // change and the child save, and goes to the catch below, which ends the
+                        // child as ExportFail.
                         await ExportPic(item, task, config);
                     }
                     else if (task.Type == (int)TaskType.数据包)
@@ -113,9 +115,17 @@ namespace ToolBox.Infrastructure.Quartz.Job
             }
             catch (Exception ex)
             {
+                _logger.LogError(ex, "导出任务出错");
                 // Emptying the in-progress set means no child id stays blocked after an error.
                 while (taskIdQueue.TryDequeue(out _)) { }
-                
+                // A child whose export threw (its status not yet set) ends as ExportFail, so it
+                // is not picked first again on every run.
+                if (item != null && item.Status != (int)TaskStatusEnum.ExportFinish && item.Status != (int)TaskStatusEnum.ExportFail)
+                {
+                    item.Status = (int)TaskStatusEnum.ExportFail;
+                    task!.FinishCount++;
+                    _taskService.UpdateTaskChild(item);
+                }
             }
 
             // This runs after the catch as well, so counters and status changes are saved even on
