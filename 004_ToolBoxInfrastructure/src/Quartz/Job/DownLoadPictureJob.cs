@@ -61,85 +61,94 @@ namespace ToolBox.Infrastructure.Quartz.Job
                     return;
 
                 taskIds.Enqueue(task.Id);
-                var taskChildList = _taskService.GetTaskDetailList(x => x.TaskId == task.Id);
-                foreach (var item in taskChildList)
+                try
                 {
-                    // Only children still in Register state are processed. Every outcome below
-                    // moves a child out of Register, so each child is attempted once.
-                    if (item.Status == (int)TaskChildStatus.Register)
+                    var taskChildList = _taskService.GetTaskDetailList(x => x.TaskId == task.Id);
+                    foreach (var item in taskChildList)
                     {
-                        DownloadItemDto downloadItemDto = null;
-
-                        // Only Vip and Tao children fetch goods. Other sources leave
-                        // downloadItemDto null and take the failure branch.
-                        if (item.SysId == (int)ApiSource.Vip||item.SysId==(int)ApiSource.Tao)
+                        // Only children still in Register state are processed. Every outcome below
+                        // moves a child out of Register, so each child is attempted once.
+                        if (item.Status == (int)TaskChildStatus.Register)
                         {
-                            var goods=await _soltefenAPIService.GetGoods(item.SysId==1?7:item.SysId, item.ItemKey);
-                            if (goods == null)
+                            DownloadItemDto downloadItemDto = null;
+
+                            // Only Vip and Tao children fetch goods. Other sources leave
+                            // downloadItemDto null and take the failure branch.
+                            if (item.SysId == (int)ApiSource.Vip||item.SysId==(int)ApiSource.Tao)
                             {
-                               _logger.LogInformation("获取淘宝商品接口无数据："+item.ItemKey);
-                            }
-                            if (goods != null)
-                            {
-                                // Type 4 downloads only when goods has a MainVedio, otherwise it
-                                // is treated as a failure below.
-                                if(item.Type == 4)
+                                var goods=await _soltefenAPIService.GetGoods(item.SysId==1?7:item.SysId, item.ItemKey);
+                                if (goods == null)
                                 {
-                                    if (!string.IsNullOrEmpty(goods.MainVedio))
-                                        downloadItemDto= await _downloadService.DownloadItem(item.ItemKey, item.ItemUrl, item.Type, goods, item.SysId);
-
+                                   _logger.LogInformation("获取淘宝商品接口无数据："+item.ItemKey);
                                 }
-                                else 
-                                    downloadItemDto = await _downloadService.DownloadItem(item.ItemKey, item.ItemUrl, item.Type, goods, item.SysId);
-                            }
-                           
-                        }
+                                if (goods != null)
+                                {
+                                    // Type 4 downloads only when goods has a MainVedio, otherwise it
+                                    // is treated as a failure below.
+                                    if(item.Type == 4)
+                                    {
+                                        if (!string.IsNullOrEmpty(goods.MainVedio))
+                                            downloadItemDto= await _downloadService.DownloadItem(item.ItemKey, item.ItemUrl, item.Type, goods, item.SysId);
 
-                        // Vip failures are final and counted in both FailCount and FinishCount.
-                        // Other sources are set to Doing without being counted.
-                        if (downloadItemDto == null || downloadItemDto.FromItem==null||downloadItemDto.FromItem.Id == 0)
-                        {
-                            //下载资源失败
-                            if (item.SysId == (int)ApiSource.Vip)
+                                    }
+                                    else 
+                                        downloadItemDto = await _downloadService.DownloadItem(item.ItemKey, item.ItemUrl, item.Type, goods, item.SysId);
+                                }
+                           
+                            }
+
+                            // Vip failures are final and counted in both FailCount and FinishCount.
+                            // Other sources are set to Doing without being counted.
+                            if (downloadItemDto == null || downloadItemDto.FromItem==null||downloadItemDto.FromItem.Id == 0)
                             {
-                                item.Status = (int)TaskChildStatus.DownLoadFail;
-                                task.FailCount++;
-                                task.FinishCount++;
+                                //下载资源失败
+                                if (item.SysId == (int)ApiSource.Vip)
+                                {
+                                    item.Status = (int)TaskChildStatus.DownLoadFail;
+                                    task.FailCount++;
+                                    task.FinishCount++;
                                
-                             }
+                                 }
+                                else
+                                {
+                                    item.Status = (int)TaskChildStatus.Doing;
+                                }
+                            
+                            }
                             else
                             {
-                                item.Status = (int)TaskChildStatus.Doing;
+                                await _downloadService.GetFromItem(x => x.Id == downloadItemDto.FromItem.Id);
+                                item.Status = (int)TaskChildStatus.DownLoadSuccess;
+                                item.FromItemId = downloadItemDto.FromItem.Id;
+                            
                             }
-                            
-                        }
-                        else
-                        {
-                            await _downloadService.GetFromItem(x => x.Id == downloadItemDto.FromItem.Id);
-                            item.Status = (int)TaskChildStatus.DownLoadSuccess;
-                            item.FromItemId = downloadItemDto.FromItem.Id;
-                            
-                        }
-                        // Each child is saved as soon as it is handled.
-                        _taskService.UpdateTaskChild(item);
+                            // Each child is saved as soon as it is handled.
+                            _taskService.UpdateTaskChild(item);
                        
+                        }
                     }
-                }
-                // The task becomes DownLoad only when it has children and all of them succeeded.
-                // An empty list or any unsuccessful child leaves it Doing.
-                if (taskChildList.Count > 0 && taskChildList.FirstOrDefault(x=>x.Status != (int)TaskChildStatus.DownLoadSuccess) == null)
-                {
-                    task.Status = (int)TaskStatus.DownLoad;
-                }
-                else {
+                    // The task becomes DownLoad only when it has children and all of them succeeded.
+                    // An empty list or any unsuccessful child leaves it Doing.
+                    if (taskChildList.Count > 0 && taskChildList.FirstOrDefault(x=>x.Status != (int)TaskChildStatus.DownLoadSuccess) == null)
+                    {
+                        task.Status = (int)TaskStatus.DownLoad;
+                    }
+                    else {
 
-                    task.Status = (int)TaskStatus.Doing;
-                }
+                        task.Status = (int)TaskStatus.Doing;
+                    }
 
                
-                _taskService.UpdateTask(task);
-                taskIds.TryDequeue(out var finishedTaskId);
-                _logger.LogInformation($"{finishedTaskId}任务执行完成");
+                    _taskService.UpdateTask(task);
+                    taskIds.TryDequeue(out var finishedTaskId);
+                    _logger.LogInformation($"{finishedTaskId}任务执行完成");
+                }
+                catch
+                {
+                    // The task id is released after an error too, so a later run takes the task again.
+                    taskIds.TryDequeue(out _);
+                    throw;
+                }
 
             }
         }
