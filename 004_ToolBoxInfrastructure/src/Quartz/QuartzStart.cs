@@ -21,7 +21,9 @@ namespace ToolBox.Infrastructure.Quartz
         public QuartzStart(IJobFactory jobFactory)
         {
             _jobFactory = jobFactory;
-            CreateSchedulerFactory();
+            // Waited for (on a pool thread, so a UI thread's context is not needed) before any job
+            // is scheduled on it.
+            Task.Run(() => CreateSchedulerFactory()).Wait();
             
             LoadJobs();
 
