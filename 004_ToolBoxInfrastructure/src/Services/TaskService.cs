@@ -114,7 +114,7 @@ public class TaskService : ITaskService
                 taskChild.TaskId = item.Id;
             }
 
-            taskchildRepository.InsertRangeAsync(taskChilds.ToArray());
+            taskchildRepository.InsertRangeAsync(taskChilds.ToArray()).GetAwaiter().GetResult();
         }
 
         return item;
