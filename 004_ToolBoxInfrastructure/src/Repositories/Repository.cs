@@ -254,9 +254,10 @@ public class Repository<TEntity> : IRepository<TEntity> where TEntity : class
 
     public TEntity UpdateNoTracking(TEntity entity)
     {
-        // Detaches only the first tracked TEntity entry, then marks this instance Modified so all
-        // its columns are written on the next save.
-        var tracker = _context.ChangeTracker.Entries<TEntity>().FirstOrDefault();
+        // Detaches the tracked TEntity entry with this instance's key, if any, then marks this
+        // instance Modified so all its columns are written on the next save.
+        var key = _context.Model.FindEntityType(typeof(TEntity)).FindPrimaryKey().Properties;
+        var tracker = _context.ChangeTracker.Entries<TEntity>().FirstOrDefault(e => key.All(p => Equals(e.Property(p.Name).CurrentValue, p.PropertyInfo.GetValue(entity))));
         if (tracker != null) tracker.State = EntityState.Detached;
         _context.Entry(entity).State = EntityState.Modified;
         return _context.Update(entity).Entity;
