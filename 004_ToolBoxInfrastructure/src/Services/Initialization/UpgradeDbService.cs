@@ -74,11 +74,11 @@ namespace ToolBox.Infrastructure.Services.Initialization
                         _context.Database.CommitTransaction();
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // A failed statement is rolled back but not logged. Only XML errors reach the
-                    // outer handler.
+                    // A failed statement rolls back every statement and is logged.
                     _context.Database.RollbackTransaction();
+                    _logger.LogError(ex, "修复数据库结构时出现错误");
                 }
             }
             catch (Exception ex2)
@@ -161,16 +161,25 @@ namespace ToolBox.Infrastructure.Services.Initialization
                         _context.Database.BeginTransaction();
                         foreach (string item in list)
                         {
-                            _context.Database.ExecuteSqlRaw(item);
+                            try
+                            {
+                                _context.Database.ExecuteSqlRaw(item);
+                            }
+                            catch (Exception) when (dictionary.ContainsKey(item))
+                            {
+                                // An allowFail statement may fail; the others still run.
+                            }
                         }
                         _context.Database.CommitTransaction();
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // A failed statement rolls back every statement, but result stays true. Only
-                    // errors outside this block return false.
+                    // Any other failed statement rolls back every statement, is logged and
+                    // returns false.
                     _context.Database.RollbackTransaction();
+                    _logger.LogError(ex, "执行数据库升级脚本时出现错误");
+                    result = false;
                 }
             }
             catch (Exception ex2)
