@@ -303,7 +303,8 @@ namespace ToolBox.Infrastructure.Services
                     return await (Task.FromResult(("未找到商品", new to_item())));
                 }
                 // The item is inserted and saved before any property is built. An exception after
-                // this point is logged and an empty to_item returned, yet this saved row remains.
+                // this point is logged and its message returned with an empty to_item, yet this
+                // saved row remains.
                 to_item toitem = await _repositoryToITem.InsertAndSaveToDbAsync(new to_item()
                 {
                     ItemKey = fromItem.ItemKey,
@@ -539,8 +540,8 @@ namespace ToolBox.Infrastructure.Services
             catch(Exception e)
             {
                 _logger.LogError(e, "转换商品错误");
+                return await Task.FromResult((e.Message, new to_item()));
             }
-            return await Task.FromResult(("", new to_item()));
         }
 
         /// <summary>
