@@ -55,6 +55,20 @@ public class InfrastructureTests
         var permission = Wait(app.Get<IUserInfoService>().GetPermission(new UserOperationRecordRequest { SaleProductType = 1 }));
         Assert.False(permission.Success);
     }
+
+    /// <summary>Without an id from the supplier service, the shop's page gives it, its hyphen written either way.</summary>
+    [Fact]
+    public void The_member_id_read_from_the_shop_page_is_the_same_with_a_plain_or_encoded_hyphen()
+    {
+        using var plain = new LocalServer(request => request.Url.AbsolutePath == "/app/dutyFree.htm" ? (200, "<a href=\"?x=1&atp_isdpp=b2b-2209876543f5e6\">") : (500, ""));
+        using var encoded = new LocalServer(request => request.Url.AbsolutePath == "/app/dutyFree.htm" ? (200, "<a href=\"?x=1&atp_isdpp=b2b%2D2209876543f5e6\">") : (500, ""));
+        using var app = new HostApp(settings: new Dictionary<string, string> { ["AppConfig:SupplierApiUrl"] = plain.Url });
+        var suppliers = app.Get<IAliSupplierService>();
+
+        var id = Wait(suppliers.GetMemberIdByShopUrl(encoded.Url));
+        Assert.EndsWith("-2209876543f5e6", id);
+        Assert.Equal(id, Wait(suppliers.GetMemberIdByShopUrl(plain.Url)));
+    }
 }
 
 /// <summary>

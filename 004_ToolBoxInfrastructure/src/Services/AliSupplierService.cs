@@ -102,7 +102,7 @@ public class AliSupplierService : IAliSupplierService, IDomainService
                 if (!string.IsNullOrWhiteSpace(html))
                 {
                     //形如 &atp_isdpp=b2b%2D... 或 &atp_isdpp=b2b-...
-                    Regex r = new Regex(@"&atp_isdpp=(?<itemCode>[\w%]*)", RegexOptions.IgnoreCase);
+                    Regex r = new Regex(@"&atp_isdpp=(?<itemCode>[\w%-]*)", RegexOptions.IgnoreCase);
                     Match m = r.Match(html);
                     if (m.Success && m.Groups["itemCode"].Success)
                     {
