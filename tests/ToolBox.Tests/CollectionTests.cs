@@ -143,6 +143,22 @@ public class CollectionTests
     }
 
     [Fact]
+    public void An_item_answered_without_a_price_or_pictures_is_still_stored()
+    {
+        using var goods = new LocalServer(request => (200, "{\"itemId\":\"655000000002\",\"title\":\"女式针织开衫\"}"));
+        using var app = new HostApp(settings: new Dictionary<string, string> { ["AppConfig:GoodsApiUrl"] = goods.Url });
+        var tasks = app.Get<ITaskService>();
+        var task = tasks.CreateTask(Children("https://detail.1688.com/offer/655000000002.html"), 1);
+
+        Wait(Task.Run(() => ((IJob)app.Provider.GetService(typeof(DownLoadPictureJob))).Execute(null)));
+
+        var child = tasks.GetTaskDetailList(x => x.TaskId == task.Id).Single();
+        Assert.Equal((int)TaskStatusEnum.downloadSuccess, child.Status);
+        var item = Wait(app.Get<IDownloadService>().GetFromItem(x => x.Id == child.FromItemId));
+        Assert.Equal(("女式针织开衫", 0m), (item.Title, item.FromItemPrice));
+    }
+
+    [Fact]
     public void MatchItem_reads_the_item_id_of_a_link_of_each_site()
     {
         var links = new Dictionary<string, string>

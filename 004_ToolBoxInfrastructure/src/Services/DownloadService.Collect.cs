@@ -37,7 +37,7 @@ namespace ToolBox.Infrastructure.Services
                     // at "0".
                     Regex r = new Regex(@"^\-?\d+(\.\d+)?$");
 
-                    var match = r.Match(productData.price);
+                    var match = r.Match(productData.price ?? "");
                     if (match.Success)
                     {
                         price = match.Value;
@@ -104,7 +104,7 @@ namespace ToolBox.Infrastructure.Services
                     //添加商品图
                     List<from_pics> pics = new List<from_pics>();
                     // Pictures are stored in list order, and PicIndex is their position.
-                    foreach (var pic in productData.images)
+                    foreach (var pic in productData.images ?? new List<string>())
                     {
                         from_pics fromPics = new from_pics();
                         fromPics.FromItemId = newFromItem.Id;
@@ -192,17 +192,16 @@ namespace ToolBox.Infrastructure.Services
                         dtoResult.FromSkus = skuList;
                     }
 
-                    // FromItem is set before the batch inserts, so a failure in them still returns
-                    // the item and the caller marks the task Success.
-                    dtoResult.FromItem = newFromItem;
-
-
                     //set值
                     await BatchInsertFromProperty(fromPropertys);
                     // All three lists are inserted only after they are fully built. An empty list
                     // inserts nothing.
                     await BatchInsertFromSku(skuList);
                     await BatchInsertFromPics(pics);
+
+                    // FromItem is set after the batch inserts, so a failure in them leaves it null
+                    // and the caller marks the task failed.
+                    dtoResult.FromItem = newFromItem;
                 }
             }
             catch (Exception ex)
@@ -271,13 +270,13 @@ namespace ToolBox.Infrastructure.Services
                 if (dto.data.skuCore != null && dto.data.skuCore.sku2info != null)
                 {
                     // Item stock is read from the sku2info entry keyed "0".
-                    productData.num = (int)dto.data.skuCore.sku2info.FirstOrDefault(x => x.Key == "0").Value.quantity;
+                    productData.num = (int)(dto.data.skuCore.sku2info.FirstOrDefault(x => x.Key == "0").Value?.quantity ?? 0);
                 }
 
                 productData.attributes = new Dictionary<string, string>();
 
                 //获取属性
-                if (dto.data.componentsVO.extensionInfoVO != null && dto.data.componentsVO.extensionInfoVO.infos != null)
+                if (dto.data.componentsVO?.extensionInfoVO != null && dto.data.componentsVO.extensionInfoVO.infos != null)
                 {
                     foreach (var info in dto.data.componentsVO.extensionInfoVO.infos)
                     {
@@ -301,13 +300,13 @@ namespace ToolBox.Infrastructure.Services
 
                     // SKU prices are looked up by skuId in sku2info. A SKU with no entry keeps the
                     // price "0".
-                    var sku2InfoMap = dto.data.skuCore.sku2info;
+                    var sku2InfoMap = dto.data.skuCore?.sku2info;
                     foreach (var item in dto.data.skuBase.skus)
                     {
                         //处理 SKU
 
                         string price = "0";
-                        var sku2InfoItem = sku2InfoMap.FirstOrDefault(x => x.Key == item.skuId).Value;
+                        var sku2InfoItem = sku2InfoMap?.FirstOrDefault(x => x.Key == item.skuId).Value;
                         if (sku2InfoItem != null)
                             price = sku2InfoItem.price;
 
