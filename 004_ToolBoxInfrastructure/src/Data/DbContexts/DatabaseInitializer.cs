@@ -27,7 +27,7 @@ namespace ToolBox.Infrastructure.Data.DbContexts
             try
             {
                 var query = "PRAGMA foreign_keys = ON;";
-                _context.Database.ExecuteSqlRawAsync(query);
+                _context.Database.ExecuteSqlRaw(query);
             }
             catch (Exception ex)
             {

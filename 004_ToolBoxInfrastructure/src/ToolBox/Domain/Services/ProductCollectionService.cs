@@ -138,17 +138,17 @@ public class ProductCollectionService : IProductCollectionService, IDomainServic
         }
         catch (HttpRequestException e)
         {
-            _logger.LogError("下载图片HTTP请求错误 >> DownloadImageAsync: " + imageUrl, e);
+            _logger.LogError(e, "下载图片HTTP请求错误 >> DownloadImageAsync: " + imageUrl);
             return false;
         }
         catch (IOException e)
         {
-            _logger.LogError("下载图片IO错误 >> DownloadImageAsync: " + localFilePath, e);
+            _logger.LogError(e, "下载图片IO错误 >> DownloadImageAsync: " + localFilePath);
             return false;
         }
         catch (Exception z)
         {
-            _logger.LogError("下载图片错误 >> DownloadImageAsync" + imageUrl, z);
+            _logger.LogError(z, "下载图片错误 >> DownloadImageAsync" + imageUrl);
             return false;
         }
         return true;
