@@ -1,5 +1,6 @@
 using System.Data;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace ToolBox.Host.View.AliFenXiaoView
 {
@@ -37,15 +38,15 @@ namespace ToolBox.Host.View.AliFenXiaoView
         /// <returns></returns>
         public static bool SaveCSV(DataTable dt, string fullFileName)
         {
-            // Names and values are joined with commas without quoting, so a value holding a comma
-            // reads back as extra columns.
+            // Names and values are joined with commas; one holding a comma or a quote is written in
+            // quotes (see CsvValue), so OpenCSV reads it back as one column.
             FileStream fs = new FileStream(fullFileName, System.IO.FileMode.Create, System.IO.FileAccess.Write);
             StreamWriter sw = new StreamWriter(fs, Encoding.UTF8);
             string data = "";
             //写出列名称
             for (int i = 0; i < dt.Columns.Count; i++)
             {
-                data += dt.Columns[i].ColumnName.ToString();
+                data += CsvValue(dt.Columns[i].ColumnName.ToString());
                 if (i < dt.Columns.Count - 1)
                 {
                     data += ",";
@@ -58,7 +59,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                 data = "";
                 for (int j = 0; j < dt.Columns.Count; j++)
                 {
-                    data += dt.Rows[i][j].ToString();
+                    data += CsvValue(dt.Rows[i][j].ToString());
                     if (j < dt.Columns.Count - 1)
                     {
                         data += ",";
@@ -96,9 +97,9 @@ namespace ToolBox.Host.View.AliFenXiaoView
                                                             short getRows = 0, short getColumns = 0, bool haveTitleRow = true)
         {
             DataTable dt = new DataTable();
-            FileStream fs = new FileStream(fullFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+            using FileStream fs = new FileStream(fullFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
             // On .NET 8 Encoding.Default is UTF-8, matching what the save methods write.
-            StreamReader sr = new StreamReader(fs, System.Text.Encoding.Default);
+            using StreamReader sr = new StreamReader(fs, System.Text.Encoding.Default);
             String fileRecord;
             String[] csvData;
             int columnQuantity = 0;
@@ -117,9 +118,9 @@ namespace ToolBox.Host.View.AliFenXiaoView
             {
                 fileRecord = fileRecord.Trim();//去首尾空白
 
-                // RemoveEmptyEntries drops empty fields, so "a,,c" yields two values and later
-                // columns shift left.
-                csvData = fileRecord.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);//去逗号（适合CSV格式）
+                // Empty fields are kept, so "a,,c" yields three values, and a field in quotes runs to
+                // its closing quote, so a value SaveCSV quoted stays one field.
+                csvData = Regex.Matches(fileRecord, "(?<=^|,)(\"(?:[^\"]|\"\")*\"|[^,]*)").Cast<Match>().Select(m => m.Value).ToArray();//去逗号（适合CSV格式）
 
                 if (!firstRowFlag)
                 {
@@ -132,7 +133,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     {
                         // Without a title row, columns are named after their source index:
                         // firstColumn 2 gives COL2, COL3 and so on.
-                        DataColumn dc = new DataColumn((haveTitleRow ? csvData[i].Replace("\"", "").Trim() : "COL" + i.ToString()));
+                        DataColumn dc = new DataColumn((haveTitleRow ? CsvText(csvData[i]).Trim() : "COL" + i.ToString()));
                         dt.Columns.Add(dc);
                     }
 
@@ -147,7 +148,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                 for (int i = firstColumn; i < (getColumns == 0 ? columnQuantity : firstColumn + getColumns); i++)
                 {
                     //将如果是Excel格式中的特殊数值或字符，强制设为文本型（前面可加空格，去空格后将Excel文本型格式打开）
-                    dr[i - firstColumn] = csvData[i].Replace("=", "").Replace("\"", "");
+                    dr[i - firstColumn] = CsvText(csvData[i].Replace("=", ""));
                 }
                 dt.Rows.Add(dr);
                 // j starts at 1 and grows once per added row, so with getRows 5 the loop stops
@@ -162,6 +163,24 @@ namespace ToolBox.Host.View.AliFenXiaoView
             sr.Close();
             fs.Close();
             return dt;
+        }
+
+        /// <summary>
+        /// A value holding a comma or a quote goes in quotes with its quotes doubled: a,"b" is
+        /// written "a,""b""".
+        /// </summary>
+        private static string CsvValue(string value)
+        {
+            return value.Contains(",") || value.Contains("\"") ? "\"" + value.Replace("\"", "\"\"") + "\"" : value;
+        }
+
+        /// <summary>
+        /// A quoted field loses its outer quotes and each doubled quote becomes one; any other field
+        /// loses its quotes.
+        /// </summary>
+        private static string CsvText(string field)
+        {
+            return field.Length > 1 && field.StartsWith("\"") && field.EndsWith("\"") ? field.Substring(1, field.Length - 2).Replace("\"\"", "\"") : field.Replace("\"", "");
         }
     }
 }
