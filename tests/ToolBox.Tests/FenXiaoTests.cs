@@ -56,6 +56,19 @@ public class FenXiaoTests
         var again = ActivatorUtilities.CreateInstance<KeyWordCollectionForm>(env.App.Provider);
         Assert.Equal(new[] { "19.9", "600", "True" }, new[] { Field<Control>(again, "minprice_input").Text, Field<Control>(again, "sleep_input").Text, Field<AntdUI.Radio>(again, "txt_radio").Checked.ToString() });
         Assert.DoesNotContain(env.App.Dialogs.Seen, s => s.Contains("是否恢复"));
+
+        // Keywords pasted on bare LF lines, with a page count that is no number; a stop pressed while
+        // the first keyword's goods are shown ends the run before the third keyword.
+        Field<Control>(form, "page_input").Text = "3页";
+        Paste(form, "T恤\n连衣裙\n打底衫");
+        var keywords = Field<List<HyKeyWordDto>>(form, "hyKeysList");
+        Assert.Equal(new[] { "T恤", "连衣裙", "打底衫" }, keywords.Select(k => k.name));
+        StopAfter(form, 0, env.Server);
+        Click(form, "startBtn");
+        Until(() => keywords[1].status == 2);
+        rows = (List<AliItemResponseDto>)Field<AntdUI.Table>(form, "datatable").DataSource;
+        Assert.Equal(new[] { "T恤 655012345679", "连衣裙 655087654321" }, rows.Select(r => $"{r.keyWord} {r.onlineKey}"));
+        Assert.Equal(0, keywords[2].status);
     }
 
     [Fact]
@@ -238,6 +251,11 @@ public class FenXiaoTests
         Assert.Equal(3, env.App.Dialogs.Seen.Count(s => s.Contains("是否恢复上次未完成")));
         Assert.Equal(new[] { 1, 1, 0, 1 }, new Control[] { env.App.Get<KeyWordCollectionForm>(), env.App.Get<AliLinksFilterControl>(), env.App.Get<AliConsignFilterControl>(), env.App.Get<FilterShopLinkUserControl>() }
             .Select(c => (Field<AntdUI.Table>(c, "datatable").DataSource as System.Collections.IList)?.Count ?? 0));
+
+        // A restored keyword task is marked finished when its next run ends.
+        env.Cookie("__cn_logon__=true");
+        Click(env.App.Get<KeyWordCollectionForm>(), "startBtn");
+        Until(() => env.Tasks.GetNotFinishTask(0, 0) == null);
     }
 
     /// <summary>
@@ -347,6 +365,27 @@ public class FenXiaoTests
         HostApp.Pump(300);
     }
 
+    /// <summary>
+    /// Once the tab's table shows a row past the first rows, holds the stand-in's answers and posts a
+    /// click of the stop button that lets them go, so the stop comes while the run waits for the
+    /// server; tells whether it has.
+    /// </summary>
+    private static Func<bool> StopAfter(Control control, int rows, StandInServer server)
+    {
+        var stopped = false;
+        var table = Field<AntdUI.Table>(control, "datatable");
+        table.Controls[0].Invalidated += (s, e) =>
+        {
+            if (!stopped && (table.DataSource as System.Collections.IList)?.Count > rows)
+            {
+                stopped = true;
+                Monitor.Enter(server.Store);
+                control.BeginInvoke(new Action(() => { Click(control, "stopBtn"); Monitor.Exit(server.Store); }));
+            }
+        };
+        return () => stopped;
+    }
+
     /// <summary>Pastes the offers' links, runs the tab's analysis and returns each row's result.</summary>
     private static string[] Run(Control control, params string[] offers)
     {
@@ -398,6 +437,8 @@ public class FenXiaoTests
         }
 
         public HostApp App { get; }
+
+        public StandInServer Server => _server;
 
         public IAliproductTaskService Tasks => App.Get<IAliproductTaskService>();
 

@@ -290,17 +290,16 @@ namespace ToolBox.Host.View.AliFenXiaoView
                 var str = Clipboard.GetText();
                 if (!string.IsNullOrWhiteSpace(str))
                 {
-                    // Single quotes are removed, and both CRLF line breaks and commas separate
-                    // keywords. For example, "a,b\r\nc" gives a, b and c. Blank entries are
-                    // dropped below.
-                    var keys = str.Replace("'", "").Replace("\r\n", ",").Split(',');
+                    // Single quotes are removed, and line breaks (CRLF or a bare LF) and commas
+                    // separate keywords. For example, "a,b\r\nc" gives a, b and c. Blank entries
+                    // are dropped below.
+                    var keys = str.Replace("'", "").Replace("\r\n", ",").Replace("\n", ",").Split(',');
                     List<HyKeyWordDto> list = new List<HyKeyWordDto>();
                     int page = 0;
-                    // Convert.ToInt32 throws on non-numeric text here. The manual-input path uses
-                    // DataConvert.ToInt instead. A blank or non-positive page count leaves
-                    // totalCount at 0.
-                    if (!string.IsNullOrWhiteSpace(page_input.Text) && Convert.ToInt32(page_input.Text) > 0)
-                        page = Convert.ToInt32(page_input.Text);
+                    // As on the manual-input path, a blank, non-numeric or non-positive page count
+                    // leaves totalCount at 0.
+                    if (!string.IsNullOrWhiteSpace(page_input.Text) && DataConvert.ToInt(page_input.Text) > 0)
+                        page = DataConvert.ToInt(page_input.Text);
                     foreach (var k in keys)
                     {
                         if (!string.IsNullOrWhiteSpace(k))
@@ -457,7 +456,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                 // previous keyword's last page.
                 setting.page = 1;
                 setting.pageId = GetRandomPageId();
-                var res = _logic.GetGoods(setting, cookie);
+                var res = await Task.Factory.StartNew(() => _logic.GetGoods(setting, cookie));
 
                 if (res.totalCount > 0)
                 {
@@ -478,9 +477,9 @@ namespace ToolBox.Host.View.AliFenXiaoView
                             {
                                 if (isStop)
                                     break;
-                                Thread.Sleep(timesleep);
+                                await Task.Delay(timesleep);
                                 setting.page = i + 1;
-                                res = _logic.GetGoods(setting, cookie);
+                                res = await Task.Factory.StartNew(() => _logic.GetGoods(setting, cookie));
                                 // When the server reports no more results, progress jumps to the
                                 // requested page count. UpdateKeyWordStatus then marks the keyword
                                 // finished (status 2) even though fewer pages were fetched.
@@ -725,6 +724,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     if (AntdUI.Modal.open(FindForm(), "温馨提示", "是否恢复上次未完成采集数据？", AntdUI.TType.Info) == DialogResult.OK)
                     {
                         _taskId = product.Id;
+                        productTask = product;
                         //获取任务列表（数据）
                         var taskChildList = _aliproductTaskService.GetProductList(product.Id);
                         // Keywords and products are restored only when the task has both product

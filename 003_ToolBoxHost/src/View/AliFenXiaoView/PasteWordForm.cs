@@ -13,9 +13,9 @@ namespace ToolBox.Host.View.AliFenXiaoView
             // Blank or whitespace-only input leaves the dialog open and the list unchanged.
             if (!string.IsNullOrWhiteSpace(txtUrls.Text))
             {
-                // Lines and commas both separate keywords, and quotes are dropped, so "a,b\r\nc"
-                // gives a, b, c.
-                var keywords = this.txtUrls.Text.Replace("'", "").Replace("\r\n", ",").Split(',');
+                // Lines (CRLF or a bare LF) and commas both separate keywords, and quotes are
+                // dropped, so "a,b\r\nc" gives a, b, c.
+                var keywords = this.txtUrls.Text.Replace("'", "").Replace("\r\n", ",").Replace("\n", ",").Split(',');
                 if (keywords != null && keywords.Length > 0)
                 {
                     this.list = keywords.ToList();
