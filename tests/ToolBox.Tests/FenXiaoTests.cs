@@ -178,6 +178,46 @@ public class FenXiaoTests
 
         Click(control, "exportBtn");
         Assert.Equal(4, EPPlusHelper.LoadExcel(env.Export("店铺商品过滤", 1).Single()).Rows.Count);
+
+        // Pasted again on bare LF lines, with a sales minimum and a stock maximum.
+        Paste(control, "杭州棉语服饰\nhttps://qunshang88.1688.com");
+        Fill(control, ("minsale_input", "500"), ("maxnum_input", "2000"));
+        Click(control, "startBtn");
+        Until(() => rows.Count == 6 && Field<AntdUI.Button>(control, "startBtn").Enabled);
+        Assert.Equal(new[] { "×-因销量不符被过滤", "×-因库存数不符被过滤", "×-因不支持7天无理由退货被过滤" }, rows.Skip(3).Select(r => r.statusName));
+
+        // A stop pressed while the first shop's goods are read ends the run: the next shop waits if it
+        // was not reached, or stays unfinished if its list was being read.
+        foreach (var (shops, statuses) in new[] { ("https://shop1mianyu.1688.com\r\nhttps://qunshang88.1688.com", "采集完成,等待采集中"), ("https://qunshang88.1688.com\r\nhttps://shop1mianyu.1688.com", "采集完成,采集中") })
+        {
+            Paste(control, shops);
+            var stopped = StopAfter(control, rows.Count, env.Server);
+            Click(control, "startBtn");
+            Until(() => stopped() && Field<AntdUI.Button>(control, "startBtn").Enabled);
+            Assert.Equal(statuses, string.Join(",", ((List<HyKeyWordDto>)Field<AntdUI.Table>(control, "keyWordListtable").DataSource).Select(s => s.statusName)));
+        }
+    }
+
+    /// <summary>
+    /// With the supplier service out of reach, the shop links of a paste and of an imported file are
+    /// still listed and the wangwang ids are reported as not found.
+    /// </summary>
+    [Fact]
+    public void Shop_filter_lists_the_shop_links_of_a_paste_or_import_when_the_supplier_lookup_fails()
+    {
+        using var env = new Env();
+        env.Server.Stop();
+        var control = env.Show(env.App.Get<FilterShopLinkUserControl>());
+        string Shops() => string.Join(",", (Field<AntdUI.Table>(control, "keyWordListtable").DataSource as List<HyKeyWordDto>)?.Select(s => s.name) ?? new string[0]);
+        Paste(control, "杭州棉语服饰\r\nhttps://qunshang88.1688.com");
+        Until(() => Shops() == "https://qunshang88.1688.com");
+        var file = Path.Combine(env.Temp, "shops.txt");
+        File.WriteAllLines(file, new[] { "广州裙裳工厂", "https://shop1mianyu.1688.com" });
+        env.App.Dialogs.On("DialogForm", f => PickFile(f, file));
+        Click(control, "InputBtn");
+        Until(() => env.App.Dialogs.Seen.Contains("已导入2条商品链接"), () => string.Join(" | ", env.App.Dialogs.Seen));
+        Assert.Equal("https://shop1mianyu.1688.com", Shops());
+        Assert.Contains("广州裙裳工厂未获取到店铺链接", env.App.Dialogs.Seen);
     }
 
     /// <summary>The dropship tab's title button edits the list its analysis loads (page type 1).</summary>
@@ -236,9 +276,10 @@ public class FenXiaoTests
     {
         using var env = new Env();
         var keywords = JsonConvert.SerializeObject(new[] { new HyKeyWordDto { name = "T恤", status = 1, currentCount = 1, totalCount = 2 } });
+        var shops = JsonConvert.SerializeObject(new[] { new HyKeyWordDto { name = "https://qunshang88.1688.com", status = 1, currentCount = 1, totalCount = 2 } });
         var row = JsonConvert.SerializeObject(new AliFilterDto { url = Offer + "655012345678.html", statusName = "√-符合条件" });
         foreach (var (type, status, data, child) in new[] { (0, 0, keywords, JsonConvert.SerializeObject(new AliItemResponseDto { title = "女式纯棉短袖T恤" })),
-                     (1, 0, "", row), (2, 1, "", row), (3, 0, keywords, row) })
+                     (1, 0, "", row), (2, 1, "", row), (3, 0, shops, row) })
         {
             var task = env.Tasks.InsertProductTask(new aliproduct_task { TaskType = type, Status = status, Data = data, Createtime = DateTime.Now, Modifytime = DateTime.Now });
             env.Tasks.InsertProductChildTask(new aliproduct_taskchild { TaskId = task.Id, DataType = type, ProductData = child, Createtime = DateTime.Now });
@@ -252,10 +293,11 @@ public class FenXiaoTests
         Assert.Equal(new[] { 1, 1, 0, 1 }, new Control[] { env.App.Get<KeyWordCollectionForm>(), env.App.Get<AliLinksFilterControl>(), env.App.Get<AliConsignFilterControl>(), env.App.Get<FilterShopLinkUserControl>() }
             .Select(c => (Field<AntdUI.Table>(c, "datatable").DataSource as System.Collections.IList)?.Count ?? 0));
 
-        // A restored keyword task is marked finished when its next run ends.
+        // A restored keyword or shop task is marked finished when its next run ends.
         env.Cookie("__cn_logon__=true");
         Click(env.App.Get<KeyWordCollectionForm>(), "startBtn");
-        Until(() => env.Tasks.GetNotFinishTask(0, 0) == null);
+        Click(env.App.Get<FilterShopLinkUserControl>(), "startBtn");
+        Until(() => env.Tasks.GetNotFinishTask(0, 0) == null && env.Tasks.GetNotFinishTask(0, 3) == null);
     }
 
     /// <summary>

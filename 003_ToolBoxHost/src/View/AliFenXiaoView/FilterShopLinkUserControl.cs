@@ -122,6 +122,7 @@ public partial class FilterShopLinkUserControl : UserControl
                 if (AntdUI.Modal.open(FindForm(), "温馨提示", "是否恢复上次未完成采集数据？", TType.Info) == DialogResult.OK)
                 {
                     _taskId = task.Id;
+                    productTask = task;
                     var productList = _aliproductTaskService.GetProductList(task.Id);
                     // A restore needs both saved product rows and the serialized shop list.
                     // Otherwise nothing is loaded, even though _taskId is kept.
@@ -274,8 +275,8 @@ public partial class FilterShopLinkUserControl : UserControl
         isStop = false;
         startBtn.Enabled = false;
         // A new task is stored only when none is active. A restored or earlier task keeps its id.
-        // productTask is set only on this path, and the completion update at the end depends on
-        // it.
+        // productTask is set here or by the restore, and the completion update at the end depends
+        // on it.
         if (_taskId == 0)
         {
             aliproduct_task task = new aliproduct_task();
@@ -356,6 +357,11 @@ public partial class FilterShopLinkUserControl : UserControl
         {
             foreach (var item in links)
             {
+                //检查停止标记
+                if (isStop)
+                {
+                    break;
+                }
                 // Shops already at status 2 are skipped, so a resumed task only collects the shops
                 // that were not finished.
                 if (item.status != 2)
@@ -399,10 +405,12 @@ public partial class FilterShopLinkUserControl : UserControl
                     foreach (var offerItem in responseData.offerList)
                     {
                         //检查停止标记
+                        // A stop leaves the shop unfinished and requests no further page, so the
+                        // next start collects the shop again.
                         if (isStop)
                         {
                             startBtn.Enabled = true;
-                            break;
+                            return;
                         }
                         AliFilterDto filterDto = new AliFilterDto();
                         filterDto.shopUrl = shopUrl;
@@ -527,6 +535,30 @@ public partial class FilterShopLinkUserControl : UserControl
                         }
                     }
                 }
+                // The sales and stock ranges follow the same rule as the price range, on whole
+                // numbers.
+                if (!string.IsNullOrWhiteSpace(minsale_input.Text) && !string.IsNullOrWhiteSpace(maxsale_input.Text))
+                {
+                    long minSale = DataConvert.ToLong(minsale_input.Text);
+                    long maxSale = DataConvert.ToLong(maxsale_input.Text);
+                    if (minSale >= 0 && maxSale > 0 && (data.saleCount < minSale || data.saleCount > maxSale))
+                    {
+                        data.filterState = 1;
+                        data.filterResaon = "因销量不符被过滤";
+                        return data;
+                    }
+                }
+                if (!string.IsNullOrWhiteSpace(minnum_input.Text) && !string.IsNullOrWhiteSpace(maxnum_input.Text))
+                {
+                    int minNum = DataConvert.ToInt(minnum_input.Text);
+                    int maxNum = DataConvert.ToInt(maxnum_input.Text);
+                    if (minNum >= 0 && maxNum > 0 && (data.num < minNum || data.num > maxNum))
+                    {
+                        data.filterState = 1;
+                        data.filterResaon = "因库存数不符被过滤";
+                        return data;
+                    }
+                }
                 if (chk_filtertitle.Checked && !string.IsNullOrWhiteSpace(data.title))
                 {
                     if (filterTitleList != null && filterTitleList.Count > 0)
@@ -647,8 +679,8 @@ public partial class FilterShopLinkUserControl : UserControl
                     //获取旺旺号列表
                     List<string> wangList = new List<string>();
                     // Single quotes are removed because names are wrapped in single quotes for the
-                    // lookup. Both CRLF and commas separate entries; a bare LF does not.
-                    var links = text.Replace("'", "").Replace("\r\n", ",").Split(',');
+                    // lookup. Line breaks (CRLF or a bare LF) and commas separate entries.
+                    var links = text.Replace("'", "").Replace("\r\n", ",").Replace("\n", ",").Split(',');
                     if (links != null && links.Count() > 0)
                     {
                         var hyKeyWordDtos = new List<HyKeyWordDto>();
@@ -691,7 +723,7 @@ public partial class FilterShopLinkUserControl : UserControl
                             }
                             // Names are compared with the loginId values returned by the lookup.
                             // Any name that was not returned is reported to the user.
-                            var notFounds = wangList.Except(shopResponse.list.Select(p => p.loginId)).ToList();
+                            var notFounds = wangList.Except(shopResponse?.list?.Select(p => p.loginId) ?? new List<string>()).ToList();
                             if (notFounds != null && notFounds.Count > 0)
                             {
                                 AntdUI.Message.error(FindForm(), string.Join(",", notFounds) + "未获取到店铺链接", Font);
@@ -876,7 +908,7 @@ public partial class FilterShopLinkUserControl : UserControl
                                     }
                                 }
                             }
-                            var notFounds = wangList.Except(shopResponse.list.Select(p => p.loginId)).ToList();
+                            var notFounds = wangList.Except(shopResponse?.list?.Select(p => p.loginId) ?? new List<string>()).ToList();
                             if (notFounds != null && notFounds.Count > 0)
                             {
                                 System.Windows.Forms.MessageBox.Show($"{string.Join(",", notFounds)}未获取到店铺链接");
