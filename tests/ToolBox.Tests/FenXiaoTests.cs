@@ -56,6 +56,19 @@ public class FenXiaoTests
         var again = ActivatorUtilities.CreateInstance<KeyWordCollectionForm>(env.App.Provider);
         Assert.Equal(new[] { "19.9", "600", "True" }, new[] { Field<Control>(again, "minprice_input").Text, Field<Control>(again, "sleep_input").Text, Field<AntdUI.Radio>(again, "txt_radio").Checked.ToString() });
         Assert.DoesNotContain(env.App.Dialogs.Seen, s => s.Contains("是否恢复"));
+
+        // Keywords pasted on bare LF lines, with a page count that is no number; a stop pressed while
+        // the first keyword's goods are shown ends the run before the third keyword.
+        Field<Control>(form, "page_input").Text = "3页";
+        Paste(form, "T恤\n连衣裙\n打底衫");
+        var keywords = Field<List<HyKeyWordDto>>(form, "hyKeysList");
+        Assert.Equal(new[] { "T恤", "连衣裙", "打底衫" }, keywords.Select(k => k.name));
+        StopAfter(form, 0, env.Server);
+        Click(form, "startBtn");
+        Until(() => keywords[1].status == 2);
+        rows = (List<AliItemResponseDto>)Field<AntdUI.Table>(form, "datatable").DataSource;
+        Assert.Equal(new[] { "T恤 655012345679", "连衣裙 655087654321" }, rows.Select(r => $"{r.keyWord} {r.onlineKey}"));
+        Assert.Equal(0, keywords[2].status);
     }
 
     [Fact]
@@ -175,6 +188,46 @@ public class FenXiaoTests
 
         Click(control, "exportBtn");
         Assert.Equal(4, EPPlusHelper.LoadExcel(env.Export("店铺商品过滤", 1).Single()).Rows.Count);
+
+        // Pasted again on bare LF lines, with a sales minimum and a stock maximum.
+        Paste(control, "杭州棉语服饰\nhttps://qunshang88.1688.com");
+        Fill(control, ("minsale_input", "500"), ("maxnum_input", "2000"));
+        Click(control, "startBtn");
+        Until(() => rows.Count == 6 && Field<AntdUI.Button>(control, "startBtn").Enabled);
+        Assert.Equal(new[] { "×-因销量不符被过滤", "×-因库存数不符被过滤", "×-因不支持7天无理由退货被过滤" }, rows.Skip(3).Select(r => r.statusName));
+
+        // A stop pressed while the first shop's goods are read ends the run: the next shop waits if it
+        // was not reached, or stays unfinished if its list was being read.
+        foreach (var (shops, statuses) in new[] { ("https://shop1mianyu.1688.com\r\nhttps://qunshang88.1688.com", "采集完成,等待采集中"), ("https://qunshang88.1688.com\r\nhttps://shop1mianyu.1688.com", "采集完成,采集中") })
+        {
+            Paste(control, shops);
+            var stopped = StopAfter(control, rows.Count, env.Server);
+            Click(control, "startBtn");
+            Until(() => stopped() && Field<AntdUI.Button>(control, "startBtn").Enabled);
+            Assert.Equal(statuses, string.Join(",", ((List<HyKeyWordDto>)Field<AntdUI.Table>(control, "keyWordListtable").DataSource).Select(s => s.statusName)));
+        }
+    }
+
+    /// <summary>
+    /// With the supplier service out of reach, the shop links of a paste and of an imported file are
+    /// still listed and the wangwang ids are reported as not found.
+    /// </summary>
+    [Fact]
+    public void Shop_filter_lists_the_shop_links_of_a_paste_or_import_when_the_supplier_lookup_fails()
+    {
+        using var env = new Env();
+        env.Server.Stop();
+        var control = env.Show(env.App.Get<FilterShopLinkUserControl>());
+        string Shops() => string.Join(",", (Field<AntdUI.Table>(control, "keyWordListtable").DataSource as List<HyKeyWordDto>)?.Select(s => s.name) ?? new string[0]);
+        Paste(control, "杭州棉语服饰\r\nhttps://qunshang88.1688.com");
+        Until(() => Shops() == "https://qunshang88.1688.com");
+        var file = Path.Combine(env.Temp, "shops.txt");
+        File.WriteAllLines(file, new[] { "广州裙裳工厂", "https://shop1mianyu.1688.com" });
+        env.App.Dialogs.On("DialogForm", f => PickFile(f, file));
+        Click(control, "InputBtn");
+        Until(() => env.App.Dialogs.Seen.Contains("已导入2条商品链接"), () => string.Join(" | ", env.App.Dialogs.Seen));
+        Assert.Equal("https://shop1mianyu.1688.com", Shops());
+        Assert.Contains("广州裙裳工厂未获取到店铺链接", env.App.Dialogs.Seen);
     }
 
     /// <summary>The dropship tab's title button edits the list its analysis loads (page type 1).</summary>
@@ -233,9 +286,10 @@ public class FenXiaoTests
     {
         using var env = new Env();
         var keywords = JsonConvert.SerializeObject(new[] { new HyKeyWordDto { name = "T恤", status = 1, currentCount = 1, totalCount = 2 } });
+        var shops = JsonConvert.SerializeObject(new[] { new HyKeyWordDto { name = "https://qunshang88.1688.com", status = 1, currentCount = 1, totalCount = 2 } });
         var row = JsonConvert.SerializeObject(new AliFilterDto { url = Offer + "655012345678.html", statusName = "√-符合条件" });
         foreach (var (type, status, data, child) in new[] { (0, 0, keywords, JsonConvert.SerializeObject(new AliItemResponseDto { title = "女式纯棉短袖T恤" })),
-                     (1, 0, "", row), (2, 1, "", row), (3, 0, keywords, row) })
+                     (1, 0, "", row), (2, 1, "", row), (3, 0, shops, row) })
         {
             var task = env.Tasks.InsertProductTask(new aliproduct_task { TaskType = type, Status = status, Data = data, Createtime = DateTime.Now, Modifytime = DateTime.Now });
             env.Tasks.InsertProductChildTask(new aliproduct_taskchild { TaskId = task.Id, DataType = type, ProductData = child, Createtime = DateTime.Now });
@@ -248,6 +302,12 @@ public class FenXiaoTests
         Assert.Equal(3, env.App.Dialogs.Seen.Count(s => s.Contains("是否恢复上次未完成")));
         Assert.Equal(new[] { 1, 1, 0, 1 }, new Control[] { env.App.Get<KeyWordCollectionForm>(), env.App.Get<AliLinksFilterControl>(), env.App.Get<AliConsignFilterControl>(), env.App.Get<FilterShopLinkUserControl>() }
             .Select(c => (Field<AntdUI.Table>(c, "datatable").DataSource as System.Collections.IList)?.Count ?? 0));
+
+        // A restored keyword or shop task is marked finished when its next run ends.
+        env.Cookie("__cn_logon__=true");
+        Click(env.App.Get<KeyWordCollectionForm>(), "startBtn");
+        Click(env.App.Get<FilterShopLinkUserControl>(), "startBtn");
+        Until(() => env.Tasks.GetNotFinishTask(0, 0) == null && env.Tasks.GetNotFinishTask(0, 3) == null);
     }
 
     /// <summary>
@@ -397,6 +457,27 @@ public class FenXiaoTests
         HostApp.Pump(300);
     }
 
+    /// <summary>
+    /// Once the tab's table shows a row past the first rows, holds the stand-in's answers and posts a
+    /// click of the stop button that lets them go, so the stop comes while the run waits for the
+    /// server; tells whether it has.
+    /// </summary>
+    private static Func<bool> StopAfter(Control control, int rows, StandInServer server)
+    {
+        var stopped = false;
+        var table = Field<AntdUI.Table>(control, "datatable");
+        table.Controls[0].Invalidated += (s, e) =>
+        {
+            if (!stopped && (table.DataSource as System.Collections.IList)?.Count > rows)
+            {
+                stopped = true;
+                Monitor.Enter(server.Store);
+                control.BeginInvoke(new Action(() => { Click(control, "stopBtn"); Monitor.Exit(server.Store); }));
+            }
+        };
+        return () => stopped;
+    }
+
     /// <summary>Pastes the offers' links, runs the tab's analysis and returns each row's result.</summary>
     private static string[] Run(Control control, params string[] offers)
     {
@@ -448,6 +529,8 @@ public class FenXiaoTests
         }
 
         public HostApp App { get; }
+
+        public StandInServer Server => _server;
 
         public IAliproductTaskService Tasks => App.Get<IAliproductTaskService>();
 
