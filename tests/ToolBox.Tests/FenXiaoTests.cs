@@ -312,7 +312,7 @@ public class FenXiaoTests
 
     /// <summary>
     /// A link or dropship task resumed when its tab opens holds the rows analysed before: a start counts
-    /// them toward the total and ends at once, storing none of them again.
+    /// them toward the total and ends at once, storing none of them again, and marks the task finished.
     /// </summary>
     [Fact]
     public void A_resumed_link_or_dropship_task_ends_at_its_start_with_each_row_stored_once()
@@ -332,6 +332,7 @@ public class FenXiaoTests
             Until(() => Field<int>(control, "successCount") == 2 && Field<Control>(control, "lbl_state").Text == "执行完成");
             Assert.Equal("2", Field<Control>(control, "lbl_totalcount").Text);
             Assert.Equal(2, env.Tasks.GetProductList(task.Id).Count);
+            Until(() => env.Tasks.GetNotFinishTask(0, type) == null);
         }
     }
 

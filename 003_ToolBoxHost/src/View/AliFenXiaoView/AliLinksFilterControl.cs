@@ -1241,6 +1241,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     if (addPause == DialogResult.OK)
                     {
                         _taskId = entity.Id;
+                        productTask = entity;
                         var list = _aliproductTaskService.GetProductList(entity.Id);
                         if (list != null && list.Count > 0)
                         {
