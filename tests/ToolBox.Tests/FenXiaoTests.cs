@@ -228,6 +228,10 @@ public class FenXiaoTests
         Until(() => env.App.Dialogs.Seen.Contains("已导入2条商品链接"), () => string.Join(" | ", env.App.Dialogs.Seen));
         Assert.Equal("https://shop1mianyu.1688.com", Shops());
         Assert.Contains("广州裙裳工厂未获取到店铺链接", env.App.Dialogs.Seen);
+        // A sheet without a header row: its first row, a shop link, is imported with the rest.
+        File.WriteAllLines(file = Path.Combine(env.Temp, "shops.csv"), new[] { "1,https://shop1mianyu.1688.com", "2,https://qunshang88.1688.com" });
+        Click(control, "InputBtn");
+        Until(() => Shops() == "https://shop1mianyu.1688.com,https://qunshang88.1688.com", Shops);
     }
 
     /// <summary>The dropship tab's title button edits the list its analysis loads (page type 1).</summary>

@@ -855,9 +855,8 @@ public partial class FilterShopLinkUserControl : UserControl
                     {
                         // Header detection only looks at row 0, and only when the sheet has more
                         // than one column. If any cell contains "店铺链接" or ".1688.com", that column
-                        // is used and the row is skipped. A first data row holding a shop link is
-                        // therefore treated as the header too. Single-column files always keep row
-                        // 0 and read column 0.
+                        // is used, and the row is skipped as a header unless that cell is itself a
+                        // shop link. Single-column files always keep row 0 and read column 0.
                         if (dt.Rows[i].ItemArray.Length > 1 && i == 0)
                         {
                             // GetLinkIndex keeps the last matching column, so with two matching
@@ -866,7 +865,10 @@ public partial class FilterShopLinkUserControl : UserControl
                             if (linkIndex > -1)
                             {
                                 index = linkIndex;
-                                continue;
+                                if (!DataConvert.ToString(dt.Rows[i].ItemArray[index]).Contains(".1688.com"))
+                                {
+                                    continue;
+                                }
                             }
                         }
                         links.Add(dt.Rows[i].ItemArray[index].ToString());
