@@ -206,6 +206,18 @@ public class FenXiaoTests
             Until(() => stopped() && Field<AntdUI.Button>(control, "startBtn").Enabled);
             Assert.Equal(statuses, string.Join(",", ((List<HyKeyWordDto>)Field<AntdUI.Table>(control, "keyWordListtable").DataSource).Select(s => s.statusName)));
         }
+
+        // A stop while a shop's second page of offers is read leaves that shop unfinished.
+        var offers = (Newtonsoft.Json.Linq.JArray)env.Server.Store.Data("offers.json");
+        for (var i = 0; i < 22; i++)
+        {
+            offers.Add(new Newtonsoft.Json.Linq.JObject { ["id"] = "6559000000" + i.ToString("00"), ["memberId"] = "b2b-2207654321c3d4e" });
+        }
+        Paste(control, "https://qunshang88.1688.com");
+        var stop = StopAfter(control, rows.Count + 20, env.Server);
+        Click(control, "startBtn");
+        Until(() => stop() && Field<AntdUI.Button>(control, "startBtn").Enabled);
+        Assert.Equal("采集中", ((List<HyKeyWordDto>)Field<AntdUI.Table>(control, "keyWordListtable").DataSource).Single().statusName);
     }
 
     /// <summary>

@@ -423,10 +423,13 @@ public partial class FilterShopLinkUserControl : UserControl
                         filterDto.minOrderQuantity = DataConvert.ToInt(offerItem.quantityBegin);
                         await GetProduct(filterDto, offerItem, aliGoods, cookie);
                     }
-                    // The shop is marked finished after each page is processed, before any next
-                    // page is requested.
-                    keyWordDto.status = 2;
-                    keyWordDto.statusName = "采集完成";
+                    // The shop is marked finished once its last page is processed, so a stop on a
+                    // later page leaves it unfinished.
+                    if (responseData.hasPage != 1)
+                    {
+                        keyWordDto.status = 2;
+                        keyWordDto.statusName = "采集完成";
+                    }
                 }
                 // hasPage == 1 means more pages exist. The next page is requested one second later
                 // through a recursive call with page + 1.
