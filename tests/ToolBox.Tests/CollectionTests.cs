@@ -116,9 +116,9 @@ public class CollectionTests
 
         var done = RunJobs(app, next.Id);
 
-        Assert.Equal((int)TaskStatusEnum.ExportFinish, done.Status);
-        Assert.Equal((int)TaskStatusEnum.ExportFinish, Wait(tasks.GetTaskList(x => x.Id == first.Id)).Single().Status);
-        Assert.Equal(new[] { TaskStatusEnum.ExportFinish, TaskStatusEnum.downloadFail, TaskStatusEnum.waitPage }.Cast<int>(),
+        Assert.Equal((int)TaskStatusEnum.exportSuccess, done.Status);
+        Assert.Equal((int)TaskStatusEnum.exportSuccess, Wait(tasks.GetTaskList(x => x.Id == first.Id)).Single().Status);
+        Assert.Equal(new[] { TaskStatusEnum.exportSuccess, TaskStatusEnum.downloadFail, TaskStatusEnum.waitPage }.Cast<int>(),
             tasks.GetTaskDetailList(x => x.TaskId == first.Id).Select(x => x.Status));
         var list = app.Get<TaskViewControl>();
         list.GetTableData();
@@ -165,7 +165,7 @@ public class CollectionTests
 
         var done = RunJobs(app, task.Id);
 
-        Assert.Equal(((int)TaskStatusEnum.TranFail, 1, 1), (done.Status, done.FinishCount, done.FailCount));
+        Assert.Equal(((int)TaskStatusEnum.packetTranedFail, 1, 1), (done.Status, done.FinishCount, done.FailCount));
     }
 
     [Fact]
@@ -255,7 +255,7 @@ public class CollectionTests
     {
         var tasks = app.Get<ITaskService>();
         item_task task = null;
-        for (var round = 0; round < 30 && task?.Status != (int)TaskStatusEnum.ExportFinish; round++)
+        for (var round = 0; round < 30 && task?.Status != (int)TaskStatusEnum.exportSuccess; round++)
         {
             foreach (var job in new[] { typeof(DownLoadPictureJob), typeof(TranProductJob), typeof(ExportPictureJob) })
             {

@@ -23,6 +23,6 @@ namespace ToolBox.Common.Enums
 		Incomplete = 5,
 
 		[Description("数据包转换失败")]
-		CrawlingSkuImages = 7
+		PacketTranFail = 7
 	}
 }

@@ -10,10 +10,6 @@ namespace ToolBox.Common.Enums
 		/// </summary>
 		Coupon = 1,
 
-		CouponCode = 3,
-
-		// 别名：优惠券
-		YouHui = 1,
-		WXGZH_TYPE = 1
+		CouponCode = 3
 	}
 }

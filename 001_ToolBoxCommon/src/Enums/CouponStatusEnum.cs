@@ -19,9 +19,5 @@ namespace ToolBox.Common.Enums
 		/// 禁用
 		/// </summary>
 		Disabled = 99,
-
-		// 别名
-		Normal = 1,
-		IS_ON = 1,
 	}
 }

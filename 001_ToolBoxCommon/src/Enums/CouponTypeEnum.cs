@@ -14,9 +14,5 @@ namespace ToolBox.Common.Enums
 		/// 折扣券
 		/// </summary>
 		DiscountCoupon = 3,
-
-		// 别名
-		MONEY_TYPE = 1,
-		DISCOUNT_TYPE = 3,
 	}
 }

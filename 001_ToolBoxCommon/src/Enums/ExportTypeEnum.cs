@@ -21,22 +21,6 @@ namespace ToolBox.Common.Enums
 		packet = 3,
 
 		[Description("导出视频")]
-		video = 4,
-
-		// 别名：同值同描述
-		[Description("全部")]
-		One = 0,
-
-		[Description("导出图片")]
-		产品或数据 = 1,
-
-		[Description("导出链接")]
-		ItemLink = 2,
-
-		[Description("导出数据包")]
-		数据包 = 3,
-
-		[Description("导出视频")]
-		视频 = 4
+		video = 4
 	}
 }

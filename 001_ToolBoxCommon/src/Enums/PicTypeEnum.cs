@@ -21,25 +21,6 @@ namespace ToolBox.Common.Enums
 		specPic = 2,
 
 		[Description("详情图")]
-		descPic = 3,
-
-		// 别名：同值同描述
-		[Description("None")]
-		数据 = 0,
-
-		[Description("None")]
-		无 = 0,
-
-		[Description("主图")]
-		MainPic = 1,
-
-		[Description("主图")]
-		主图 = 1,
-
-		[Description("规格图")]
-		sku属性图 = 2,
-
-		[Description("详情图")]
-		详情图 = 3
+		descPic = 3
 	}
 }

@@ -12,12 +12,6 @@ namespace ToolBox.Common.Enums
 		[Description("1688分销选品")]
 		Ali_Distribution = 2,
 		[Description("图片处理")]
-		Image_Process = 3,
-
-		// 别名：同值同描述
-		[Description("全站商品采集")]
-		Module = 1,
-		[Description("1688分销选品")]
-		AI = 2
+		Image_Process = 3
 	}
 }

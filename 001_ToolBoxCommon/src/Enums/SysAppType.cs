@@ -41,11 +41,5 @@ namespace ToolBox.Common.Enums
         /// </summary>
         [System.ComponentModel.Description("快手")]
         Kuaishou = 59,
-
-        // 别名：1688 商品
-        [System.ComponentModel.Description("阿里1688")]
-        TBShop = 7,
-        [System.ComponentModel.Description("阿里1688")]
-        AliFenXiao = 7,
     }
 }

@@ -65,19 +65,5 @@ namespace ToolBox.Common.Enums
         /// </summary>
         [System.ComponentModel.Description("待转换")]
         WaitTran = 9,
-
-        // 别名：同值同描述
-        [System.ComponentModel.Description("待执行")]
-        Pending = 0,
-        [System.ComponentModel.Description("导出成功")]
-        ExportFinish = 4,
-        [System.ComponentModel.Description("导出失败")]
-        ExportFail = 5,
-        [System.ComponentModel.Description("数据包转换成功")]
-        TranFinish = 6,
-        [System.ComponentModel.Description("数据包转换失败")]
-        TranFail = 7,
-        [System.ComponentModel.Description("暂停")]
-        Pause = 8,
     }
 }

@@ -9,11 +9,5 @@ namespace ToolBox.Common.Enums
         SmsLogin = 2,
         SmsPassword = 3,
         SmsPhone = 4, 
-
-        // 别名
-        Register = 1,
-        登录 = 2,
-        UpdatePassword = 3,
-        UpdatePhone = 4,
     }
 }

@@ -94,14 +94,14 @@ namespace ToolBox.Host.View.ProductCollectionView
                         // Completed items open their own export folder. Item-link exports pass an
                         // empty key, other types pass ItemKey. The checks below still run after
                         // this.
-                        ToolBox.Host.Utils.OpenExportDirectory(ToolBox.Common.Utils.GetPath((ExportTypeEnum)record.Type, record.TaskId, 2, PicTypeEnum.MainPic, "", record.Type == (byte)ExportTypeEnum.ItemLink ? string.Empty : record.ItemKey));
+                        ToolBox.Host.Utils.OpenExportDirectory(ToolBox.Common.Utils.GetPath((ExportTypeEnum)record.Type, record.TaskId, 2, PicTypeEnum.mainPic, "", record.Type == (byte)ExportTypeEnum.link ? string.Empty : record.ItemKey));
                     }
                     if (record.Operate.Text == "移除")
                     {
                         // Removal applies only to these statuses. Clicking remove on any other
                         // status does nothing and shows no message.
                         if (record.Status == (byte)CollectionEnum.DataLacked || record.Status == (byte)CollectionEnum.Incomplete || record.Status == (byte)CollectionEnum.Pending
-                             || record.Status == (byte)CollectionEnum.CrawlingItem || record.Status == (byte)CollectionEnum.CrawlingSkuImages)
+                             || record.Status == (byte)CollectionEnum.CrawlingItem || record.Status == (byte)CollectionEnum.PacketTranFail)
                         {
                             var taskChild = await _taskService.TaskDetailFirstOrDefaultAsync(x => x.Id == record.TaskChildId);
                             if (taskChild != null)
@@ -175,7 +175,7 @@ namespace ToolBox.Host.View.ProductCollectionView
                 return;
             }
             //失败
-            var failCount = _taskDetailViewList.Count(x => x.Status == (byte)CollectionEnum.DataLacked || x.Status == (byte)CollectionEnum.Incomplete || x.Status == (byte)CollectionEnum.CrawlingSkuImages);
+            var failCount = _taskDetailViewList.Count(x => x.Status == (byte)CollectionEnum.DataLacked || x.Status == (byte)CollectionEnum.Incomplete || x.Status == (byte)CollectionEnum.PacketTranFail);
             // Completed items count as finished, and the three statuses above count as failed.
             // Both add to the bar. For example, 20 items with 12 completed and 3 failed give 15 /
             // 20 = 0.75, shown as "75%".
@@ -201,8 +201,8 @@ namespace ToolBox.Host.View.ProductCollectionView
             {
                 // Tag is 1 when paused and 0 otherwise. The pause button's handler unboxes Tag as
                 // int, so it relies on a load having set it.
-                stopTaskButton.Tag = (TaskStatusEnum)task.Status == TaskStatusEnum.Pause ? 1 : 0;
-                stopTaskButton.Text = (TaskStatusEnum)task.Status == TaskStatusEnum.Pause ? "启动任务" : "暂停任务";
+                stopTaskButton.Tag = (TaskStatusEnum)task.Status == TaskStatusEnum.stop ? 1 : 0;
+                stopTaskButton.Text = (TaskStatusEnum)task.Status == TaskStatusEnum.stop ? "启动任务" : "暂停任务";
             }
 
             if (taskChildList != null && taskChildList.Count() > 0)
@@ -229,7 +229,7 @@ namespace ToolBox.Host.View.ProductCollectionView
             }
             //重算数量
             var finishedCount = taskDetailData.Count(x => x.Status == (byte)CollectionEnum.Completed || x.Status == (byte)CollectionEnum.DataLacked
-            || x.Status == (byte)CollectionEnum.CrawlingSkuImages);
+            || x.Status == (byte)CollectionEnum.PacketTranFail);
 
             // Must be assigned before UpdateProcessValue, which counts statuses from this list.
             _taskDetailViewList = taskDetailData;
@@ -255,7 +255,7 @@ namespace ToolBox.Host.View.ProductCollectionView
                 data1.Add(dictionary1);
             }
             // Every row belongs to the same task, so the first row's TaskId names the export path.
-            var path = ToolBox.Common.Utils.GetPath(ExportTypeEnum.ItemLink, _taskDetailViewList.FirstOrDefault().TaskId, 1, PicTypeEnum.MainPic);
+            var path = ToolBox.Common.Utils.GetPath(ExportTypeEnum.link, _taskDetailViewList.FirstOrDefault().TaskId, 1, PicTypeEnum.mainPic);
             _productCollecttionService.Export(path, data1);
             AntdUIMessageBox.ModalShow(this, "提示", "导出成功", AntdUI.TType.Success);
         }
@@ -278,7 +278,7 @@ namespace ToolBox.Host.View.ProductCollectionView
             // Flip the stored state: 0 becomes 1 and requests Pause, while 1 becomes 0 and
             // requests Pending.
             stopTaskButton.Tag = (int)stopTaskButton.Tag == 1 ? 0 : 1;
-            TaskStatusEnum newStatus = (int)stopTaskButton.Tag == 1 ? TaskStatusEnum.Pause : TaskStatusEnum.Pending;
+            TaskStatusEnum newStatus = (int)stopTaskButton.Tag == 1 ? TaskStatusEnum.stop : TaskStatusEnum.wait;
 
             try
             {
@@ -287,7 +287,7 @@ namespace ToolBox.Host.View.ProductCollectionView
                 {
                     task.Status = (byte)newStatus;
                     _taskService.UpdateNoTracking(task);
-                    stopTaskButton.Text = newStatus == TaskStatusEnum.Pause ? "启动任务" : "暂停任务";
+                    stopTaskButton.Text = newStatus == TaskStatusEnum.stop ? "启动任务" : "暂停任务";
                 }
                 else
                 {

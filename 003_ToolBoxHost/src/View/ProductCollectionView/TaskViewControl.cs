@@ -214,9 +214,9 @@ namespace ToolBox.Host.View.ProductCollectionView
         /// <param name="e"></param>
         private void TaskTypeSelectChange(object sender, AntdUI.ObjectNEventArgs e)
         {
-            if (((ExportTypeEnum)e.Value) != ExportTypeEnum.One)
+            if (((ExportTypeEnum)e.Value) != ExportTypeEnum.all)
             {
-                // Choosing ExportTypeEnum.One does not reload here. Any other type reloads with
+                // Choosing ExportTypeEnum.all does not reload here. Any other type reloads with
                 // the date filter dropped.
                 GetTableData(null, (int)((ExportTypeEnum)e.Value));
                 return;

@@ -72,7 +72,7 @@ namespace ToolBox.Host.View.Recharge
                         {
                             // GetHashCode on an enum yields its underlying integer, which is the
                             // value the API compares against.
-                            if (item.Type == CouponTypeEnum.MONEY_TYPE.GetHashCode())
+                            if (item.Type == CouponTypeEnum.VoucherCoupon.GetHashCode())
                             {
                                 amountlabel.Text = Convert.ToInt32(minValue - item.Value).ToString();
                                 CouponNamelabel.Text = " 优惠金额：￥" + Convert.ToInt32(item.Value).ToString() + "元";
@@ -96,8 +96,8 @@ namespace ToolBox.Host.View.Recharge
             couponselect.List = true;
             var result = await _soltefenAPIService.GetUserCouponAsync(new GetUserCouponRequest
             {
-                Status = CouponStatusEnum.IS_ON.GetHashCode(),
-                CouponType = CouponEnum.WXGZH_TYPE.GetHashCode()
+                Status = CouponStatusEnum.Effective.GetHashCode(),
+                CouponType = CouponEnum.Coupon.GetHashCode()
             });
 
             if (result != null && result.Success && result.Data.Count > 0)
@@ -408,13 +408,13 @@ namespace ToolBox.Host.View.Recharge
                     {
                         couponselect.SelectedValue = null;
                     }
-                    if (userCoupon.Type == CouponTypeEnum.MONEY_TYPE.GetHashCode())
+                    if (userCoupon.Type == CouponTypeEnum.VoucherCoupon.GetHashCode())
                     {
                         // MONEY_TYPE subtracts a fixed amount. Example: 135 - 20 shows 115.
                         amountlabel.Text = Convert.ToInt32(money - userCoupon.Value).ToString();
                         CouponNamelabel.Text = " 优惠金额：￥" + Convert.ToInt32(userCoupon.Value).ToString() + "元";
                     }
-                    else if (userCoupon.Type == CouponTypeEnum.DISCOUNT_TYPE.GetHashCode())
+                    else if (userCoupon.Type == CouponTypeEnum.DiscountCoupon.GetHashCode())
                     {
                         // DISCOUNT_TYPE multiplies by a factor. Example: 135 * 0.8 shows 108, with
                         // a saving of 27. Convert.ToInt32 rounds to the nearest integer, with

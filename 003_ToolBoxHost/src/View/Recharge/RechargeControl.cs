@@ -61,8 +61,8 @@ namespace ToolBox.Host.View.Recharge
             {
                 // GetHashCode on an int-backed enum returns its numeric value, which is compared
                 // with each package's Type.
-                var kcType = SaleProductTypeEnum.Module.GetHashCode();
-                var aiType = SaleProductTypeEnum.AI.GetHashCode();
+                var kcType = SaleProductTypeEnum.Goods_Collect.GetHashCode();
+                var aiType = SaleProductTypeEnum.Ali_Distribution.GetHashCode();
 
                 // Each price is the whole-number amount of the 1-, 6- or 12-month package. If no
                 // package matches, the value is null.
@@ -114,8 +114,8 @@ namespace ToolBox.Host.View.Recharge
                 //查询优惠卷
                 var getUserCouponResult = await _soltefenAPIService.GetUserCouponAsync(new GetUserCouponRequest()
                 {
-                    Status = CouponStatusEnum.Normal.GetHashCode(),
-                    CouponType = CouponEnum.YouHui.GetHashCode()
+                    Status = CouponStatusEnum.Effective.GetHashCode(),
+                    CouponType = CouponEnum.Coupon.GetHashCode()
                 });
                 if (getUserCouponResult != null && getUserCouponResult.Success)
                 {

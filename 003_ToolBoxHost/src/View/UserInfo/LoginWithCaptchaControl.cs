@@ -182,7 +182,7 @@ namespace ToolBox.Host.View.UserInfo
                 var code = imgcodeinput.Text.Trim();
                 // GetHashCode on an int-based enum returns its numeric value, which is what the
                 // server receives.
-                var verificationCodeType = VerificationCodeTypeEnum.登录.GetHashCode();
+                var verificationCodeType = VerificationCodeTypeEnum.SmsLogin.GetHashCode();
                 SendPhoneVerifyCodeRequest sendPhoneVerifyCodeRequest = new SendPhoneVerifyCodeRequest()
                 {
                     Phone = phone,

@@ -184,7 +184,7 @@ namespace ToolBox.Host.View.UserInfo
                     Phone = phoneinput.Text.Trim(),
                     ImgVerifyKey = ImgVerifyKey,
                     ImgVerifyCode = imgcodeinput.Text,
-                    VerificationCodeType = (int)VerificationCodeTypeEnum.UpdatePhone,
+                    VerificationCodeType = (int)VerificationCodeTypeEnum.SmsPhone,
                 });
                 if (result != null && result.Success)
                 {

@@ -280,12 +280,12 @@ namespace ToolBox.Host.View.UserInfo
                     Phone = phoneinput.Text.Trim(),
                     ImgVerifyKey = ImgVerifyKey,
                     ImgVerifyCode = imgcodeinput.Text,
-                    VerificationCodeType = VerificationCodeTypeEnum.Register.GetHashCode()
+                    VerificationCodeType = VerificationCodeTypeEnum.SmsRegister.GetHashCode()
                 };
 
                 if (type == 1)
                 {
-                    request.VerificationCodeType= VerificationCodeTypeEnum.UpdatePassword.GetHashCode();
+                    request.VerificationCodeType= VerificationCodeTypeEnum.SmsPassword.GetHashCode();
                 }
                 var response = await _soltefenAPIService.SendPhoneVerifyCodeAsync(request);
                 if (response != null && response.Success)

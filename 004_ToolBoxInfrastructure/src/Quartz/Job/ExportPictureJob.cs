@@ -54,7 +54,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
 
 
                 //循环只处理已经完成转换及正在导出的和导出失败的产品
-                var taskChildList = allTaskChildList.Where(x => x.FromItemId > 0 && ((x.Status == 1 && x.Type != (int)TaskType.数据包) || x.Status == (int)TaskStatusEnum.TranFinish));
+                var taskChildList = allTaskChildList.Where(x => x.FromItemId > 0 && ((x.Status == 1 && x.Type != (int)TaskType.数据包) || x.Status == (int)TaskStatusEnum.packetTraned));
                 ExportFileConfig? config = null;
                 if (!string.IsNullOrEmpty(task.Config))
                 {
@@ -105,11 +105,11 @@ namespace ToolBox.Infrastructure.Quartz.Job
                 // item comes from the same list, so its status set above is already seen here. The
                 // task becomes ExportFinish once no child waits for download, conversion or export:
                 // failed children end their task too, so it no longer holds the jobs' first match.
-                var failChild = allTaskChildList.FirstOrDefault(x => x.Status == (int)TaskStatusEnum.Pending || x.Status == (int)TaskStatusEnum.downloadSuccess || x.Status == (int)TaskStatusEnum.TranFinish);
+                var failChild = allTaskChildList.FirstOrDefault(x => x.Status == (int)TaskStatusEnum.wait || x.Status == (int)TaskStatusEnum.downloadSuccess || x.Status == (int)TaskStatusEnum.packetTraned);
                 if (failChild == null)
                 {
                     //标记导出完成
-                    task!.Status = (int)TaskStatusEnum.ExportFinish;
+                    task!.Status = (int)TaskStatusEnum.exportSuccess;
                 }
 
             }
@@ -120,9 +120,9 @@ namespace ToolBox.Infrastructure.Quartz.Job
                 while (taskIdQueue.TryDequeue(out _)) { }
                 // A child whose export threw (its status not yet set) ends as ExportFail, so it
                 // is not picked first again on every run.
-                if (item != null && item.Status != (int)TaskStatusEnum.ExportFinish && item.Status != (int)TaskStatusEnum.ExportFail)
+                if (item != null && item.Status != (int)TaskStatusEnum.exportSuccess && item.Status != (int)TaskStatusEnum.exportFail)
                 {
-                    item.Status = (int)TaskStatusEnum.ExportFail;
+                    item.Status = (int)TaskStatusEnum.exportFail;
                     task!.FinishCount++;
                     _taskService.UpdateTaskChild(item);
                 }
@@ -179,7 +179,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
                                 // overwriting each other.
                                 var id = Guid.NewGuid();
                                 var newfileName = id.ToString() ;
-                                var path = ToolBox.Common.Utils.GetPath(ExportTypeEnum.数据包, task.Id, 1, PicTypeEnum.详情图, newfileName, item.ItemKey!,"" );
+                                var path = ToolBox.Common.Utils.GetPath(ExportTypeEnum.packet, task.Id, 1, PicTypeEnum.descPic, newfileName, item.ItemKey!,"" );
 
                                 var isSuccess = await _productCollectionService.DownloadImageAsync(temp, path, null);
                                 // Only saved files go into the description HTML, so a failed
@@ -202,7 +202,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
                     // Value.
                     foreach (var temp in propertyList.Where(x => x.IsSell == 1))
                     {
-                        await _productCollectionService.DownloadImageAsync(temp.Url, ToolBox.Common.Utils.GetPath(ExportTypeEnum.数据包, task.Id, 1, PicTypeEnum.sku属性图, temp.Value, item.ItemKey!), null);
+                        await _productCollectionService.DownloadImageAsync(temp.Url, ToolBox.Common.Utils.GetPath(ExportTypeEnum.packet, task.Id, 1, PicTypeEnum.specPic, temp.Value, item.ItemKey!), null);
                     }
                 }
 
@@ -291,9 +291,9 @@ namespace ToolBox.Infrastructure.Quartz.Job
                 var temaPath = AppDomain.CurrentDomain.BaseDirectory + "\\Assets\\ProductCollection\\ExcelTemplate\\template1.xlsx";
 
 
-                var outputPath = ToolBox.Common.Utils.GetPath(ExportTypeEnum.数据包, task.Id, 1, PicTypeEnum.数据, "", item.ItemKey!);
+                var outputPath = ToolBox.Common.Utils.GetPath(ExportTypeEnum.packet, task.Id, 1, PicTypeEnum.none, "", item.ItemKey!);
                 //1.保存excel文件,判断是否存在csv文件，不存在才生成excel
-                if (!Utils.HasFilesWithExtension(ToolBox.Common.Utils.GetPath(ExportTypeEnum.数据包, task.Id, 2, PicTypeEnum.数据, "", item.ItemKey!), ".csv"))
+                if (!Utils.HasFilesWithExtension(ToolBox.Common.Utils.GetPath(ExportTypeEnum.packet, task.Id, 2, PicTypeEnum.none, "", item.ItemKey!), ".csv"))
                 {
                     _productCollectionService.SaveAsByTemplate(outputPath, temaPath, model);
                 }
@@ -303,12 +303,12 @@ namespace ToolBox.Infrastructure.Quartz.Job
 
                 // This is reached even when an image download returned false. Only an exception
                 // marks the child ExportFail.
-                item.Status = (int)TaskStatusEnum.ExportFinish;
+                item.Status = (int)TaskStatusEnum.exportSuccess;
 
             }
             catch (Exception ex)
             {
-                item.Status = (int)TaskStatusEnum.ExportFail;
+                item.Status = (int)TaskStatusEnum.exportFail;
                 _logger.LogError(ex, "导出数据包错误");
             }
 
@@ -343,7 +343,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
                         // 主图-2 (the rows may come back in another order).
                         var newFileName = $"主图-{temp.PicIndex + 1}";
 
-                        await _productCollectionService.DownloadImageAsync(temp.Url, ToolBox.Common.Utils.GetPath(ExportTypeEnum.产品或数据, task.Id, 1, PicTypeEnum.主图, newFileName, item.ItemKey!, temp.Url), config);
+                        await _productCollectionService.DownloadImageAsync(temp.Url, ToolBox.Common.Utils.GetPath(ExportTypeEnum.pic, task.Id, 1, PicTypeEnum.mainPic, newFileName, item.ItemKey!, temp.Url), config);
                     }
                 }
 
@@ -357,7 +357,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
                     var temp1 = propertyList.Where(x => x.IsSell == 1);
                     foreach (var temp in temp1)
                     {
-                        await _productCollectionService.DownloadImageAsync(temp.Url, ToolBox.Common.Utils.GetPath(ExportTypeEnum.产品或数据, task.Id, 1, PicTypeEnum.sku属性图, temp.Value, item.ItemKey!, temp.Url), config);
+                        await _productCollectionService.DownloadImageAsync(temp.Url, ToolBox.Common.Utils.GetPath(ExportTypeEnum.pic, task.Id, 1, PicTypeEnum.specPic, temp.Value, item.ItemKey!, temp.Url), config);
 
                     }
                 }
@@ -380,7 +380,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
                             var name = $"详情图-{i + 1}";
                             var temp = m1[i].Groups["imagUrl"].Value;
 
-                            await _productCollectionService.DownloadImageAsync(temp, ToolBox.Common.Utils.GetPath(ExportTypeEnum.产品或数据, task.Id, 1, PicTypeEnum.详情图, name, item.ItemKey!, temp), config);
+                            await _productCollectionService.DownloadImageAsync(temp, ToolBox.Common.Utils.GetPath(ExportTypeEnum.pic, task.Id, 1, PicTypeEnum.descPic, name, item.ItemKey!, temp), config);
                         }
                     }
 
@@ -393,7 +393,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
             }
 
             // This is set even when individual downloads returned false.
-            item.Status = (int)TaskStatusEnum.ExportFinish;
+            item.Status = (int)TaskStatusEnum.exportSuccess;
         }
 
 
@@ -410,19 +410,19 @@ namespace ToolBox.Infrastructure.Quartz.Job
                 {
                     title = data.ItemKey!;
                 }
-                var isSuccess = await _productCollectionService.DownloadImageAsync(data.videoUrl, ToolBox.Common.Utils.GetPath(ExportTypeEnum.视频, task.Id, 1, PicTypeEnum.无, title, item.ItemKey!, ""));
+                var isSuccess = await _productCollectionService.DownloadImageAsync(data.videoUrl, ToolBox.Common.Utils.GetPath(ExportTypeEnum.video, task.Id, 1, PicTypeEnum.none, title, item.ItemKey!, ""));
                 if(isSuccess)
                 {
-                    item.Status = (int)TaskStatusEnum.ExportFinish;
+                    item.Status = (int)TaskStatusEnum.exportSuccess;
                 }
                 else
                 {
-                    item.Status = (int)TaskStatusEnum.ExportFail;
+                    item.Status = (int)TaskStatusEnum.exportFail;
                 }
             }
             else
             {
-                item.Status = (int)TaskStatusEnum.ExportFail;
+                item.Status = (int)TaskStatusEnum.exportFail;
                 // A FailReason is set only here. A failed download marks ExportFail without a
                 // reason.
                 item.FailReason = "该商品没有视频或未下载到视频地址";

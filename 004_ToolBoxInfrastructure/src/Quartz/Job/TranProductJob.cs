@@ -96,7 +96,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
                                     // finished.
                                     task.FailCount++;
                                     task.FinishCount++;
-                                    item.Status = (int)TaskStatusEnum.TranFail;
+                                    item.Status = (int)TaskStatusEnum.packetTranedFail;
                                     item.FailReason = "未获取到类目属性";
                                     if (result != null)
                                     {
@@ -123,14 +123,14 @@ namespace ToolBox.Infrastructure.Quartz.Job
                                         item.ToItemId = toTtem.Id;
                                         // FinishCount is not raised on success. It is raised
                                         // later, when the export handles this child.
-                                        item.Status = (int)TaskStatusEnum.TranFinish;
+                                        item.Status = (int)TaskStatusEnum.packetTraned;
 
                                     }
                                     else
                                     {
                                         task.FailCount++;
                                         task.FinishCount++;
-                                        item.Status = (int)TaskStatusEnum.TranFail;
+                                        item.Status = (int)TaskStatusEnum.packetTranedFail;
                                     }
                                 }
 
@@ -139,7 +139,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
                         }
                         else
                         {
-                            item.Status = (int)TaskStatusEnum.TranFail;
+                            item.Status = (int)TaskStatusEnum.packetTranedFail;
                             item.FailReason = "未匹配到类目";
                             task.FailCount++;
                             task.FinishCount++;
@@ -150,7 +150,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
                     }
                     else
                     {
-                        item.Status = (int)TaskStatusEnum.TranFail;
+                        item.Status = (int)TaskStatusEnum.packetTranedFail;
                         item.FailReason = "未找到商品";
                         task.FailCount++;
                         task.FinishCount++;
@@ -162,24 +162,24 @@ namespace ToolBox.Infrastructure.Quartz.Job
                 // item belongs to this list, so this run's status change is already included in
                 // the counts.
                 var waitCount = allTaskChildList.Count(x => x.Status == (int)TaskStatusEnum.WaitTran);
-                var exportFailCount = allTaskChildList.Count(x => x.Status == (int)TaskStatusEnum.ExportFail);
-                var tranFailCount = allTaskChildList.Count(x => x.Status == (int)TaskStatusEnum.TranFail);
-                var exportFinishCount = allTaskChildList.Count(x => x.Status == (int)TaskStatusEnum.ExportFinish);
+                var exportFailCount = allTaskChildList.Count(x => x.Status == (int)TaskStatusEnum.exportFail);
+                var tranFailCount = allTaskChildList.Count(x => x.Status == (int)TaskStatusEnum.packetTranedFail);
+                var exportFinishCount = allTaskChildList.Count(x => x.Status == (int)TaskStatusEnum.exportSuccess);
                 // The checks run in order, and a later match overwrites an earlier one, except that a
                 // task whose children all failed conversion stays TranFail. For example, with 2
                 // TranFail and 3 ExportFinish, checks two and three match, and the result is
                 // ExportFinish.
                 if (tranFailCount == allTaskChildList.Count() && allTaskChildList.Count > 0)
                 {
-                    task.Status = (int)TaskStatusEnum.TranFail;
+                    task.Status = (int)TaskStatusEnum.packetTranedFail;
                 }
-                if(task.Status != (int)TaskStatusEnum.TranFail && tranFailCount== allTaskChildList.Count() - exportFinishCount&& allTaskChildList.Count > 0)
+                if(task.Status != (int)TaskStatusEnum.packetTranedFail && tranFailCount== allTaskChildList.Count() - exportFinishCount&& allTaskChildList.Count > 0)
                 {
-                    task.Status = (int)TaskStatusEnum.TranFinish;
+                    task.Status = (int)TaskStatusEnum.packetTraned;
                 }
-                if (task.Status != (int)TaskStatusEnum.TranFail && waitCount + exportFailCount + tranFailCount + exportFinishCount == allTaskChildList.Count()&& allTaskChildList.Count > 0)
+                if (task.Status != (int)TaskStatusEnum.packetTranedFail && waitCount + exportFailCount + tranFailCount + exportFinishCount == allTaskChildList.Count()&& allTaskChildList.Count > 0)
                 {
-                    task.Status = (int)TaskStatusEnum.ExportFinish;
+                    task.Status = (int)TaskStatusEnum.exportSuccess;
                 }
 
                 _taskService.UpdateNoTracking(task);
