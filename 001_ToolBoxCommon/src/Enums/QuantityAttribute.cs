@@ -8,15 +8,14 @@ namespace ToolBox.Common.Enums
 	[AttributeUsage(AttributeTargets.Field)]
 	public class QuantityAttribute : Attribute
 	{
-		        /// <summary>
-		        /// Can be placed only on fields; Quantity is fixed by the constructor.
-		        /// </summary>
-		        public int Quantity { get; private set; }
-		
-		        public QuantityAttribute(int quantity)
-		        
-			{
-			            Quantity = quantity;
-			        }
-		    }
+		/// <summary>
+		/// Can be placed only on fields; Quantity is fixed by the constructor.
+		/// </summary>
+		public int Quantity { get; private set; }
+
+		public QuantityAttribute(int quantity)
+		{
+			Quantity = quantity;
+		}
+	}
 }
