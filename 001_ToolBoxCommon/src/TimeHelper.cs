@@ -33,8 +33,7 @@ namespace ToolBox.Common
 			// A DateTime of Kind Unspecified is treated as local here before conversion.
 			dt = dt.ToUniversalTime();  //C#里有个ToUniversalTime()就是返回世界标准时间。
 			DateTime originTime = new DateTime(1970, 1, 1, 0, 0, 0);//Unix始时时间
-			double stamp = dt.Subtract(originTime).TotalSeconds;
-			return stamp;
+			return dt.Subtract(originTime).TotalSeconds;
 		}
 
 		public static DateTime UTCToDateTime(long d)
@@ -93,8 +92,7 @@ namespace ToolBox.Common
 			// day counts as 1 day.
 			DateTime d = Convert.ToDateTime(dateStart.ToShortDateString());
 			DateTime t = Convert.ToDateTime(dateEnd.ToShortDateString());
-			TimeSpan ts = t.Subtract(d);
-			return ts.Days;
+			return t.Subtract(d).Days;
 		}
 
 		/// <summary>
@@ -121,8 +119,7 @@ namespace ToolBox.Common
 			// since the UTC epoch.
 			long unixTimeStamp = long.Parse(longDateTime);
 			DateTime startTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-			DateTime mydate = startTime.AddMilliseconds(unixTimeStamp).ToLocalTime(); //增加指定的毫秒数
-			return mydate;
+			return startTime.AddMilliseconds(unixTimeStamp).ToLocalTime(); //增加指定的毫秒数
 		}
 	}
 

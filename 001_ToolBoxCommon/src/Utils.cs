@@ -276,8 +276,7 @@ namespace ToolBox.Common
 					item.Fill = new SvgColourServer(color);
 				}
 			}
-			var img = svg.Draw(size.Width, size.Height);
-			return img;
+			return svg.Draw(size.Width, size.Height);
 		}
 
 		/// <summary>
