@@ -128,7 +128,7 @@ namespace UpdateApp
                 //dotnet执行exe文件时，args[0]为需要执行的exe文件路径
                 if (args == null || args.Length == 0)
                 {
-					startupPath	= Application.StartupPath.ToString();//获取程序目录
+					startupPath	= Application.StartupPath;//获取程序目录
 					startupFile =""; 
 
                 }
@@ -179,8 +179,6 @@ namespace UpdateApp
 			catch( Exception ex )
 			{
                 // Errors at startup are written to the log and never shown to the user.
-                string err = ex.Message.ToString();
-
                 CommonUtil.Log.WriteLog(ex);
             }
 		}
@@ -300,8 +298,7 @@ namespace UpdateApp
 			fault = null;
 			try
 			{
-                bool result = DownloadUpdateInfo.DownLoad();
-				return result;
+                return DownloadUpdateInfo.DownLoad();
 			}
 			catch( UpdateUtil.UpdateException ex )
 			{
@@ -355,7 +352,7 @@ namespace UpdateApp
 					if (isUpdate == true)
 					{
 						//非零且路径下存在该文件
-                        if (UpdateUtil.AppStartupInfo.StartupFile.ToString() != "" && System.IO.File.Exists(UpdateUtil.AppStartupInfo.StartupFile))
+                        if (UpdateUtil.AppStartupInfo.StartupFile != "" && System.IO.File.Exists(UpdateUtil.AppStartupInfo.StartupFile))
                         {
                             //获取真正的应用程序文件
                             System.IO.FileInfo fileInfo  = new System.IO.FileInfo(UpdateUtil.AppStartupInfo.StartupFile);

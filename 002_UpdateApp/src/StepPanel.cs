@@ -8,14 +8,11 @@ using CommonUtil;
 namespace UpdateApp
 {
 	/// <summary>
-	/// App升级程序
+	/// Common base of the download and finish step panels that FrmDown places inside its main
+	/// panel.
 	/// </summary>
 	public class StepPanel : System.Windows.Forms.UserControl
 	{
-		/// <summary>
-		/// Common base of the download and finish step panels that FrmDown places inside its main
-		/// panel.
-		/// </summary>
 		private System.ComponentModel.Container components = null;
 		public StepPanel()
 		{

@@ -259,7 +259,6 @@ namespace UpdateApp
 			else
 			{
 				this.timer.Stop();
-				string curVer = UpdateUtil.UpdateConfig.CurVersioin;
 				string message = "当前版本没有文件需要更新！";
 				this.ShowUclFinish(true,message,null,System.Drawing.Color.Black);
 			} 
@@ -331,13 +330,13 @@ namespace UpdateApp
 							if (intSize >= 1024 && intSize < 1048576)
 							{
                                 //以Kb为单位
-								intSize = (int)(intSize / 1024);
+								intSize = intSize / 1024;
 								showSize = intSize.ToString() + "  K";
 							}					
 							else if (intSize >= 1048576 && intSize < 1073741824 )
 							{
                                  //以Mb为单位
-								intSize = (int)(intSize / 1048576);
+								intSize = intSize / 1048576;
 								showSize = intSize.ToString() + "  M";
 							}
 							else
@@ -516,11 +515,11 @@ namespace UpdateApp
 			{
 				// Disk errors are shown to the user. Other errors are only logged, and the timer
 				// keeps polling.
-				MessageBox.Show("下载文件过程中出现磁盘信息错误，" + ex.Message.ToString() );
+				MessageBox.Show("下载文件过程中出现磁盘信息错误，" + ex.Message );
 			}
 			catch(Exception ex)
 			{
-				CommonUtil.Log.WriteLog(ex.Message.ToString());
+				CommonUtil.Log.WriteLog(ex.Message);
 			}
 		}
 	}
