@@ -37,10 +37,10 @@ namespace ToolBox.Infrastructure.Services.Initialization
                 {
                     return;
                 }
-                IList<string> list = new List<string>();
+                IList<string> sqlList = new List<string>();
                 XmlNodeList childNodes = null;
                 XmlNode xmlNode = null;
-                string text = "";
+                string sql = "";
                 for (int i = 0; i < xmlNodeList.Count; i++)
                 {
                     childNodes = xmlNodeList[i].ChildNodes;
@@ -51,25 +51,25 @@ namespace ToolBox.Infrastructure.Services.Initialization
                         {
                             continue;
                         }
-                        text = xmlNode.InnerText;
+                        sql = xmlNode.InnerText;
                         // Statements starting with DELETE FROM, Insert or Update (ignoring case
                         // and surrounding whitespace) are skipped, so only the other statements
                         // run here.
-                        if (string.IsNullOrEmpty(text) || !text.Trim().StartsWith("DELETE FROM", StringComparison.OrdinalIgnoreCase) && !text.Trim().StartsWith("Insert", StringComparison.OrdinalIgnoreCase) && !text.Trim().StartsWith("Update", StringComparison.OrdinalIgnoreCase))
+                        if (string.IsNullOrEmpty(sql) || !sql.Trim().StartsWith("DELETE FROM", StringComparison.OrdinalIgnoreCase) && !sql.Trim().StartsWith("Insert", StringComparison.OrdinalIgnoreCase) && !sql.Trim().StartsWith("Update", StringComparison.OrdinalIgnoreCase))
                         {
-                            list.Add(text);
+                            sqlList.Add(sql);
                         }
                     }
                 }
                 try
                 {
-                    if (list.Count > 0)
+                    if (sqlList.Count > 0)
                     {
                         // All statements share one transaction: one failure rolls them all back.
                         _context.Database.BeginTransaction();
-                        foreach (string item in list)
+                        foreach (string statement in sqlList)
                         {
-                            _context.Database.ExecuteSqlRaw(item);
+                            _context.Database.ExecuteSqlRaw(statement);
                         }
                         _context.Database.CommitTransaction();
                     }
@@ -94,12 +94,12 @@ namespace ToolBox.Infrastructure.Services.Initialization
         {
             // With no last version recorded, "0.00.00" is used, so every script version above zero
             // runs.
-            string text = "0.00.00";
+            string fromVersion = "0.00.00";
             if (!string.IsNullOrEmpty(lastVersion))
             {
-                text = lastVersion;
+                fromVersion = lastVersion;
             }
-            return UpgradeDbInternal(text);
+            return UpgradeDbInternal(fromVersion);
         }
 
         private bool UpgradeDbInternal(string lastVer)
@@ -114,11 +114,11 @@ namespace ToolBox.Infrastructure.Services.Initialization
                 {
                     return true;
                 }
-                IList<string> list = new List<string>();
-                Dictionary<string, bool> dictionary = new Dictionary<string, bool>();
+                IList<string> sqlList = new List<string>();
+                Dictionary<string, bool> allowFailSqls = new Dictionary<string, bool>();
                 XmlNodeList childNodes = null;
                 XmlNode xmlNode = null;
-                string text = "";
+                string sql = "";
                 for (int i = 0; i < xmlNodeList.Count; i++)
                 {
                     // A version node without a value attribute throws here, and the method then
@@ -138,34 +138,34 @@ namespace ToolBox.Infrastructure.Services.Initialization
                         {
                             continue;
                         }
-                        text = xmlNode.InnerText;
-                        if (string.IsNullOrEmpty(text))
+                        sql = xmlNode.InnerText;
+                        if (string.IsNullOrEmpty(sql))
                         {
                             continue;
                         }
-                        text = text.Trim();
-                        list.Add(text);
+                        sql = sql.Trim();
+                        sqlList.Add(sql);
                         XmlAttribute xmlAttribute = xmlNode.Attributes["allowFail"];
                         if (xmlAttribute != null && xmlAttribute.Value.ToLower() == "true")
                         {
                             // A statement is keyed by its trimmed text, so identical statements
                             // share one entry.
-                            dictionary[text] = true;
+                            allowFailSqls[sql] = true;
                         }
                     }
                 }
                 try
                 {
-                    if (list.Count > 0)
+                    if (sqlList.Count > 0)
                     {
                         _context.Database.BeginTransaction();
-                        foreach (string item in list)
+                        foreach (string statement in sqlList)
                         {
                             try
                             {
-                                _context.Database.ExecuteSqlRaw(item);
+                                _context.Database.ExecuteSqlRaw(statement);
                             }
-                            catch (Exception) when (dictionary.ContainsKey(item))
+                            catch (Exception) when (allowFailSqls.ContainsKey(statement))
                             {
                                 // An allowFail statement may fail; the others still run.
                             }
@@ -204,29 +204,29 @@ namespace ToolBox.Infrastructure.Services.Initialization
             {
                 curVer = "0";
             }
-            string[] array = curVer.Split('.');
-            string[] array2 = lastVer.Split('.');
-            int num = array.Length;
-            int num2 = array2.Length;
-            if (num > num2)
+            string[] curParts = curVer.Split('.');
+            string[] lastParts = lastVer.Split('.');
+            int curCount = curParts.Length;
+            int lastCount = lastParts.Length;
+            if (curCount > lastCount)
             {
                 // The shorter version is padded with "-1" parts, so "1.2" counts as lower than
                 // "1.2.0": 1.2.-1 against 1.2.0.
-                array2 = CopySize(array2, num);
+                lastParts = CopySize(lastParts, curCount);
             }
-            else if (num < num2)
+            else if (curCount < lastCount)
             {
-                array = CopySize(array, num2);
+                curParts = CopySize(curParts, lastCount);
             }
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < curParts.Length; i++)
             {
-                int num3 = DataConvert.ToInt(array[i]);
-                int num4 = DataConvert.ToInt(array2[i]);
-                if (num3 > num4)
+                int curPart = DataConvert.ToInt(curParts[i]);
+                int lastPart = DataConvert.ToInt(lastParts[i]);
+                if (curPart > lastPart)
                 {
                     return true;
                 }
-                if (num3 < num4)
+                if (curPart < lastPart)
                 {
                     return false;
                 }
@@ -240,19 +240,19 @@ namespace ToolBox.Infrastructure.Services.Initialization
         /// </summary>
         private string[] CopySize(string[] arr, int size)
         {
-            string[] array = new string[size];
-            for (int i = 0; i < array.Length; i++)
+            string[] copy = new string[size];
+            for (int i = 0; i < copy.Length; i++)
             {
                 if (i < arr.Length)
                 {
-                    array[i] = arr[i];
+                    copy[i] = arr[i];
                 }
                 else
                 {
-                    array[i] = "-1";
+                    copy[i] = "-1";
                 }
             }
-            return array;
+            return copy;
         }
     }
 }
