@@ -2,6 +2,7 @@ using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using Quartz;
 using System.Collections.Concurrent;
+using ToolBox.Common.Enums;
 using ToolBox.Domain.Enum;
 using ToolBox.Domain.Models.Dto;
 using ToolBox.Domain.Services;
@@ -52,7 +53,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
         {
             // True only for instances made by the parameterless constructor.
             if( _taskService == null) return ;
-            var task = await _taskService.TaskFirstOrDefaultAsync(x => x.Type != 2 && ( x.Status == 0||x.Status==3));
+            var task = await _taskService.TaskFirstOrDefaultAsync(x => x.Type != (int)ExportTypeEnum.link && ( x.Status == (int)TaskStatusEnum.Pending||x.Status==(int)TaskStatusEnum.waitPage));
             if (task != null )
             {
                 // taskIds is static and shared by every instance, so a task still being processed
@@ -76,7 +77,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
                             // downloadItemDto null and take the failure branch.
                             if (item.SysId == (int)ApiSource.Vip||item.SysId==(int)ApiSource.Tao)
                             {
-                                var goods=await _soltefenAPIService.GetGoods(item.SysId==1?7:item.SysId, item.ItemKey);
+                                var goods=await _soltefenAPIService.GetGoods(item.SysId==(int)ApiSource.Vip?7:item.SysId, item.ItemKey);
                                 if (goods == null)
                                 {
                                    _logger.LogInformation("获取淘宝商品接口无数据："+item.ItemKey);
@@ -85,7 +86,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
                                 {
                                     // Type 4 downloads only when goods has a MainVedio, otherwise it
                                     // is treated as a failure below.
-                                    if(item.Type == 4)
+                                    if(item.Type == (int)TaskType.视频)
                                     {
                                         if (!string.IsNullOrEmpty(goods.MainVedio))
                                             downloadItemDto= await _downloadService.DownloadItem(item.ItemKey, item.ItemUrl, item.Type, goods, item.SysId);

@@ -45,7 +45,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
         {
             // Picks the first task whose Type is not 2 and whose Status is 0, 1 or 3. Every export
             // type is served by this single query.
-            var task = await _taskService.TaskFirstOrDefaultAsync(x => x.Type != 2 && (x.Status == 1 || x.Status == 0 || x.Status == 3));
+            var task = await _taskService.TaskFirstOrDefaultAsync(x => x.Type != (int)ExportTypeEnum.link && (x.Status == (int)TaskStatusEnum.downloadSuccess || x.Status == (int)TaskStatusEnum.Pending || x.Status == (int)TaskStatusEnum.waitPage));
             item_taskchild? item = null;
             try
             {
@@ -54,7 +54,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
 
 
                 //循环只处理已经完成转换及正在导出的和导出失败的产品
-                var taskChildList = allTaskChildList.Where(x => x.FromItemId > 0 && ((x.Status == 1 && x.Type != (int)TaskType.数据包) || x.Status == (int)TaskStatusEnum.TranFinish));
+                var taskChildList = allTaskChildList.Where(x => x.FromItemId > 0 && ((x.Status == (int)TaskStatusEnum.downloadSuccess && x.Type != (int)TaskType.数据包) || x.Status == (int)TaskStatusEnum.TranFinish));
                 ExportFileConfig? config = null;
                 if (!string.IsNullOrEmpty(task.Config))
                 {

@@ -41,12 +41,12 @@ namespace ToolBox.Infrastructure.Quartz.Job
             {
 
                 // Same status filter as ExportPictureJob, limited to 数据包 tasks.
-                var task = await _taskService.TaskFirstOrDefaultAsync(x => x.Type != 2 && (x.Status == 1 || x.Status == 0 || x.Status == 3) && x.Type == (int)TaskType.数据包);
+                var task = await _taskService.TaskFirstOrDefaultAsync(x => x.Type != (int)ExportTypeEnum.link && (x.Status == (int)TaskStatusEnum.downloadSuccess || x.Status == (int)TaskStatusEnum.Pending || x.Status == (int)TaskStatusEnum.waitPage) && x.Type == (int)TaskType.数据包);
                 if (task == null) return;
              
                 var allTaskChildList = _taskService.GetTaskDetailList(x => x.TaskId == task.Id);
 
-                var taskChildList = allTaskChildList.Where(x => x.FromItemId > 0 && x.Type == (int)TaskType.数据包 && x.Status == 1);
+                var taskChildList = allTaskChildList.Where(x => x.FromItemId > 0 && x.Type == (int)TaskType.数据包 && x.Status == (int)TaskStatusEnum.downloadSuccess);
 
 
                 if (taskChildList != null && taskChildList.Count() > 0)
