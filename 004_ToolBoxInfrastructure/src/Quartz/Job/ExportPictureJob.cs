@@ -105,8 +105,8 @@ namespace ToolBox.Infrastructure.Quartz.Job
                 // item comes from the same list, so its status set above is already seen here. The
                 // task becomes ExportFinish once no child waits for download, conversion or export:
                 // failed children end their task too, so it no longer holds the jobs' first match.
-                var failChild = allTaskChildList.FirstOrDefault(x => x.Status == (int)TaskStatusEnum.Pending || x.Status == (int)TaskStatusEnum.downloadSuccess || x.Status == (int)TaskStatusEnum.TranFinish);
-                if (failChild == null)
+                var pendingChild = allTaskChildList.FirstOrDefault(x => x.Status == (int)TaskStatusEnum.Pending || x.Status == (int)TaskStatusEnum.downloadSuccess || x.Status == (int)TaskStatusEnum.TranFinish);
+                if (pendingChild == null)
                 {
                     //标记导出完成
                     task!.Status = (int)TaskStatusEnum.ExportFinish;
@@ -167,21 +167,21 @@ namespace ToolBox.Infrastructure.Quartz.Job
                     {
                         // Takes the URL from either form, <img ...>url</img> or <img ...
                         // src="url".
-                        Regex r1 = new Regex(@"(?is)<img[^>]*?>(?<imagUrl>.*?)</img>|<img[^>]*?src=\""(?<imagUrl>.*?)\""");
-                        MatchCollection m1 = r1.Matches(descItem.PcDesc);
-                        if (m1 != null && m1.Count > 0)
+                        Regex imgRegex = new Regex(@"(?is)<img[^>]*?>(?<imagUrl>.*?)</img>|<img[^>]*?src=\""(?<imagUrl>.*?)\""");
+                        MatchCollection imgMatches = imgRegex.Matches(descItem.PcDesc);
+                        if (imgMatches != null && imgMatches.Count > 0)
                         {
 
-                            for (var i = 0; i < m1.Count; i++)
+                            for (var i = 0; i < imgMatches.Count; i++)
                             {
-                                var temp = m1[i].Groups["imagUrl"].Value;
+                                var imageUrl = imgMatches[i].Groups["imagUrl"].Value;
                                 // A GUID name keeps detail images of the same item from
                                 // overwriting each other.
                                 var id = Guid.NewGuid();
                                 var newfileName = id.ToString() ;
                                 var path = ToolBox.Common.Utils.GetPath(ExportTypeEnum.数据包, task.Id, 1, PicTypeEnum.详情图, newfileName, item.ItemKey!,"" );
 
-                                var isSuccess = await _productCollectionService.DownloadImageAsync(temp, path, null);
+                                var isSuccess = await _productCollectionService.DownloadImageAsync(imageUrl, path, null);
                                 // Only saved files go into the description HTML, so a failed
                                 // download leaves no broken img tag.
                                 if(isSuccess)
@@ -200,9 +200,9 @@ namespace ToolBox.Infrastructure.Quartz.Job
 
                     // Only sale properties have images. Each file is named after the property
                     // Value.
-                    foreach (var temp in propertyList.Where(x => x.IsSell == 1))
+                    foreach (var property in propertyList.Where(x => x.IsSell == 1))
                     {
-                        await _productCollectionService.DownloadImageAsync(temp.Url, ToolBox.Common.Utils.GetPath(ExportTypeEnum.数据包, task.Id, 1, PicTypeEnum.sku属性图, temp.Value, item.ItemKey!), null);
+                        await _productCollectionService.DownloadImageAsync(property.Url, ToolBox.Common.Utils.GetPath(ExportTypeEnum.数据包, task.Id, 1, PicTypeEnum.sku属性图, property.Value, item.ItemKey!), null);
                     }
                 }
 
@@ -220,10 +220,10 @@ namespace ToolBox.Infrastructure.Quartz.Job
                     }
                 }
                 string pic = $"<div id=\"offer-template-0\"></div><p>";
-                foreach (var temp in descPathList)
+                foreach (var descPath in descPathList)
                 {
                     // IndexOf gives the list position here because every path holds a fresh GUID.
-                    var picTemp = $"<img src=\"{temp}\" alt=\"详情{descPathList.IndexOf(temp)}.jpg\" width=\"789\" height=\"1441\" style=\"max-width:100%\"/><br class=\"img-brk\"/>";
+                    var picTemp = $"<img src=\"{descPath}\" alt=\"详情{descPathList.IndexOf(descPath)}.jpg\" width=\"789\" height=\"1441\" style=\"max-width:100%\"/><br class=\"img-brk\"/>";
 
                     pic += picTemp;
                     pic += "<br class=\"img-brk\" />";
@@ -336,14 +336,14 @@ namespace ToolBox.Infrastructure.Quartz.Job
                 // A null config means every image kind is downloaded.
                 if (config == null || (config != null && config.downloadMainPic))
                 {
-                    foreach (var temp in mainPic)
+                    foreach (var pic in mainPic)
                     {
 
                         // Files are numbered from 1 in the item's picture order, for example 主图-1 and
                         // 主图-2 (the rows may come back in another order).
-                        var newFileName = $"主图-{temp.PicIndex + 1}";
+                        var newFileName = $"主图-{pic.PicIndex + 1}";
 
-                        await _productCollectionService.DownloadImageAsync(temp.Url, ToolBox.Common.Utils.GetPath(ExportTypeEnum.产品或数据, task.Id, 1, PicTypeEnum.主图, newFileName, item.ItemKey!, temp.Url), config);
+                        await _productCollectionService.DownloadImageAsync(pic.Url, ToolBox.Common.Utils.GetPath(ExportTypeEnum.产品或数据, task.Id, 1, PicTypeEnum.主图, newFileName, item.ItemKey!, pic.Url), config);
                     }
                 }
 
@@ -354,10 +354,10 @@ namespace ToolBox.Infrastructure.Quartz.Job
             {
                 if (config == null || (config != null && config.downloadSpecPic))
                 {
-                    var temp1 = propertyList.Where(x => x.IsSell == 1);
-                    foreach (var temp in temp1)
+                    var saleProperties = propertyList.Where(x => x.IsSell == 1);
+                    foreach (var property in saleProperties)
                     {
-                        await _productCollectionService.DownloadImageAsync(temp.Url, ToolBox.Common.Utils.GetPath(ExportTypeEnum.产品或数据, task.Id, 1, PicTypeEnum.sku属性图, temp.Value, item.ItemKey!, temp.Url), config);
+                        await _productCollectionService.DownloadImageAsync(property.Url, ToolBox.Common.Utils.GetPath(ExportTypeEnum.产品或数据, task.Id, 1, PicTypeEnum.sku属性图, property.Value, item.ItemKey!, property.Url), config);
 
                     }
                 }
@@ -367,20 +367,20 @@ namespace ToolBox.Infrastructure.Quartz.Job
             if (descItem != null && !string.IsNullOrEmpty(descItem.PcDesc))
             {
 
-                Regex r1 = new Regex(@"(?is)<img[^>]*?>(?<imagUrl>.*?)</img>|<img[^>]*?src=\""(?<imagUrl>.*?)\""");
-                MatchCollection m1 = r1.Matches(descItem!.PcDesc!);
-                if (m1 != null && m1.Count > 0)
+                Regex imgRegex = new Regex(@"(?is)<img[^>]*?>(?<imagUrl>.*?)</img>|<img[^>]*?src=\""(?<imagUrl>.*?)\""");
+                MatchCollection imgMatches = imgRegex.Matches(descItem!.PcDesc!);
+                if (imgMatches != null && imgMatches.Count > 0)
                 {
                     // Matches are numbered by their position in the HTML, for example 详情图-1.
                     if (config == null || (config != null && config.downloadDescPic))
                     {
-                        for (var i = 0; i < m1.Count; i++)
+                        for (var i = 0; i < imgMatches.Count; i++)
                         {
 
                             var name = $"详情图-{i + 1}";
-                            var temp = m1[i].Groups["imagUrl"].Value;
+                            var imageUrl = imgMatches[i].Groups["imagUrl"].Value;
 
-                            await _productCollectionService.DownloadImageAsync(temp, ToolBox.Common.Utils.GetPath(ExportTypeEnum.产品或数据, task.Id, 1, PicTypeEnum.详情图, name, item.ItemKey!, temp), config);
+                            await _productCollectionService.DownloadImageAsync(imageUrl, ToolBox.Common.Utils.GetPath(ExportTypeEnum.产品或数据, task.Id, 1, PicTypeEnum.详情图, name, item.ItemKey!, imageUrl), config);
                         }
                     }
 
