@@ -24,7 +24,7 @@ namespace ToolBox.Infrastructure.Services
     /// </summary>
     public class TranService : ITranService, IDomainService
     {
-        private ToolBox.Infrastructure.Repositories.IRepository<sort_schema> _repository;
+        private ToolBox.Infrastructure.Repositories.IRepository<sort_schema> _sortSchemaRepository;
         private ToolBox.Common.HttpClientHelper _httpClientHelper;
         private ToolBox.Infrastructure.Repositories.IRepository<to_item> _repositoryToITem;
         private ToolBox.Infrastructure.Repositories.IRepository<to_property> _repositoryToPropperty;
@@ -42,7 +42,7 @@ namespace ToolBox.Infrastructure.Services
         /// <param name="logger"></param>
         public TranService(IRepository<sort_schema> sortSchemaRepository, HttpClientHelper httpClientHelper, IRepository<to_item> repositoryToItem, IRepository<to_property> repositoryToPropperty, IDownloadService downloadService,ILogger<TranService> logger)
         {
-            _repository = sortSchemaRepository;
+            _sortSchemaRepository = sortSchemaRepository;
             _httpClientHelper = httpClientHelper;
             _repositoryToITem = repositoryToItem;
             _repositoryToPropperty = repositoryToPropperty;
@@ -57,7 +57,7 @@ namespace ToolBox.Infrastructure.Services
         /// <returns></returns>
         public Task<sort_schema?> SchemaFirstOrDefaultAsync(System.Linq.Expressions.Expression<Func<sort_schema, bool>> predicate)
         {
-            return _repository.FirstOrDefaultAsync(predicate);
+            return _sortSchemaRepository.FirstOrDefaultAsync(predicate);
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace ToolBox.Infrastructure.Services
         /// <returns></returns>
         public async Task<sort_schema> SavePropSchemaAsync(sort_schema sortSchema)
         {
-            return await _repository.InsertAndSaveToDbAsync(sortSchema);
+            return await _sortSchemaRepository.InsertAndSaveToDbAsync(sortSchema);
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace ToolBox.Infrastructure.Services
             Int64 shopid = Convert.ToInt64(shopId);
             // Keep this dictionary in step with postData below: any field added, renamed or
             // reordered in one and not the other changes the signed text.
-            var p = new Dictionary<String, Object>
+            var signFields = new Dictionary<String, Object>
             {
                 {"fromSysId", fromSysId },
                 {"itemId", itemId},
@@ -143,10 +143,10 @@ namespace ToolBox.Infrastructure.Services
                 {"sortId", sortId},
                 {"toSysId", 1}
             };
-            // The signature is MD5 over the JSON of p with the key appended, then Base64. JSON
-            // field order follows insertion order, so p must keep the same fields, order and
-            // values as the posted body, minus appKey and sign.
-            string sign = Utils.ToBase64(MD5.EncrypBit(Newtonsoft.Json.JsonConvert.SerializeObject(p) + key, false));
+            // The signature is MD5 over the JSON of signFields with the key appended, then Base64.
+            // JSON field order follows insertion order, so signFields must keep the same fields,
+            // order and values as the posted body, minus appKey and sign.
+            string sign = Utils.ToBase64(MD5.EncrypBit(Newtonsoft.Json.JsonConvert.SerializeObject(signFields) + key, false));
             string postData = Newtonsoft.Json.JsonConvert.SerializeObject(new Dictionary<String, Object>() {
                     {"appKey","YOUR_APP_KEY"},
                     {"fromSysId",fromSysId },
@@ -204,75 +204,75 @@ namespace ToolBox.Infrastructure.Services
                     // Only rows flagged Isnewsellpro take part in scoring and the leaf check.
                     list = list.Where(x => x.Isnewsellpro == true).ToList();
                     //计算
-                    Dictionary<int, int> dic = new Dictionary<int, int>();
+                    Dictionary<int, int> scores = new Dictionary<int, int>();
                     // Each title character is scored separately, so a repeated character scores
                     // every time. Example: with title "男裤" and leaf "休闲裤", '男' is not in the name
                     // and '裤' adds 3, for a total of 3.
                     for (int i = 0; i < title.Length; i++)
                     {
-                        string item = title.Substring(i, 1);
+                        string titleChar = title.Substring(i, 1);
                         foreach (SortExcelDto sortExcelDto in list)
                         {
                             // Only leaf rows score, meaning rows no other row names as ParentId.
                             // The parent check runs against the filtered list, so a row whose
                             // children are all unflagged counts as a leaf.
-                            if (sortExcelDto.Name.Contains(item) && list.FirstOrDefault(x => x.ParentId == sortExcelDto.Id) == null)
+                            if (sortExcelDto.Name.Contains(titleChar) && list.FirstOrDefault(x => x.ParentId == sortExcelDto.Id) == null)
                             {
-                                Regex r = new Regex("[\u4e00-\u9fa5]");
-                                System.Text.RegularExpressions.Match m = r.Match(item);
-                                if (dic.ContainsKey(sortExcelDto.Id))
+                                Regex chineseRegex = new Regex("[\u4e00-\u9fa5]");
+                                System.Text.RegularExpressions.Match chineseMatch = chineseRegex.Match(titleChar);
+                                if (scores.ContainsKey(sortExcelDto.Id))
                                 {
                                     // A Chinese character scores 2, or 3 if it is one of the
                                     // listed garment characters. Any other character, such as a
                                     // Latin letter or digit, scores 1.
-                                    if (m.Success)
+                                    if (chineseMatch.Success)
                                     {
-                                        if (item.Contains("裤") || item.Contains("包") || item.Contains("服") || item.Contains("衫") || item.Contains("恤") || item.Contains("夹") || item.Contains("针") || item.Contains("克"))
+                                        if (titleChar.Contains("裤") || titleChar.Contains("包") || titleChar.Contains("服") || titleChar.Contains("衫") || titleChar.Contains("恤") || titleChar.Contains("夹") || titleChar.Contains("针") || titleChar.Contains("克"))
                                         {
-                                            dic[sortExcelDto.Id] += 3;
+                                            scores[sortExcelDto.Id] += 3;
                                         }
                                         else
                                         {
-                                            dic[sortExcelDto.Id] += 2;
+                                            scores[sortExcelDto.Id] += 2;
                                         }
                                     }
                                     else 
                                     {
-                                        dic[sortExcelDto.Id] += 1;
+                                        scores[sortExcelDto.Id] += 1;
                                     }                     
                                 }
                                 else
                                 {
-                                    if (m.Success)
+                                    if (chineseMatch.Success)
                                     {
-                                        if (item.Contains("裤") || item.Contains("包") || item.Contains("服") || item.Contains("衫") || item.Contains("恤") || item.Contains("夹") || item.Contains("针") || item.Contains("克"))
+                                        if (titleChar.Contains("裤") || titleChar.Contains("包") || titleChar.Contains("服") || titleChar.Contains("衫") || titleChar.Contains("恤") || titleChar.Contains("夹") || titleChar.Contains("针") || titleChar.Contains("克"))
                                         {
-                                            dic[sortExcelDto.Id] = 3;
+                                            scores[sortExcelDto.Id] = 3;
                                         }
                                         else
                                         {
-                                            dic[sortExcelDto.Id] = 2;
+                                            scores[sortExcelDto.Id] = 2;
                                         }
                                         
                                     }
                                     else
                                     {
-                                        dic[sortExcelDto.Id] = 1;
+                                        scores[sortExcelDto.Id] = 1;
                                     }
                                 }
                             }
                         }
                     }
-                    if (dic != null && dic.Count > 0)
+                    if (scores != null && scores.Count > 0)
                     {
                         // Ties go to whichever entry FirstOrDefault meets first in the
                         // dictionary's enumeration.
-                        var max = dic.FirstOrDefault(x => x.Value == dic.Max(m => m.Value));
+                        var best = scores.FirstOrDefault(x => x.Value == scores.Max(m => m.Value));
                         // A winning Id of 0 is treated as no match, the same as the default of an
                         // empty result.
-                        if (max.Key != 0)
+                        if (best.Key != 0)
                         {
-                            return list.FirstOrDefault(x => x.Id == max.Key);
+                            return list.FirstOrDefault(x => x.Id == best.Key);
                         }
                     }
                 }                
@@ -476,28 +476,28 @@ namespace ToolBox.Infrastructure.Services
                                     {
                                         // This expects a complex subfield named "尺码值" whose
                                         // children are multi-check fields.
-                                        var subForm1 = (subForm.GetFieldList().FirstOrDefault(x => x.Name == "尺码值")) as ComplexField;
+                                        var sizeValueForm = (subForm.GetFieldList().FirstOrDefault(x => x.Name == "尺码值")) as ComplexField;
                                         MultiCheckField multiCheckField = null;
-                                        bool isFlage = false;
+                                        bool fieldFound = false;
                                         // Finds the first multi-check field that has an option
                                         // matching any source size value. All sizes are then
                                         // mapped against that one field.
                                         foreach (var fromProperty in scanProp)
                                         {
-                                            foreach (var subItem in subForm1.GetFieldList())
+                                            foreach (var subItem in sizeValueForm.GetFieldList())
                                             {
                                                 var to_field = subItem as MultiCheckField;
                                                 var to_option = to_field.GetOptions().FirstOrDefault(x => x.DisplayName == fromProperty.Value);
                                                 if (to_option != null)
                                                 {
                                                     multiCheckField = to_field;
-                                                    isFlage = true;
+                                                    fieldFound = true;
                                                     break;
                                                 }
                                             }
                                             // Stops the outer loop once a field is found; break
                                             // alone only leaves the inner loop.
-                                            if (isFlage) break;
+                                            if (fieldFound) break;
                                         }
                                         foreach (var fromProperty in scanProp)
                                         {
