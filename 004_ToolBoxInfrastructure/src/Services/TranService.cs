@@ -129,8 +129,6 @@ namespace ToolBox.Infrastructure.Services
             // Source systems map as 1 to 7 and 2 to 1; every other SysId sends 0.
             int fromSysId = MapSysId(fromItem.SysId);
             string itemName = fromItem.Title;
-            string shopId = "0";
-            Int64 shopid = Convert.ToInt64(shopId);
             // Keep this dictionary in step with postData below: any field added, renamed or
             // reordered in one and not the other changes the signed text.
             var signFields = new Dictionary<String, Object>
