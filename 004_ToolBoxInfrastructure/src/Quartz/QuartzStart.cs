@@ -31,11 +31,9 @@ namespace ToolBox.Infrastructure.Quartz
             {
                 foreach (var item in jobs)
                 {
-                    var job = item.job;
-                    var IntervalInSeconds=item.IntervalInSeconds;
                     // Only the type is used. The instance that runs on each fire comes from the
                     // injected IJobFactory.
-                    CreateJob(job.GetType(), IntervalInSeconds);
+                    CreateJob(item.job.GetType(), item.IntervalInSeconds);
                 }
 
             }
@@ -43,8 +41,8 @@ namespace ToolBox.Infrastructure.Quartz
         }
         public async Task CreateSchedulerFactory()
         {
-            var sf = new StdSchedulerFactory();
-            scheduler = await sf.GetScheduler();
+            var schedulerFactory = new StdSchedulerFactory();
+            scheduler = await schedulerFactory.GetScheduler();
             // Set so that fired jobs are resolved through the injected factory rather than created
             // by Quartz.
             scheduler.JobFactory = _jobFactory;
@@ -55,23 +53,23 @@ namespace ToolBox.Infrastructure.Quartz
         /// 创建任务
         /// </summary>
         /// <param name="jobType"></param>
-        /// <param name="IntervalInSeconds">定时重复执行秒</param>
+        /// <param name="intervalInSeconds">定时重复执行秒</param>
         /// <returns></returns>
-        public async Task CreateJob(Type jobType,int IntervalInSeconds)
+        public async Task CreateJob(Type jobType,int intervalInSeconds)
         {
             //创建要触发的Job
             IJobDetail jobDetail = JobBuilder.Create(jobType)
                 .WithIdentity(jobType.Name, jobType.Name + "Group")
                 .Build();
 
-            // Fires immediately, then repeats every IntervalInSeconds seconds with no end. Job and
+            // Fires immediately, then repeats every intervalInSeconds seconds with no end. Job and
             // trigger identities come from the type name, in group "<Name>Group".
             ITrigger trigger = TriggerBuilder.Create()
                 .WithIdentity(jobType.Name + "Trigger", jobType.Name + "Group")
 
                 .StartNow()
                 .WithSimpleSchedule(x => {
-                    x.WithIntervalInSeconds(IntervalInSeconds).RepeatForever();
+                    x.WithIntervalInSeconds(intervalInSeconds).RepeatForever();
                 })
                 .Build();
             
