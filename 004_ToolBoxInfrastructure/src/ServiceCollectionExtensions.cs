@@ -37,7 +37,7 @@ public static class ServiceCollectionExtensions
         services.AddMemoryCache();
 
         //注册所有的服务实现类(Scan相当于反射)
-        var assy = new List<Assembly>
+        var assemblies = new List<Assembly>
         {
             Assembly.Load("ToolBox.Domain"),
             Assembly.Load("ToolBox.Infrastructure")
@@ -45,7 +45,7 @@ public static class ServiceCollectionExtensions
         // Every class in these two assemblies that implements IDomainService is registered as
         // itself and as all its interfaces, transient. Assembly.Load throws if either name cannot
         // be loaded.
-        services.Scan(scan => scan.FromAssemblies(assy)
+        services.Scan(scan => scan.FromAssemblies(assemblies)
             .AddClasses(c => c.Where(x => typeof(IDomainService).IsAssignableFrom(x)))
             .AsImplementedInterfaces().AsSelf().WithTransientLifetime());
 

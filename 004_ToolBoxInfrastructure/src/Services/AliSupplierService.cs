@@ -13,14 +13,14 @@ namespace ToolBox.Infrastructure.Services;
 public class AliSupplierService : IAliSupplierService, IDomainService
 {
     private readonly HttpClientHelper _httpClientHelper;
-    private ILogger<AliSupplierService> logger;
+    private ILogger<AliSupplierService> _logger;
 
 
 
-    public AliSupplierService(HttpClientHelper httpClientFactory, ILogger<AliSupplierService> _logger)
+    public AliSupplierService(HttpClientHelper httpClientHelper, ILogger<AliSupplierService> logger)
     {
-        _httpClientHelper = httpClientFactory;
-        logger = _logger;
+        _httpClientHelper = httpClientHelper;
+        _logger = logger;
     }
     private readonly string _apiUrl= AppConfig.SupplierApiUrl ?? "http://supplierapi.example";
 

@@ -105,19 +105,19 @@ public class TaskService : ITaskService
         };
         // The insert is saved before the children are touched, because each child needs the saved
         // task's Id as its TaskId.
-        var item = taskRepository.InsertAndSaveToDb(task);
+        var savedTask = taskRepository.InsertAndSaveToDb(task);
         // An empty child list still creates the task, with TotalCount 0.
         if (taskChilds is { Count: > 0 })
         {
             foreach (var taskChild in taskChilds)
             {
-                taskChild.TaskId = item.Id;
+                taskChild.TaskId = savedTask.Id;
             }
 
             taskchildRepository.InsertRangeAsync(taskChilds.ToArray()).GetAwaiter().GetResult();
         }
 
-        return item;
+        return savedTask;
     }
 
     public void BatchDeleteWaitRecord(List<waitcollection_record> record)

@@ -50,13 +50,13 @@ namespace ToolBox.Infrastructure.Services.Initialization
             string fileName = fileInfo.Name.ToLower();
             // Spaces become commas so the path is not split into several arguments at the spaces.
             string dir = fileInfo.FullName.Replace(" ", ","); ;
-            System.Diagnostics.Process p1 = new System.Diagnostics.Process();
-            p1.StartInfo.FileName = upgradeAppFile;
-            p1.StartInfo.Arguments = "/c " + dir;
+            System.Diagnostics.Process upgradeProcess = new System.Diagnostics.Process();
+            upgradeProcess.StartInfo.FileName = upgradeAppFile;
+            upgradeProcess.StartInfo.Arguments = "/c " + dir;
 
-            p1.StartInfo.UseShellExecute = true;
+            upgradeProcess.StartInfo.UseShellExecute = true;
             // Start does not wait for the upgrader; the caller keeps running while it works.
-            p1.Start();
+            upgradeProcess.Start();
         }
 
         /// <summary>
