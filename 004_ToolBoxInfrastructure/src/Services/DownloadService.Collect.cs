@@ -346,7 +346,7 @@ namespace ToolBox.Infrastructure.Services
                     && result.FromItem.Id > 0
                     )
                 {
-                    childTask.FromItemId = (int)result.FromItem.Id;
+                    childTask.FromItemId = result.FromItem.Id;
                     childTask.Status = (int)ProjectStatus.Success;
                 }
                 else

@@ -298,7 +298,7 @@ namespace ToolBox.Infrastructure.Services
                 {
                     // A missing source item returns a message and an empty to_item; nothing is
                     // saved.
-                    return await (Task.FromResult(("未找到商品", new to_item())));
+                    return ("未找到商品", new to_item());
                 }
                 // The item is inserted and saved before any property is built. An exception after
                 // this point is logged and its message returned with an empty to_item, yet this
@@ -533,12 +533,12 @@ namespace ToolBox.Infrastructure.Services
                     await BatchSaveToProperty(toPropertys);
                 }
                 // An empty message means success.
-                return await Task.FromResult(("", toitem));
+                return ("", toitem);
             }
             catch(Exception e)
             {
                 _logger.LogError(e, "转换商品错误");
-                return await Task.FromResult((e.Message, new to_item()));
+                return (e.Message, new to_item());
             }
         }
 

@@ -49,7 +49,7 @@ namespace ToolBox.Infrastructure.Services.Initialization
             System.IO.FileInfo fileInfo = new System.IO.FileInfo(startupPath);
             string fileName = fileInfo.Name.ToLower();
             // Spaces become commas so the path is not split into several arguments at the spaces.
-            string dir = fileInfo.FullName.Replace(" ", ","); ;
+            string dir = fileInfo.FullName.Replace(" ", ",");
             System.Diagnostics.Process upgradeProcess = new System.Diagnostics.Process();
             upgradeProcess.StartInfo.FileName = upgradeAppFile;
             upgradeProcess.StartInfo.Arguments = "/c " + dir;
@@ -72,7 +72,7 @@ namespace ToolBox.Infrastructure.Services.Initialization
 
             // The path sent back by the update service is read into backStartupPath but not passed
             // on here.
-            return new UpgradeDto { needUpgrade = NeedUpdate(upgradeDto.proCode, upgradeDto.curVer, startupPath, out mustUpdate, out backStartupPath), mustUpdate = mustUpdate }; ;
+            return new UpgradeDto { needUpgrade = NeedUpdate(upgradeDto.proCode, upgradeDto.curVer, startupPath, out mustUpdate, out backStartupPath), mustUpdate = mustUpdate };
         }
 
         /// <summary>
