@@ -49,14 +49,14 @@ namespace ToolBox.Infrastructure.Services.Initialization
             System.IO.FileInfo fileInfo = new System.IO.FileInfo(startupPath);
             string fileName = fileInfo.Name.ToLower();
             // Spaces become commas so the path is not split into several arguments at the spaces.
-            string dir = fileInfo.FullName.Replace(" ", ","); ;
-            System.Diagnostics.Process p1 = new System.Diagnostics.Process();
-            p1.StartInfo.FileName = upgradeAppFile;
-            p1.StartInfo.Arguments = "/c " + dir;
+            string dir = fileInfo.FullName.Replace(" ", ",");
+            System.Diagnostics.Process upgradeProcess = new System.Diagnostics.Process();
+            upgradeProcess.StartInfo.FileName = upgradeAppFile;
+            upgradeProcess.StartInfo.Arguments = "/c " + dir;
 
-            p1.StartInfo.UseShellExecute = true;
+            upgradeProcess.StartInfo.UseShellExecute = true;
             // Start does not wait for the upgrader; the caller keeps running while it works.
-            p1.Start();
+            upgradeProcess.Start();
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace ToolBox.Infrastructure.Services.Initialization
 
             // The path sent back by the update service is read into backStartupPath but not passed
             // on here.
-            return new UpgradeDto { needUpgrade = NeedUpdate(upgradeDto.proCode, upgradeDto.curVer, startupPath, out mustUpdate, out backStartupPath), mustUpdate = mustUpdate }; ;
+            return new UpgradeDto { needUpgrade = NeedUpdate(upgradeDto.proCode, upgradeDto.curVer, startupPath, out mustUpdate, out backStartupPath), mustUpdate = mustUpdate };
         }
 
         /// <summary>
