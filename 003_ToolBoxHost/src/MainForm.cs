@@ -168,16 +168,16 @@ namespace ToolBox.Host
                 panel.Radius = 6;
                 if (panel == item.panel)
                 {
-                    var backColor = Color.FromArgb(22, 119, 255);
-                    var foreColor = Color.FromArgb(255, 255, 255);
-                    SetColor(foreColor, backColor, backColor, item.panel);
+                    var highlightColor = Color.FromArgb(22, 119, 255);
+                    var highlightBackColor = Color.FromArgb(255, 255, 255);
+                    SetColor(highlightBackColor, highlightColor, highlightColor, item.panel);
 
                 }
                 else
                 {
-                    var s = Color.FromArgb(29, 29, 29);
-                    var f = Color.FromArgb(245, 245, 245);
-                    SetColor(f, s, s, item.panel);
+                    var idleColor = Color.FromArgb(29, 29, 29);
+                    var idleBackColor = Color.FromArgb(245, 245, 245);
+                    SetColor(idleBackColor, idleColor, idleColor, item.panel);
 
                 }
             }
@@ -189,9 +189,8 @@ namespace ToolBox.Host
         {
             // The first argument is the background of panel, label and icon; the second tints the
             // SVG and the third colours the text. Callers pass white first for the highlighted
-            // entry and grey first for idle ones, so their local variable names read the other way
-            // round. panel must be one of the entries in iconList, or item is null and the next
-            // line throws.
+            // entry and grey first for idle ones. panel must be one of the entries in iconList, or
+            // item is null and the next line throws.
             var item = iconList.FirstOrDefault(x => x.panel == panel);
             item.panel.Back = item.label.BackColor = item.pictureBox.BackColor = backColor;
             var oldImage = item.pictureBox.Image;
@@ -208,8 +207,8 @@ namespace ToolBox.Host
         private void pictureBox1_MouseEnter(object sender, EventArgs e)
         {
 
-            var myColor = Color.FromArgb(22, 119, 255);
-            SetColor(Color.FromArgb(255, 255, 255), myColor, myColor, this.collectionIconPanel);
+            var highlightColor = Color.FromArgb(22, 119, 255);
+            SetColor(Color.FromArgb(255, 255, 255), highlightColor, highlightColor, this.collectionIconPanel);
             // Hover highlights any entry; for the current one the whole bar is repainted so every
             // other entry stays idle. The other four entries follow the same pattern.
             if (currentNav.panel != this.collectionIconPanel)
@@ -224,9 +223,9 @@ namespace ToolBox.Host
             // entry counts as current, including the one highlighted at start-up.
             if (currentNav.panel == this.collectionIconPanel)
                 return;
-            var myColor = Color.FromArgb(29, 29, 29);
-            var myColor2 = Color.FromArgb(245, 245, 245);
-            SetColor(myColor2, myColor, myColor, this.collectionIconPanel);
+            var idleColor = Color.FromArgb(29, 29, 29);
+            var idleBackColor = Color.FromArgb(245, 245, 245);
+            SetColor(idleBackColor, idleColor, idleColor, this.collectionIconPanel);
 
         }
         /// <summary>
@@ -246,8 +245,8 @@ namespace ToolBox.Host
         /// </summary>
         private void fenxiaopictureBox_MouseEnter(object sender, EventArgs e)
         {
-            var myColor = Color.FromArgb(22, 119, 255);
-            SetColor(Color.FromArgb(255, 255, 255), myColor, myColor, this.fenxiaopanel);
+            var highlightColor = Color.FromArgb(22, 119, 255);
+            SetColor(Color.FromArgb(255, 255, 255), highlightColor, highlightColor, this.fenxiaopanel);
             if (currentNav.panel != this.fenxiaopanel)
                 return;
             SetNavIocn(this.fenxiaopanel);
@@ -256,9 +255,9 @@ namespace ToolBox.Host
         {
             if (currentNav.panel == this.fenxiaopanel)
                 return;
-            var myColor = Color.FromArgb(29, 29, 29);
-            var myColor2 = Color.FromArgb(245, 245, 245);
-            SetColor(myColor2, myColor, myColor, this.fenxiaopanel);
+            var idleColor = Color.FromArgb(29, 29, 29);
+            var idleBackColor = Color.FromArgb(245, 245, 245);
+            SetColor(idleBackColor, idleColor, idleColor, this.fenxiaopanel);
         }
         /// <summary>
         /// 1688分销文本
@@ -277,8 +276,8 @@ namespace ToolBox.Host
         /// </summary>
         private void xudingpictureBox_MouseEnter(object sender, EventArgs e)
         {
-            var myColor = Color.FromArgb(22, 119, 255);
-            SetColor(Color.FromArgb(255, 255, 255), myColor, myColor, this.chongzhipanel);
+            var highlightColor = Color.FromArgb(22, 119, 255);
+            SetColor(Color.FromArgb(255, 255, 255), highlightColor, highlightColor, this.chongzhipanel);
             if (currentNav.panel != this.chongzhipanel)
                 return;
             SetNavIocn(this.chongzhipanel);
@@ -287,9 +286,9 @@ namespace ToolBox.Host
         {
             if (currentNav.panel == this.chongzhipanel)
                 return;
-            var myColor = Color.FromArgb(29, 29, 29);
-            var myColor2 = Color.FromArgb(245, 245, 245);
-            SetColor(myColor2, myColor, myColor, this.chongzhipanel);
+            var idleColor = Color.FromArgb(29, 29, 29);
+            var idleBackColor = Color.FromArgb(245, 245, 245);
+            SetColor(idleBackColor, idleColor, idleColor, this.chongzhipanel);
         }
         /// <summary>
         /// 充值续订文本
@@ -308,8 +307,8 @@ namespace ToolBox.Host
         /// </summary>
         private void tuiguangpictureBox_MouseEnter(object sender, EventArgs e)
         {
-            var myColor = Color.FromArgb(22, 119, 255);
-            SetColor(Color.FromArgb(255, 255, 255), myColor, myColor, this.tuikuangpanel);
+            var highlightColor = Color.FromArgb(22, 119, 255);
+            SetColor(Color.FromArgb(255, 255, 255), highlightColor, highlightColor, this.tuikuangpanel);
             if (currentNav.panel != this.tuikuangpanel)
                 return;
             SetNavIocn(this.tuikuangpanel);
@@ -318,9 +317,9 @@ namespace ToolBox.Host
         {
             if (currentNav.panel == this.tuikuangpanel)
                 return;
-            var myColor = Color.FromArgb(29, 29, 29);
-            var myColor2 = Color.FromArgb(245, 245, 245);
-            SetColor(myColor2, myColor, myColor, this.tuikuangpanel);
+            var idleColor = Color.FromArgb(29, 29, 29);
+            var idleBackColor = Color.FromArgb(245, 245, 245);
+            SetColor(idleBackColor, idleColor, idleColor, this.tuikuangpanel);
         }
         /// <summary>
         /// 推广返邮文本
@@ -339,8 +338,8 @@ namespace ToolBox.Host
         /// </summary>
         private void userpictureBox_MouseEnter(object sender, EventArgs e)
         {
-            var myColor = Color.FromArgb(22, 119, 255);
-            SetColor(Color.FromArgb(255, 255, 255), myColor, myColor, this.userpanel);
+            var highlightColor = Color.FromArgb(22, 119, 255);
+            SetColor(Color.FromArgb(255, 255, 255), highlightColor, highlightColor, this.userpanel);
             if (currentNav.panel != this.userpanel)
                 return;
             SetNavIocn(this.userpanel);
@@ -349,9 +348,9 @@ namespace ToolBox.Host
         {
             if (currentNav.panel == this.userpanel)
                 return;
-            var myColor = Color.FromArgb(29, 29, 29);
-            var myColor2 = Color.FromArgb(245, 245, 245);
-            SetColor(myColor2, myColor, myColor, this.userpanel);
+            var idleColor = Color.FromArgb(29, 29, 29);
+            var idleBackColor = Color.FromArgb(245, 245, 245);
+            SetColor(idleBackColor, idleColor, idleColor, this.userpanel);
         }
         /// <summary>
         /// 个人中心文本
@@ -546,10 +545,10 @@ namespace ToolBox.Host
                     {
                         // The file holds a JSON object of LoginShopDto values keyed by string;
                         // only the first value in enumeration order is used. Malformed JSON throws
-                        // and is logged below, and a literal null leaves ce null and ends in the
+                        // and is logged below, and a literal null leaves accounts null and ends in the
                         // same catch.
-                        var ce = System.Text.Json.JsonSerializer.Deserialize<Dictionary<string, LoginShopDto>>(fs);
-                        user = ce.Select(x => x.Value).FirstOrDefault();
+                        var accounts = System.Text.Json.JsonSerializer.Deserialize<Dictionary<string, LoginShopDto>>(fs);
+                        user = accounts.Select(x => x.Value).FirstOrDefault();
                     }
                     // AutoLogin must be true; otherwise the method returns without prompting.
                     if (user != null && user.AutoLogin == true)
