@@ -35,19 +35,19 @@ public class TaskDetailViewData
             _statusNameCell = new CellText((EnumExtensions.GetEnumDescription(typeof(TaskStatusEnum), (TaskStatusEnum)Status) + ":" + FailReason)
                 .TrimEnd(':'));
             // 红色
-            if (Status == 2 || Status == 5 || Status == 7)
+            if (Status == (int)TaskStatusEnum.downloadFail || Status == (int)TaskStatusEnum.exportFail || Status == (int)TaskStatusEnum.packetTranedFail)
             {
                 _statusNameCell.Fore = Color.Red;
             }
-            else if (Status == 1)
+            else if (Status == (int)TaskStatusEnum.downloadSuccess)
             {
                 _statusNameCell.Fore = Color.FromArgb(107, 142, 35);
             }
-            else if (Status == 6)
+            else if (Status == (int)TaskStatusEnum.packetTraned)
             {
                 _statusNameCell.Fore = Color.Green;
             }
-            else if (Status != 4)
+            else if (Status != (int)TaskStatusEnum.exportSuccess)
             {
                 // 灰色
                 _statusNameCell.Fore = Color.FromArgb(209, 209, 209);
@@ -67,12 +67,12 @@ public class TaskDetailViewData
         set { _operate = value; }
         get
         {
-            if (Status == 4)
+            if (Status == (int)TaskStatusEnum.exportSuccess)
             {
                 _operate = new CellText("查看下载文件");
                 _operate.Fore = Color.FromArgb(22, 119, 255);
             } 
-            else if (Status == 2 || Status == 5)
+            else if (Status == (int)TaskStatusEnum.downloadFail || Status == (int)TaskStatusEnum.exportFail)
             {
                 _operate = new CellText("重新执行");
                 _operate.Fore = Color.FromArgb(101,153,216);
@@ -85,9 +85,9 @@ public class TaskDetailViewData
 
             // This runs after the main chain. For status 0, 1 or 3 with TaskStatus 8, the paused
             // label replaces the remove label.
-            if (Status == 0 || Status == 3 || Status == 1)
+            if (Status == (int)TaskStatusEnum.wait || Status == (int)TaskStatusEnum.waitPage || Status == (int)TaskStatusEnum.downloadSuccess)
             {
-                if (TaskStatus == 8)
+                if (TaskStatus == (int)TaskStatusEnum.stop)
                 {
                     _operate = new CellText("已暂停");
                     _operate.Fore = Color.Red;
