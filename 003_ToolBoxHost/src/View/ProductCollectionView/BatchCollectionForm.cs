@@ -1,6 +1,7 @@
 using AntdUI;
 using Microsoft.Extensions.Logging;
 using ToolBox.Common;
+using ToolBox.Common.Enums;
 using ToolBox.Domain.Entities;
 using ToolBox.Domain.Services;
 using ToolBox.Host.View.Common;
@@ -42,9 +43,9 @@ namespace ToolBox.Host.View.ProductCollectionView
             {
                 var url = input.Text;
                 string pattern = @"https?://[^\s]+?(?=\s|$|https?://)";
-                var matches3 = System.Text.RegularExpressions.Regex.Matches(url, pattern);
+                var matches = System.Text.RegularExpressions.Regex.Matches(url, pattern);
                 // Input with no link only shows a warning and creates no task.
-                if (matches3 == null || matches3.Count == 0)
+                if (matches == null || matches.Count == 0)
                 {
                     AntdUIMessageBox.ModalShow(this, "提示", "请输入链接！", TType.Warn);
                     return;
@@ -52,23 +53,23 @@ namespace ToolBox.Host.View.ProductCollectionView
                 var itemsChild = new List<item_taskchild>();
                 // 3 (data package) is used when neither the picture nor the video option is
                 // checked.
-                int exportType = 3;
+                int exportType = (int)TaskType.数据包;
                 if (picradio.Checked)
                 {
-                    exportType = 1;
+                    exportType = (int)TaskType.产品或数据;
                 }
                 else if (videoradio.Checked)
                 {
-                    exportType = 4;
+                    exportType = (int)TaskType.视频;
                 }
-                foreach (System.Text.RegularExpressions.Match titem in matches3)
+                foreach (System.Text.RegularExpressions.Match match in matches)
                 {
                     // Every entry carries the same export type as the task.
                     itemsChild.Add(new item_taskchild()
                     {
-                        ItemUrl = titem.Value,
-                        ItemKey = ToolBox.Common.Utils.MatchItem((int)CollectionItemType.Unknow, titem.Value),
-                        SysId = Utils.MatchItemSysId(titem.Value),
+                        ItemUrl = match.Value,
+                        ItemKey = ToolBox.Common.Utils.MatchItem((int)CollectionItemType.Unknow, match.Value),
+                        SysId = Utils.MatchItemSysId(match.Value),
                         CreateTime = DateTime.Now.ToString(),
                         ModifyTime = DateTime.Now.ToString(),
                         Type = exportType,
