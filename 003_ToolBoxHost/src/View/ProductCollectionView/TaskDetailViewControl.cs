@@ -14,9 +14,9 @@ namespace ToolBox.Host.View.ProductCollectionView
         private readonly ITaskService _taskService;
         private List<TaskDetailViewData>? _taskDetailViewList;
         private int _currentTaskId = 0;
-        public TaskDetailViewControl(IProductCollectionService productExportService, ITaskService taskService)
+        public TaskDetailViewControl(IProductCollectionService productCollectionService, ITaskService taskService)
         {
-            _productCollecttionService = productExportService;
+            _productCollecttionService = productCollectionService;
             _taskService = taskService;
             // The timer is created before the controls, but its first tick comes only after 5 s
             // and does nothing until GetTableData has set a task id.
@@ -74,8 +74,8 @@ namespace ToolBox.Host.View.ProductCollectionView
         }
         private void backPictureBox_Click(object sender, EventArgs e)
         {
-            var form1 = Program.ServiceProvider.GetRequiredService<ProductMainViewControl>();
-            form1.SwitchView(2);
+            var mainView = Program.ServiceProvider.GetRequiredService<ProductMainViewControl>();
+            mainView.SwitchView(2);
         }
 
         /// <summary>
@@ -207,15 +207,15 @@ namespace ToolBox.Host.View.ProductCollectionView
 
             if (taskChildList != null && taskChildList.Count() > 0)
             {
-                var tempSort = 0;
+                var sort = 0;
                 foreach (var child in taskChildList)
                 {
                     // Sort is the 1-based position in the order the items were returned.
-                    tempSort += 1;
+                    sort += 1;
                     taskDetailData.Add(new TaskDetailViewData
                     {
                         Type = child.Type,
-                        Sort = tempSort,
+                        Sort = sort,
                         TaskId = child.TaskId,
                         TaskChildId = child.Id,
                         Status = child.Status,
@@ -245,18 +245,18 @@ namespace ToolBox.Host.View.ProductCollectionView
                 return;
             }
 
-            var data1 = new List<Dictionary<string, object>>();
+            var rows = new List<Dictionary<string, object>>();
             foreach (var r in _taskDetailViewList)
             {
-                Dictionary<string, object> dictionary1 = new Dictionary<string, object>();
+                Dictionary<string, object> row = new Dictionary<string, object>();
 
-                dictionary1.Add("商品链接", r.ItemUrl);
+                row.Add("商品链接", r.ItemUrl);
 
-                data1.Add(dictionary1);
+                rows.Add(row);
             }
             // Every row belongs to the same task, so the first row's TaskId names the export path.
             var path = ToolBox.Common.Utils.GetPath(ExportTypeEnum.ItemLink, _taskDetailViewList.FirstOrDefault().TaskId, 1, PicTypeEnum.MainPic);
-            _productCollecttionService.Export(path, data1);
+            _productCollecttionService.Export(path, rows);
             AntdUIMessageBox.ModalShow(this, "提示", "导出成功", AntdUI.TType.Success);
         }
 

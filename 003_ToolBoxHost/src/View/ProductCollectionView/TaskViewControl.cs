@@ -40,17 +40,17 @@ namespace ToolBox.Host.View.ProductCollectionView
         /// 初始化任务视图控件
         /// </summary>
         /// <param name="logger"></param>
-        /// <param name="productExportService"></param>
+        /// <param name="productCollectionService"></param>
         /// <param name="taskService"></param>
         public TaskViewControl(
             ILogger<ProductCollectionControl> logger,
-            IProductCollectionService productExportService,
+            IProductCollectionService productCollectionService,
             ITaskService taskService,
              IUserInfoService userInfoService,
             ISoltefenAPIService soltefenAPIService)
         {
             _logger = logger;
-            _productCollecttionService = productExportService;
+            _productCollecttionService = productCollectionService;
             _taskService = taskService;
 
             // 初始化设计器生成的组件
@@ -230,8 +230,8 @@ namespace ToolBox.Host.View.ProductCollectionView
         /// <param name="e"></param>
         private void backPictureBox_Click(object sender, EventArgs e)
         {
-            var serviceProvider = Program.ServiceProvider.GetRequiredService<ProductMainViewControl>();
-            serviceProvider.SwitchView(1, null);
+            var mainView = Program.ServiceProvider.GetRequiredService<ProductMainViewControl>();
+            mainView.SwitchView(1, null);
         }
 
         /// <summary>
@@ -278,8 +278,8 @@ namespace ToolBox.Host.View.ProductCollectionView
                 var taskViewData = e.Record as TaskViewData;
                 if (taskViewData != null)
                 {
-                    var serviceProvider = Program.ServiceProvider.GetRequiredService<ProductMainViewControl>();
-                    serviceProvider.SwitchView(3, taskViewData.TaskId);
+                    var mainView = Program.ServiceProvider.GetRequiredService<ProductMainViewControl>();
+                    mainView.SwitchView(3, taskViewData.TaskId);
                     return;
                 }
             }
@@ -345,8 +345,8 @@ namespace ToolBox.Host.View.ProductCollectionView
         {
             if (!await UserAuth(sender))
                 return;
-            var serviceProvider = Program.ServiceProvider.GetRequiredService<BatchCollectionForm>();
-            serviceProvider.ShowDialog();
+            var batchForm = Program.ServiceProvider.GetRequiredService<BatchCollectionForm>();
+            batchForm.ShowDialog();
             // ShowDialog blocks until the batch window closes, so this reload without filters
             // picks up the tasks it created.
             GetTableData();
