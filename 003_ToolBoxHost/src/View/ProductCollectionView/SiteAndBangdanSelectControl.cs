@@ -97,10 +97,9 @@ namespace ToolBox.Host.View.ProductCollectionView
             // cast holds for them.
             var label = (AntdUI.Label)sender;
             label.BackColor = Color.FromArgb(22, 119, 255);
-            var tag = label.Tag;
             // Kind 1 means a site was chosen and kind 2 means a ranking list. A handler must be
             // subscribed before any click, since Invoke is called without a null check.
-            SiteSwitchEvent.Invoke(1, (int)tag);
+            SiteSwitchEvent.Invoke(1, (int)label.Tag);
             // The flag is flipped, not set to false, so it stays correct only if the owner flipped
             // it when it showed the pop-up.
             isShow = !isShow;
@@ -115,8 +114,7 @@ namespace ToolBox.Host.View.ProductCollectionView
         {
             var label = (AntdUI.Label)sender;
             label.BackColor = Color.FromArgb(22, 119, 255);
-            var tag = label.Tag;
-            SiteSwitchEvent.Invoke(2, (int)tag);
+            SiteSwitchEvent.Invoke(2, (int)label.Tag);
             isShow = !isShow;
             this.Hide();
         }

@@ -183,7 +183,7 @@ namespace ToolBox.Host.View.ProductCollectionView
             // A task with no children shows 0%.
             var done = totalNum == 0 ? 0 : (finishCount + failCount) / totalNum;
             progress.Value = done;
-            progress.Text = $"{Math.Round((double)(done * 100))}%";
+            progress.Text = $"{Math.Round(done * 100)}%";
         }
         /// <summary>
         /// 根据任务Id获取子级任务

@@ -169,24 +169,20 @@ namespace ToolBox.Host.View.ProductCollectionView
             }
             if (list != null && list.Any())
             {
-                var datalist = list;
-                if (datalist != null && datalist.Any())
+                foreach (var data in list)
                 {
-                    foreach (var data in datalist)
+                    // SuccessCount is FinishCount minus FailCount and WaitCount the children not
+                    // finished yet; for example, 50 total, 40 finished and 3 failed shows 37 and 10.
+                    _taskViewDataList.Add(new TaskViewData()
                     {
-                        // SuccessCount is FinishCount minus FailCount and WaitCount the children not
-                        // finished yet; for example, 50 total, 40 finished and 3 failed shows 37 and 10.
-                        _taskViewDataList.Add(new TaskViewData()
-                        {
-                            CreateTime = data.CreateTime.ToString(),
-                            TaskTypeName = EnumExtensions.GetEnumDescription(typeof(ExportTypeEnum), (ExportTypeEnum)data.Type),
-                            TotalCount = data.TotalCount,
-                            FailCount = data.FailCount,
-                            SuccessCount = data.FinishCount - data.FailCount,
-                            WaitCount = data.TotalCount - data.FinishCount,
-                            TaskId = data.Id
-                        });
-                    }
+                        CreateTime = data.CreateTime.ToString(),
+                        TaskTypeName = EnumExtensions.GetEnumDescription(typeof(ExportTypeEnum), (ExportTypeEnum)data.Type),
+                        TotalCount = data.TotalCount,
+                        FailCount = data.FailCount,
+                        SuccessCount = data.FinishCount - data.FailCount,
+                        WaitCount = data.TotalCount - data.FinishCount,
+                        TaskId = data.Id
+                    });
                 }
             }
             pagination.Total = _taskViewDataList.Count(); // 更新分页总数
@@ -253,8 +249,7 @@ namespace ToolBox.Host.View.ProductCollectionView
             //删除操作
             if (e.ColumnIndex == 8)
             {
-                var obj = e.Record;
-                var taskViewData = obj as TaskViewData;
+                var taskViewData = e.Record as TaskViewData;
                 if (taskViewData != null)
                 {
                     // The row leaves the local list first. It is deleted from storage only when a
