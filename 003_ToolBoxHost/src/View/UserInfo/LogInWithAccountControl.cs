@@ -32,7 +32,7 @@ namespace ToolBox.Host.View.UserInfo
         private readonly Dictionary<string, LinkedListNode<KeyValuePair<string, LoginShopDto>>> usersDict;
         private readonly LinkedList<KeyValuePair<string, LoginShopDto>> usersList;
         private readonly IUpgradeAppService _upgradeAppService;
-        private int Num;
+        private int _loadCount;
         public LogInWithAccountControl(IMemoryCache cache,
             ISoltefenAPIService soltefenAPIService,
             IServiceProvider serviceProvider,
@@ -49,7 +49,7 @@ namespace ToolBox.Host.View.UserInfo
             string cacheKey = $"ToolBox:User:Token";
             _cache.Remove(cacheKey);
             _cache.Remove("ToolBox:User:Info");
-            Num = 0;
+            _loadCount = 0;
             usersDict = new Dictionary<string, LinkedListNode<KeyValuePair<string, LoginShopDto>>>();
             usersList = new LinkedList<KeyValuePair<string, LoginShopDto>>();
 
@@ -74,10 +74,10 @@ namespace ToolBox.Host.View.UserInfo
         private void lnkFindPwd_Click(object? sender, EventArgs e)
         {
             ((Form)this.Parent.Parent.Parent.Parent.Parent).Close();
-            var formClass = Program.ServiceProvider.GetRequiredService<UserRegisterForm>();
+            var registerForm = Program.ServiceProvider.GetRequiredService<UserRegisterForm>();
             // Mode 1 reuses the register form for password reset.
-            formClass.UpdateTitle("重置密码", 1);//修改表单标题
-            var dialogResult = formClass.ShowDialog();
+            registerForm.UpdateTitle("重置密码", 1);//修改表单标题
+            var dialogResult = registerForm.ShowDialog();
             ((Form)this.Parent.Parent.Parent.Parent.Parent).DialogResult = dialogResult;
 
         }
@@ -110,26 +110,26 @@ namespace ToolBox.Host.View.UserInfo
                     string cacheKey = $"ToolBox:User:Token";
                     _cache.Set(cacheKey, loginResponse.Data.Token);
                 }
-                var requiredService = _serviceProvider.GetRequiredService<RechargeControl>();
-                if (requiredService != null)
+                var rechargeControl = _serviceProvider.GetRequiredService<RechargeControl>();
+                if (rechargeControl != null)
                 {
-                    requiredService.LoadCoupon();
+                    rechargeControl.LoadCoupon();
                 }
                 // Not awaited. The host form closes while the file is written, and save errors are
-                // only logged inside Password.
-                Password();
+                // only logged inside SaveShopAccount.
+                SaveShopAccount();
                 ((Form)this.Parent.Parent.Parent.Parent.Parent).DialogResult = DialogResult.OK;
                 ((Form)this.Parent.Parent.Parent.Parent.Parent).Close();
             }
             else
             {
-                var ErrorMessage = "";
+                var errorMessage = "";
                 // A null response shows the failure prompt with an empty message.
-                if (loginResponse != null) { ErrorMessage= loginResponse.ErrorMessage; }
-                MessageBox.Show("登录失败:" + ErrorMessage,"提示");
+                if (loginResponse != null) { errorMessage= loginResponse.ErrorMessage; }
+                MessageBox.Show("登录失败:" + errorMessage,"提示");
             }
         }
-        private async void Password()
+        private async void SaveShopAccount()
         {
             try
             {
@@ -243,8 +243,8 @@ namespace ToolBox.Host.View.UserInfo
             try
             {
                 // Loads only once per instance. Every later call returns straight away.
-                if (Num > 0) return;
-                Num++;
+                if (_loadCount > 0) return;
+                _loadCount++;
                 string path = Path.Combine(AppContext.BaseDirectory, "data.bin");
                 if (File.Exists(path) && new FileInfo(path).Length > 0)
                 {

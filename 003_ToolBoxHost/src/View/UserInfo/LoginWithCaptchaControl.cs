@@ -159,14 +159,14 @@ namespace ToolBox.Host.View.UserInfo
         private bool ValidPhoneCode()
         {
             // The SMS code must also be exactly four digits, even though the input allows six.
-            string imgCodePattern = @"^\d{4}$";
+            string phoneCodePattern = @"^\d{4}$";
 
             if (string.IsNullOrWhiteSpace(phonecodeinput.Text))
             {
                 MessageBox.Show("手机验证码不能为空");
                 return false;
             }
-            if (!Regex.IsMatch(phonecodeinput.Text, imgCodePattern))
+            if (!Regex.IsMatch(phonecodeinput.Text, phoneCodePattern))
             {
                 MessageBox.Show("手机验证码格式错误");
                 return false;

@@ -43,7 +43,7 @@ namespace ToolBox.Host.View.UserInfo
 
         #region 校验
         //用户名验证
-        private bool ValidShopAccount()
+        private bool ValidUserName()
         {
             // A name of only spaces is rejected. The trimmed text is what gets sent.
             if (string.IsNullOrWhiteSpace(nickinput.Text.Trim()))
@@ -67,7 +67,7 @@ namespace ToolBox.Host.View.UserInfo
         //保存
         private async void Savebutton_Click(object sender, EventArgs e)
         {
-            if (ValidShopAccount())
+            if (ValidUserName())
             {
                 var result = await _soltefenAPIService.UpdateUserInfo(new UpdateUserInfoRequest()
                 {

@@ -41,13 +41,13 @@ namespace ToolBox.Host.View.UserInfo
         /// </summary>
         private async void InitQRCode()
         {
-            string str = Guid.NewGuid().ToString();
+            string key = Guid.NewGuid().ToString();
             var request = new ImageVerifyCodeRequest();
-            request.ImageVerifyCode = str;
+            request.ImageVerifyCode = key;
             var result = await _soltefenAPIService.GetImageVerifyCode(request);
             if (result != null && result.Success)
             {
-                ImgVerifyKey = str;
+                ImgVerifyKey = key;
                 avatar1.Image = ImageHelper.Base64ToImage(result.Data);
             }
         }

@@ -21,9 +21,9 @@ namespace ToolBox.Host.View.UserInfo
         private readonly IServiceProvider _serviceProvider;
         private readonly ILogger<UserLoginForm> _logger;
         /// <summary>
-        /// Counts calls to LoadShopAccount. Only the first call while Num is 0 does any work.
+        /// Counts calls to LoadShopAccount. Only the first call while _loadCount is 0 does any work.
         /// </summary>
-        private int Num;
+        private int _loadCount;
         public UserLoginForm(IMemoryCache cache, IServiceProvider serviceProvider, ISoltefenAPIService soltefenAPIService,ILogger<UserLoginForm> logger)
         {
             InitializeComponent();
@@ -33,7 +33,7 @@ namespace ToolBox.Host.View.UserInfo
             _logger = logger;
             // 窗体居中显示
             this.StartPosition = FormStartPosition.CenterScreen;
-            Num = 0;
+            _loadCount = 0;
             Init();
         }
 
@@ -50,10 +50,10 @@ namespace ToolBox.Host.View.UserInfo
         /// LoadShopAccount.
         /// </summary>
         public void LoadShopAccount(int type = 0) { 
-            if(Num>0){
+            if(_loadCount>0){
                 return;
             }
-            Num++;
+            _loadCount++;
             if (tabs.SelectedIndex == 0)
             {
                 var logInWithAccount = _serviceProvider.GetRequiredService<LogInWithAccountControl>();
@@ -90,7 +90,7 @@ namespace ToolBox.Host.View.UserInfo
 
         private void UserLoginForm_Load(object sender, EventArgs e)
         {
-            // Load makes the first call, so the Num guard stops any later call from adding a
+            // Load makes the first call, so the _loadCount guard stops any later call from adding a
             // second account control.
             LoadShopAccount(0);
         }

@@ -78,8 +78,8 @@ namespace ToolBox.Host.View.UserInfo
             // The login dialog's result becomes this form's result, so the caller sees whether the
             // user signed in there.
             Close();
-            var form = _serviceProvider.GetRequiredService<UserLoginForm>().ShowDialog();
-            this.DialogResult = form;
+            var dialogResult = _serviceProvider.GetRequiredService<UserLoginForm>().ShowDialog();
+            this.DialogResult = dialogResult;
         }
 
         /// <summary>
@@ -121,8 +121,8 @@ namespace ToolBox.Host.View.UserInfo
                     VerifyCode = phonecodeinput.Text,
                     Ip = await _soltefenAPIService.GetPublicIPAddressAsync(),
                 };
-                var vserciondata = await _upgradeAppService.GetToolBoxCode();
-                requestDto.Version = vserciondata.curVer;
+                var upgradeDto = await _upgradeAppService.GetToolBoxCode();
+                requestDto.Version = upgradeDto.curVer;
                 // Mode 1 resets the password; the reply carries no token, only success and message.
                 var reset = type == 1 ? await _soltefenAPIService.ResetPasswordAsync(requestDto) : null;
                 var result = type == 1 ? new Result<LoginByPhoneResponse?> { Success = reset?.Success == true, ErrorMessage = reset?.ErrorMessage }
@@ -138,10 +138,10 @@ namespace ToolBox.Host.View.UserInfo
                     }
                     // Coupons are reloaded so the recharge view matches the account just signed
                     // in.
-                    var service = _serviceProvider.GetRequiredService<Recharge.RechargeControl>();
-                    if (service != null)
+                    var rechargeControl = _serviceProvider.GetRequiredService<Recharge.RechargeControl>();
+                    if (rechargeControl != null)
                     {
-                        service.LoadCoupon();
+                        rechargeControl.LoadCoupon();
                     }
                     this.DialogResult = DialogResult.OK;
                     this.Close();
