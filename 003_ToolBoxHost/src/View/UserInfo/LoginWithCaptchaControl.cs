@@ -37,13 +37,13 @@ namespace ToolBox.Host.View.UserInfo
             _logger = logger;
             _upgradeAppService = upgradeAppService;
             // Runs as async void, so the constructor returns before the picture arrives.
-            InitQRCode();
+            InitImgVerifyCode();
             Dock = System.Windows.Forms.DockStyle.Fill;
             label3.BackColor = label1.BackColor = Color.FromArgb(255, 255, 255);
             this.avatar1.BorderWidth = 2;
             this.label3.ForeColor = this.button1.ForeColor = Color.FromArgb(22, 119, 255);
         }
-        private async void InitQRCode()
+        private async void InitImgVerifyCode()
         {
             // Every refresh makes a new key, so an answer typed for an earlier picture no longer
             // matches. The key is kept with the picture it belongs to.
@@ -238,7 +238,7 @@ namespace ToolBox.Host.View.UserInfo
         private void avatar1_Click(object sender, EventArgs e)
         {
             // Clicking the picture fetches a new one under a new key.
-            InitQRCode();
+            InitImgVerifyCode();
         }
     }
 }

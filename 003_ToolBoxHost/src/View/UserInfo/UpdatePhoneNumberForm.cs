@@ -27,7 +27,7 @@ namespace ToolBox.Host.View.UserInfo
             _serviceProvider = serviceProvider;
             _userInfoService = userInfoService;
             _cache = cache;
-            InitQRCode();
+            InitImgVerifyCode();
             label1.BackColor = pictureBox1.BackColor = Color.White;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterScreen;
@@ -39,7 +39,7 @@ namespace ToolBox.Host.View.UserInfo
         /// is stored with the image it belongs to. If the request fails, the old image and its key
         /// stay.
         /// </summary>
-        private async void InitQRCode()
+        private async void InitImgVerifyCode()
         {
             string key = Guid.NewGuid().ToString();
             var request = new ImageVerifyCodeRequest();
@@ -169,7 +169,7 @@ namespace ToolBox.Host.View.UserInfo
         //刷新图形验证码
         private void avatar1_Click(object sender, EventArgs e)
         {
-            InitQRCode();
+            InitImgVerifyCode();
         }
 
         //发送验证码到手机

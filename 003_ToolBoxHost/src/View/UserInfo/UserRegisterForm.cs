@@ -42,9 +42,9 @@ namespace ToolBox.Host.View.UserInfo
             _cache = cache;
             _serviceProvider = serviceProvider;
             _upgradeAppService = upgradeAppService;
-            // InitQRCode is async void, so the form shows before the image arrives. If the request
-            // fails, the image box keeps what it had.
-            InitQRCode();
+            // InitImgVerifyCode is async void, so the form shows before the image arrives. If the
+            // request fails, the image box keeps what it had.
+            InitImgVerifyCode();
             label1.BackColor = label2.BackColor = LoginLab.BackColor = Color.White;
 
             LoginLab.ForeColor = button1.ForeColor = Color.FromArgb(22, 119, 255);
@@ -55,7 +55,7 @@ namespace ToolBox.Host.View.UserInfo
         /// <summary>
         /// 初始化图形验证码
         /// </summary>
-        private async void InitQRCode()
+        private async void InitImgVerifyCode()
         {
             // A new key on every load; it is kept only with the image it belongs to.
             var guid = Guid.NewGuid().ToString();
@@ -339,7 +339,7 @@ namespace ToolBox.Host.View.UserInfo
         /// </summary>
         private void avatar1_Click(object sender, EventArgs e)
         {
-            InitQRCode();
+            InitImgVerifyCode();
         }
     }
 }
