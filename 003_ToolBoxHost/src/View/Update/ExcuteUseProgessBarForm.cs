@@ -118,13 +118,13 @@ namespace ToolBox.Host.View.Update
 				_dotCount++;
 			}
 
-            var redo = "";
+            var dots = "";
 			for (var i = 0; i < _dotCount; i++)
 			{
-				redo += ">";
+				dots += ">";
 			}
 
-			lblTaskInfo.Text = _taskInfo + redo;
+			lblTaskInfo.Text = _taskInfo + dots;
 			lblWarning.Visible = false;
 
 			// 滚动进度条

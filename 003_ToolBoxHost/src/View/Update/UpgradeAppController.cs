@@ -109,9 +109,9 @@ public class UpgradeAppController(
         try
         {
 			var appFile = Application.ExecutablePath;
-			var resultObj = _upgradeAppService.NeedUpgrade(appFile).Result;
-            upgradeInfo.NeedUpgrade = resultObj.needUpgrade;
-            upgradeInfo.MustUpgradeNow = resultObj.mustUpdate;
+			var result = _upgradeAppService.NeedUpgrade(appFile).Result;
+            upgradeInfo.NeedUpgrade = result.needUpgrade;
+            upgradeInfo.MustUpgradeNow = result.mustUpdate;
         }
         catch (Exception ex) 
 		{
