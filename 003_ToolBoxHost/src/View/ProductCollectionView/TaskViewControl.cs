@@ -40,17 +40,17 @@ namespace ToolBox.Host.View.ProductCollectionView
         /// 初始化任务视图控件
         /// </summary>
         /// <param name="logger"></param>
-        /// <param name="productExportService"></param>
+        /// <param name="productCollectionService"></param>
         /// <param name="taskService"></param>
         public TaskViewControl(
             ILogger<ProductCollectionControl> logger,
-            IProductCollectionService productExportService,
+            IProductCollectionService productCollectionService,
             ITaskService taskService,
              IUserInfoService userInfoService,
             ISoltefenAPIService soltefenAPIService)
         {
             _logger = logger;
-            _productCollecttionService = productExportService;
+            _productCollecttionService = productCollectionService;
             _taskService = taskService;
 
             // 初始化设计器生成的组件
@@ -169,24 +169,20 @@ namespace ToolBox.Host.View.ProductCollectionView
             }
             if (list != null && list.Any())
             {
-                var datalist = list;
-                if (datalist != null && datalist.Any())
+                foreach (var data in list)
                 {
-                    foreach (var data in datalist)
+                    // SuccessCount is FinishCount minus FailCount and WaitCount the children not
+                    // finished yet; for example, 50 total, 40 finished and 3 failed shows 37 and 10.
+                    _taskViewDataList.Add(new TaskViewData()
                     {
-                        // SuccessCount is FinishCount minus FailCount and WaitCount the children not
-                        // finished yet; for example, 50 total, 40 finished and 3 failed shows 37 and 10.
-                        _taskViewDataList.Add(new TaskViewData()
-                        {
-                            CreateTime = data.CreateTime.ToString(),
-                            TaskTypeName = EnumExtensions.GetEnumDescription(typeof(ExportTypeEnum), (ExportTypeEnum)data.Type),
-                            TotalCount = data.TotalCount,
-                            FailCount = data.FailCount,
-                            SuccessCount = data.FinishCount - data.FailCount,
-                            WaitCount = data.TotalCount - data.FinishCount,
-                            TaskId = data.Id
-                        });
-                    }
+                        CreateTime = data.CreateTime.ToString(),
+                        TaskTypeName = EnumExtensions.GetEnumDescription(typeof(ExportTypeEnum), (ExportTypeEnum)data.Type),
+                        TotalCount = data.TotalCount,
+                        FailCount = data.FailCount,
+                        SuccessCount = data.FinishCount - data.FailCount,
+                        WaitCount = data.TotalCount - data.FinishCount,
+                        TaskId = data.Id
+                    });
                 }
             }
             pagination.Total = _taskViewDataList.Count(); // 更新分页总数
@@ -230,8 +226,8 @@ namespace ToolBox.Host.View.ProductCollectionView
         /// <param name="e"></param>
         private void backPictureBox_Click(object sender, EventArgs e)
         {
-            var serviceProvider = Program.ServiceProvider.GetRequiredService<ProductMainViewControl>();
-            serviceProvider.SwitchView(1, null);
+            var mainView = Program.ServiceProvider.GetRequiredService<ProductMainViewControl>();
+            mainView.SwitchView(1, null);
         }
 
         /// <summary>
@@ -253,8 +249,7 @@ namespace ToolBox.Host.View.ProductCollectionView
             //删除操作
             if (e.ColumnIndex == 8)
             {
-                var obj = e.Record;
-                var taskViewData = obj as TaskViewData;
+                var taskViewData = e.Record as TaskViewData;
                 if (taskViewData != null)
                 {
                     // The row leaves the local list first. It is deleted from storage only when a
@@ -278,8 +273,8 @@ namespace ToolBox.Host.View.ProductCollectionView
                 var taskViewData = e.Record as TaskViewData;
                 if (taskViewData != null)
                 {
-                    var serviceProvider = Program.ServiceProvider.GetRequiredService<ProductMainViewControl>();
-                    serviceProvider.SwitchView(3, taskViewData.TaskId);
+                    var mainView = Program.ServiceProvider.GetRequiredService<ProductMainViewControl>();
+                    mainView.SwitchView(3, taskViewData.TaskId);
                     return;
                 }
             }
@@ -345,8 +340,8 @@ namespace ToolBox.Host.View.ProductCollectionView
         {
             if (!await UserAuth(sender))
                 return;
-            var serviceProvider = Program.ServiceProvider.GetRequiredService<BatchCollectionForm>();
-            serviceProvider.ShowDialog();
+            var batchForm = Program.ServiceProvider.GetRequiredService<BatchCollectionForm>();
+            batchForm.ShowDialog();
             // ShowDialog blocks until the batch window closes, so this reload without filters
             // picks up the tasks it created.
             GetTableData();

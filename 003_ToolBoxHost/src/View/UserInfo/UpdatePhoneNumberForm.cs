@@ -27,7 +27,7 @@ namespace ToolBox.Host.View.UserInfo
             _serviceProvider = serviceProvider;
             _userInfoService = userInfoService;
             _cache = cache;
-            InitQRCode();
+            InitImgVerifyCode();
             label1.BackColor = pictureBox1.BackColor = Color.White;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterScreen;
@@ -39,15 +39,15 @@ namespace ToolBox.Host.View.UserInfo
         /// is stored with the image it belongs to. If the request fails, the old image and its key
         /// stay.
         /// </summary>
-        private async void InitQRCode()
+        private async void InitImgVerifyCode()
         {
-            string str = Guid.NewGuid().ToString();
+            string key = Guid.NewGuid().ToString();
             var request = new ImageVerifyCodeRequest();
-            request.ImageVerifyCode = str;
+            request.ImageVerifyCode = key;
             var result = await _soltefenAPIService.GetImageVerifyCode(request);
             if (result != null && result.Success)
             {
-                ImgVerifyKey = str;
+                ImgVerifyKey = key;
                 avatar1.Image = ImageHelper.Base64ToImage(result.Data);
             }
         }
@@ -169,7 +169,7 @@ namespace ToolBox.Host.View.UserInfo
         //刷新图形验证码
         private void avatar1_Click(object sender, EventArgs e)
         {
-            InitQRCode();
+            InitImgVerifyCode();
         }
 
         //发送验证码到手机

@@ -42,9 +42,9 @@ namespace ToolBox.Host.View.UserInfo
             _cache = cache;
             _serviceProvider = serviceProvider;
             _upgradeAppService = upgradeAppService;
-            // InitQRCode is async void, so the form shows before the image arrives. If the request
-            // fails, the image box keeps what it had.
-            InitQRCode();
+            // InitImgVerifyCode is async void, so the form shows before the image arrives. If the
+            // request fails, the image box keeps what it had.
+            InitImgVerifyCode();
             label1.BackColor = label2.BackColor = LoginLab.BackColor = Color.White;
 
             LoginLab.ForeColor = button1.ForeColor = Color.FromArgb(22, 119, 255);
@@ -55,7 +55,7 @@ namespace ToolBox.Host.View.UserInfo
         /// <summary>
         /// 初始化图形验证码
         /// </summary>
-        private async void InitQRCode()
+        private async void InitImgVerifyCode()
         {
             // A new key on every load; it is kept only with the image it belongs to.
             var guid = Guid.NewGuid().ToString();
@@ -78,8 +78,8 @@ namespace ToolBox.Host.View.UserInfo
             // The login dialog's result becomes this form's result, so the caller sees whether the
             // user signed in there.
             Close();
-            var form = _serviceProvider.GetRequiredService<UserLoginForm>().ShowDialog();
-            this.DialogResult = form;
+            var dialogResult = _serviceProvider.GetRequiredService<UserLoginForm>().ShowDialog();
+            this.DialogResult = dialogResult;
         }
 
         /// <summary>
@@ -121,8 +121,8 @@ namespace ToolBox.Host.View.UserInfo
                     VerifyCode = phonecodeinput.Text,
                     Ip = await _soltefenAPIService.GetPublicIPAddressAsync(),
                 };
-                var vserciondata = await _upgradeAppService.GetToolBoxCode();
-                requestDto.Version = vserciondata.curVer;
+                var upgradeDto = await _upgradeAppService.GetToolBoxCode();
+                requestDto.Version = upgradeDto.curVer;
                 // Mode 1 resets the password; the reply carries no token, only success and message.
                 var reset = type == 1 ? await _soltefenAPIService.ResetPasswordAsync(requestDto) : null;
                 var result = type == 1 ? new Result<LoginByPhoneResponse?> { Success = reset?.Success == true, ErrorMessage = reset?.ErrorMessage }
@@ -138,10 +138,10 @@ namespace ToolBox.Host.View.UserInfo
                     }
                     // Coupons are reloaded so the recharge view matches the account just signed
                     // in.
-                    var service = _serviceProvider.GetRequiredService<Recharge.RechargeControl>();
-                    if (service != null)
+                    var rechargeControl = _serviceProvider.GetRequiredService<Recharge.RechargeControl>();
+                    if (rechargeControl != null)
                     {
-                        service.LoadCoupon();
+                        rechargeControl.LoadCoupon();
                     }
                     this.DialogResult = DialogResult.OK;
                     this.Close();
@@ -339,7 +339,7 @@ namespace ToolBox.Host.View.UserInfo
         /// </summary>
         private void avatar1_Click(object sender, EventArgs e)
         {
-            InitQRCode();
+            InitImgVerifyCode();
         }
     }
 }
