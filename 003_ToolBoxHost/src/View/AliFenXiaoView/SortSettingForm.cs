@@ -136,7 +136,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
         private string GetFileName()
         {
             int type = (int)AliFilterEnum.FilterSort;
-            return Enum.GetName(typeof(AliFilterEnum), type).ToString();
+            return Enum.GetName(typeof(AliFilterEnum), type);
         }
         /// <summary>
         /// 反选
@@ -331,16 +331,16 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     {
                         foreach (var item in searchtreeNodes)
                         {
-                            double sss = 0;
+                            double similarity = 0;
                             if (item.Name == serachName)
                             {
-                                sss = 1;
+                                similarity = 1;
                             }
                             else
                             {
-                                sss = SimilarityCos(item.Text, serachName);
+                                similarity = SimilarityCos(item.Text, serachName);
                             }
-                            keyValuePairs[item] = sss;
+                            keyValuePairs[item] = similarity;
                         }
                         // Every match already contains the search text, so the score ranks names
                         // closer in length and content first.
@@ -425,10 +425,9 @@ namespace ToolBox.Host.View.AliFenXiaoView
         private List<string> SimpParticiple(string str)
         {
             List<string> list = new List<string>();
-            string text = str;
-            for (int i = 0; i < text.Length; i++)
+            for (int i = 0; i < str.Length; i++)
             {
-                char c = text[i];
+                char c = str[i];
                 list.Add(c.ToString());
             }
             return list;
@@ -521,8 +520,8 @@ namespace ToolBox.Host.View.AliFenXiaoView
             {
                 if (importSorts != null)
                 {
-                    var treeNode = (FilterSort)node.Tag;
-                    if (treeNode != null && !string.IsNullOrWhiteSpace(importSorts.Where(e => e == treeNode.Keys).FirstOrDefault()))
+                    var sort = (FilterSort)node.Tag;
+                    if (sort != null && !string.IsNullOrWhiteSpace(importSorts.Where(e => e == sort.Keys).FirstOrDefault()))
                     {
                         node.Checked = true;
                     }
@@ -565,19 +564,19 @@ namespace ToolBox.Host.View.AliFenXiaoView
         /// <returns></returns>
         private FilterSortExport GetSelectSort(TreeNodeCollection nodes, FilterSortExport filterSort)
         {
-            List<TreeNode> treeNodes1 = new List<TreeNode>();
+            List<TreeNode> checkedNodes = new List<TreeNode>();
             for (int i = 0; i < nodes.Count; i++)
             {
                 var item = nodes[i];
-                var treeNodes2 = GetCheckedNodes(item);
-                if (treeNodes2 != null && treeNodes2.Count > 0)
+                var checkedInBranch = GetCheckedNodes(item);
+                if (checkedInBranch != null && checkedInBranch.Count > 0)
                 {
-                    treeNodes1.AddRange(treeNodes2);
+                    checkedNodes.AddRange(checkedInBranch);
                 }
             }
-            if (treeNodes1.Count > 0)
+            if (checkedNodes.Count > 0)
             {
-                foreach (var item in treeNodes1)
+                foreach (var item in checkedNodes)
                 {
                     GetParentKeys(item, ref filterSort);
                 }
@@ -619,10 +618,10 @@ namespace ToolBox.Host.View.AliFenXiaoView
             {
                 if (node.Checked)
                 {
-                    var treeNode = (FilterSort)node.Tag;
-                    if (treeNode != null)
+                    var sort = (FilterSort)node.Tag;
+                    if (sort != null)
                     {
-                        list.Add(treeNode.Keys);
+                        list.Add(sort.Keys);
                     }
                 }
                 if (node.Nodes.Count > 0)
@@ -654,31 +653,31 @@ namespace ToolBox.Host.View.AliFenXiaoView
         /// <summary>
         /// 获取选中节点的所有父级keys
         /// </summary>
-        /// <param name="Node"></param>
+        /// <param name="node"></param>
         /// <param name="filterSort"></param>
-        private void GetParentKeys(TreeNode Node, ref FilterSortExport filterSort)
+        private void GetParentKeys(TreeNode node, ref FilterSortExport filterSort)
         {
-            var nodeNode = (FilterSort)Node.Tag;
-            if (nodeNode != null)
+            var sort = (FilterSort)node.Tag;
+            if (sort != null)
             {
-                switch (Node.Level)
+                switch (node.Level)
                 {
                     case 0:
-                        filterSort.Top.Add(nodeNode.Keys);
+                        filterSort.Top.Add(sort.Keys);
                         break;
                     case 1:
-                        filterSort.Root.Add(nodeNode.Keys);
+                        filterSort.Root.Add(sort.Keys);
                         break;
                     case 2:
                     case 3:
-                        filterSort.Child.Add(nodeNode.Keys);
+                        filterSort.Child.Add(sort.Keys);
                         break;
                     default:
                         break;
                 }
-                if (Node.Parent != null)
+                if (node.Parent != null)
                 {
-                    GetParentKeys(Node.Parent, ref filterSort);
+                    GetParentKeys(node.Parent, ref filterSort);
                 }
             }
         }
