@@ -116,7 +116,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
             {
                 // Kind 1 is the title list. The list is read again after the dialog closes, so
                 // edits apply to the next run.
-                titleWord.Init(userId, 1, 0);
+                titleWord.Init(userId, (int)AliFilterEnum.Title, 0);
                 titleWord.ShowDialog();
                 filterTitleList = titleWord.GetWordList();
             }
@@ -443,7 +443,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     SetFitlerWordForm titleWord = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
                     if (titleWord != null)
                     {
-                        titleWord.Init(userId, 1, 0);
+                        titleWord.Init(userId, (int)AliFilterEnum.Title, 0);
                         filterTitleList = titleWord.GetWordList();
                     }
                 }
@@ -453,7 +453,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     SetFitlerWordForm brandWord = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
                     if (brandWord != null)
                     {
-                        brandWord.Init(userId, 2, 0);
+                        brandWord.Init(userId, (int)AliFilterEnum.Brand, 0);
                         filterBrandList = brandWord.GetWordList();
                     }
                 }
@@ -463,7 +463,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     SetFitlerWordForm cardWord = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
                     if (cardWord != null)
                     {
-                        cardWord.Init(userId, 3, 0);
+                        cardWord.Init(userId, (int)AliFilterEnum.CargoNumber, 0);
                         filterCargonumList = cardWord.GetWordList();
                     }
                 }
@@ -491,7 +491,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
             if (brandWord != null)
             {
                 // Kind 2 is the brand list, read again after the dialog closes.
-                brandWord.Init(userId, 2, 0);
+                brandWord.Init(userId, (int)AliFilterEnum.Brand, 0);
                 brandWord.ShowDialog();
                 filterBrandList = brandWord.GetWordList();
             }
@@ -506,7 +506,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
             if (cardWord != null)
             {
                 // Kind 3 is the cargo-number list, read again after the dialog closes.
-                cardWord.Init(userId, 3, 0);
+                cardWord.Init(userId, (int)AliFilterEnum.CargoNumber, 0);
                 cardWord.ShowDialog();
                 filterCargonumList = cardWord.GetWordList();
             }
@@ -692,7 +692,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                 MatchLinkUrl.LinkDto? matchLink = MatchLinkUrl.GetLink(DataConvert.ToString(item.url));
                 if (matchLink != null && !string.IsNullOrWhiteSpace(matchLink.onlinekey))
                 {
-                    var resultAli = await _soltefenAPIService.GetGoods(7, matchLink.onlinekey);
+                    var resultAli = await _soltefenAPIService.GetGoods((int)SysAppType.Ali, matchLink.onlinekey);
                     if (resultAli != null)
                     {
                         GetTaoBaoGoodsDto? goodsItem = GetFilterData(resultAli);
@@ -826,7 +826,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                 taskchild.OnlineKey = aliItem.itemId;
                 taskchild.ProductData = Newtonsoft.Json.JsonConvert.SerializeObject(item);
                 taskchild.Createtime = DateTime.Now;
-                taskchild.DataType = 1;
+                taskchild.DataType = (int)DataType.aliFilter;
                 taskchild.TaskId = _taskId;
                 _aliproductTaskService.InsertProductChildTask(taskchild);
             }

@@ -220,7 +220,7 @@ public partial class FilterShopLinkUserControl : UserControl
                 {
                     // The second argument picks the word list: 1 for titles, 2 for brands, 3 for
                     // item numbers. Each call gets its own form instance from the container.
-                    modalForm.Init(userId, 1, 3);
+                    modalForm.Init(userId, (int)AliFilterEnum.Title, 3);
                     filterTitleList = modalForm.GetWordList();
                 }
             }
@@ -229,7 +229,7 @@ public partial class FilterShopLinkUserControl : UserControl
                 var modalForm = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
                 if (modalForm != null)
                 {
-                    modalForm.Init(userId, 2, 3);
+                    modalForm.Init(userId, (int)AliFilterEnum.Brand, 3);
                     filterBrandList = modalForm.GetWordList();
                 }
             }
@@ -239,7 +239,7 @@ public partial class FilterShopLinkUserControl : UserControl
                 var modalForm = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
                 if (modalForm != null)
                 {
-                    modalForm.Init(userId, 3, 3);
+                    modalForm.Init(userId, (int)AliFilterEnum.CargoNumber, 3);
                     filterCargonumList = modalForm.GetWordList();
                 }
             }
@@ -1084,7 +1084,7 @@ public partial class FilterShopLinkUserControl : UserControl
         var modalForm = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
         if (modalForm != null)
         {
-            modalForm.Init(userId, 1, 3);
+            modalForm.Init(userId, (int)AliFilterEnum.Title, 3);
             modalForm.ShowDialog();
             filterTitleList = modalForm.GetWordList();
         }
@@ -1098,7 +1098,7 @@ public partial class FilterShopLinkUserControl : UserControl
         var modalForm = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
         if (modalForm != null)
         {
-            modalForm.Init(userId, 2, 0);
+            modalForm.Init(userId, (int)AliFilterEnum.Brand, 0);
             modalForm.ShowDialog();
             filterBrandList = modalForm.GetWordList();
         }
@@ -1112,7 +1112,7 @@ public partial class FilterShopLinkUserControl : UserControl
         var modalForm = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
         if (modalForm != null)
         {            
-            modalForm.Init(userId, 3, 0);
+            modalForm.Init(userId, (int)AliFilterEnum.CargoNumber, 0);
             modalForm.ShowDialog();
             filterCargonumList = modalForm.GetWordList();
         }

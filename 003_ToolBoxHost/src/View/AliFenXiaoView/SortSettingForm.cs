@@ -40,7 +40,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
         /// </summary>
         private void Init()
         {
-            var sysSorts = _sysSortService.GetSortList(7);
+            var sysSorts = _sysSortService.GetSortList((int)SysAppType.Ali);
             if (sysSorts != null && sysSorts.Count > 0)
             {
                 _list = sysSorts.Select(e => { return new FilterSort() { Keys = e.SortKey, Name = e.Name, Parentkey = e.ParentKey }; }).ToList();
