@@ -460,11 +460,11 @@ namespace ToolBox.Host.View.AliFenXiaoView
 
                 if (type == 0 || type == 3)
                 {
-                    SetFitlerWordForm cardWord = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
-                    if (cardWord != null)
+                    SetFitlerWordForm cargoWord = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
+                    if (cargoWord != null)
                     {
-                        cardWord.Init(userId, (int)AliFilterEnum.CargoNumber, 0);
-                        filterCargonumList = cardWord.GetWordList();
+                        cargoWord.Init(userId, (int)AliFilterEnum.CargoNumber, 0);
+                        filterCargonumList = cargoWord.GetWordList();
                     }
                 }
 
@@ -502,13 +502,13 @@ namespace ToolBox.Host.View.AliFenXiaoView
 
         private void btn_cargonum_Click(object sender, EventArgs e)
         {
-            SetFitlerWordForm cardWord = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
-            if (cardWord != null)
+            SetFitlerWordForm cargoWord = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
+            if (cargoWord != null)
             {
                 // Kind 3 is the cargo-number list, read again after the dialog closes.
-                cardWord.Init(userId, (int)AliFilterEnum.CargoNumber, 0);
-                cardWord.ShowDialog();
-                filterCargonumList = cardWord.GetWordList();
+                cargoWord.Init(userId, (int)AliFilterEnum.CargoNumber, 0);
+                cargoWord.ShowDialog();
+                filterCargonumList = cargoWord.GetWordList();
             }
         }
         #endregion
@@ -775,10 +775,10 @@ namespace ToolBox.Host.View.AliFenXiaoView
                         item.brand = brand;
                     }
 
-                    string cardnum = aliItem.attributes.Where(e => e.Key.IndexOf("货号") > -1).FirstOrDefault().Value;
-                    if (!string.IsNullOrWhiteSpace(cardnum))
+                    string cargonumber = aliItem.attributes.Where(e => e.Key.IndexOf("货号") > -1).FirstOrDefault().Value;
+                    if (!string.IsNullOrWhiteSpace(cargonumber))
                     {
-                        item.cargonumber = cardnum;
+                        item.cargonumber = cargonumber;
                     }
                 }
 
@@ -955,12 +955,12 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     // designer defaults, 0 and 9999999, keep nearly everything.
                     if (!string.IsNullOrWhiteSpace(minnum_input.Text) && !string.IsNullOrWhiteSpace(maxnum_input.Text))
                     {
-                        int minprice = DataConvert.ToInt(minnum_input.Text);
-                        int maxprice = DataConvert.ToInt(maxnum_input.Text);
+                        int minnum = DataConvert.ToInt(minnum_input.Text);
+                        int maxnum = DataConvert.ToInt(maxnum_input.Text);
                         int datanum = DataConvert.ToInt(data.num);
-                        if (minprice >= 0 && maxprice > 0)
+                        if (minnum >= 0 && maxnum > 0)
                         {
-                            if (datanum < minprice || datanum > maxprice)
+                            if (datanum < minnum || datanum > maxnum)
                             {
                                 data.filterState = 1;
                                 data.filterResaon = "因库存数不符被过滤";
@@ -1030,14 +1030,14 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     {
                         // Same rule as the brand check, applied to the attribute whose key equals
                         // 货号.
-                        var brand = data.attributes.Where(e => e.Key == "货号").FirstOrDefault();
-                        if (brand.Key != null && !string.IsNullOrWhiteSpace(brand.Value))
+                        var cargoNumber = data.attributes.Where(e => e.Key == "货号").FirstOrDefault();
+                        if (cargoNumber.Key != null && !string.IsNullOrWhiteSpace(cargoNumber.Value))
                         {
                             if (filterCargonumList != null && filterCargonumList.Count > 0)
                             {
                                 filterCargonumList = filterCargonumList.Where(e => !string.IsNullOrWhiteSpace(e)).ToList();
                                 string filter = filterCargonumList.Where(e => !string.IsNullOrWhiteSpace(e)
-                                && brand.Value.IndexOf(e) > -1).FirstOrDefault();
+                                && cargoNumber.Value.IndexOf(e) > -1).FirstOrDefault();
                                 if (!string.IsNullOrWhiteSpace(filter))
                                 {
                                     data.filterState = 1;

@@ -612,13 +612,13 @@ public partial class FilterShopLinkUserControl : UserControl
                 {
                     // Same pattern as the brand check, but the lookup is on the exact key "货号" and
                     // the filterCargonumList is used.
-                    var brand = data.attributes.Where(e => e.Key == "货号").FirstOrDefault();
-                    if (brand.Key != null && !string.IsNullOrWhiteSpace(brand.Value))
+                    var cargoNumber = data.attributes.Where(e => e.Key == "货号").FirstOrDefault();
+                    if (cargoNumber.Key != null && !string.IsNullOrWhiteSpace(cargoNumber.Value))
                     {
                         if (filterCargonumList != null && filterCargonumList.Count > 0)
                         {
                             filterCargonumList = filterCargonumList.Where(e => !string.IsNullOrWhiteSpace(e)).ToList();
-                            var keyword = filterCargonumList.Where(e => !string.IsNullOrWhiteSpace(e) && brand.Value.IndexOf(e) > -1).FirstOrDefault();
+                            var keyword = filterCargonumList.Where(e => !string.IsNullOrWhiteSpace(e) && cargoNumber.Value.IndexOf(e) > -1).FirstOrDefault();
                             if (!string.IsNullOrWhiteSpace(keyword))
                             {
                                 data.filterState = 1;
