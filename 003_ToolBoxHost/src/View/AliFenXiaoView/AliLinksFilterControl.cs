@@ -199,7 +199,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
 
         private void SetProgressInfo()
         {
-            lbl_totalcount.Text = DataConvert.ToString(totalCount.ToString());
+            lbl_totalcount.Text = DataConvert.ToString(totalCount);
             lbl_loadedcount.Text = DataConvert.ToString(successCount);
             lbl_filtercount.Text = DataConvert.ToString(failCount);
             // Reaching totalCount forces the finished state whatever curState was. With totalCount
@@ -231,7 +231,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
 
             // Progress is a 0..1 fraction rounded to a tenth of a percent. For example, 7 of 30
             // done is 23.333 %, rounded to 23.3 and stored as 0.233. An empty list gives 0.
-            decimal prsent = totalCount > 0 ? Math.Round(((decimal)successCount / (decimal)totalCount * 100), 1) / 100 : 0; //百分比
+            decimal prsent = totalCount > 0 ? Math.Round(((decimal)successCount / totalCount * 100), 1) / 100 : 0; //百分比
             // Keeps the bar full if successCount has gone past totalCount.
             if (successCount > totalCount)
             {
@@ -254,25 +254,25 @@ namespace ToolBox.Host.View.AliFenXiaoView
 
             try
             {
-                List<AliFilterDto> AliItemlist = null;
+                List<AliFilterDto> rows = null;
                 if (links != null && links.Count > 0)
                 {
                     // Rows start as status 0, "等待解析", and get 1-based ids in list order. With no
                     // links, DataSource becomes null, which startBtn_Click refuses as empty.
-                    AliItemlist = links.Select(m => new AliFilterDto()
+                    rows = links.Select(m => new AliFilterDto()
                     {
                         url = m,
                         status = 0,
                         statusName = "等待解析"
                     }).ToList();
-                    for (int i = 0; i < AliItemlist.Count; i++)
+                    for (int i = 0; i < rows.Count; i++)
                     {
-                        AliItemlist[i].id = i + 1;
+                        rows[i].id = i + 1;
 
                     }
                 }
 
-                datatable.DataSource = AliItemlist;
+                datatable.DataSource = rows;
 
             }
             catch (Exception ex)
@@ -331,7 +331,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         links = new List<string>();
-                        int titleLink = 0;
+                        int linkColumn = 0;
                         for (int i = 0; i < dt.Rows.Count; i++)
                         {
                             // Header detection looks only at the first row, and only when it has
@@ -341,11 +341,11 @@ namespace ToolBox.Host.View.AliFenXiaoView
                             // column 0 is read from the first row on.
                             if (dt.Rows[i].ItemArray.Length > 1 && i == 0)
                             {
-                                int getTitleLink = GetLinkIndex(dt.Rows[i].ItemArray);
-                                if (getTitleLink > -1)
+                                int linkIndex = GetLinkIndex(dt.Rows[i].ItemArray);
+                                if (linkIndex > -1)
                                 {
-                                    titleLink = getTitleLink;
-                                    if (!DataConvert.ToString(dt.Rows[i].ItemArray[titleLink]).Contains("detail.1688.com/offer/"))
+                                    linkColumn = linkIndex;
+                                    if (!DataConvert.ToString(dt.Rows[i].ItemArray[linkColumn]).Contains("detail.1688.com/offer/"))
                                     {
                                         continue;
                                     }
@@ -354,7 +354,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                             }
                             // Every remaining row becomes a link, including rows whose cell is
                             // empty.
-                            links.Add(dt.Rows[i].ItemArray[titleLink].ToString());
+                            links.Add(dt.Rows[i].ItemArray[linkColumn].ToString());
                         }
 
                         // Progress is reset after links is replaced, since totalCount is taken
@@ -378,26 +378,26 @@ namespace ToolBox.Host.View.AliFenXiaoView
         /// Returns the index of the last cell containing 链接 or a 1688 offer URL, or -1 when none
         /// does. For example, 序号, 标题, 商品链接 gives 2.
         /// </summary>
-        private int GetLinkIndex(object[] ItemArray)
+        private int GetLinkIndex(object[] cells)
         {
-            int link = -1;
-            if (ItemArray != null)
+            int linkIndex = -1;
+            if (cells != null)
             {
                 // 搜索是否包含链接字段
-                int titleLink = 0;
-                foreach (var item in ItemArray)
+                int column = 0;
+                foreach (var item in cells)
                 {
                     if (item != null)
                     {
                         if (DataConvert.ToString(item).Contains("链接") || DataConvert.ToString(item).Contains("detail.1688.com/offer/"))
                         {
-                            link = titleLink;
+                            linkIndex = column;
                         }
                     }
-                    titleLink++;
+                    column++;
                 }
             }
-            return link;
+            return linkIndex;
         }
 
         #endregion
@@ -1172,8 +1172,8 @@ namespace ToolBox.Host.View.AliFenXiaoView
                 var items = datatable.DataSource;
                 if (items != null)
                 {
-                    List<AliFilterDto> AliItemlist = (List<AliFilterDto>)items;
-                    if (AliItemlist != null)
+                    List<AliFilterDto> rows = (List<AliFilterDto>)items;
+                    if (rows != null)
                     {
                         List<string[]> datalist = new List<string[]>();
                         // The header list and each data array must stay in the same order. The 序号
@@ -1182,7 +1182,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     "一件代发","发货时间","七天无理由退换","类目","起批量","执行结果" };
 
                         // 组装导出数据
-                        foreach (var item in AliItemlist)
+                        foreach (var item in rows)
                         {
                             string[] dataitem = new string[]{
                                 item.url,item.sellerLoginId,item.title,
@@ -1237,8 +1237,8 @@ namespace ToolBox.Host.View.AliFenXiaoView
                 var entity = _aliproductTaskService.GetNotFinishTask(userId, DataType.aliFilter.GetHashCode());
                 if (entity != null && entity.Id > 0)
                 {
-                    var addPause = Modal.open(FindForm(), "温馨提示", "是否恢复上次未完成数据？", TType.Info);
-                    if (addPause == DialogResult.OK)
+                    var resume = Modal.open(FindForm(), "温馨提示", "是否恢复上次未完成数据？", TType.Info);
+                    if (resume == DialogResult.OK)
                     {
                         _taskId = entity.Id;
                         productTask = entity;

@@ -936,15 +936,15 @@ public partial class FilterShopLinkUserControl : UserControl
     /// <summary>
     /// 获取链接列的索引
     /// </summary>
-    /// <param name="ItemArray"></param>
+    /// <param name="cells"></param>
     /// <returns></returns>
-    private int GetLinkIndex(object[] ItemArray)
+    private int GetLinkIndex(object[] cells)
     {
         int index = -1;
-        if (ItemArray != null)
+        if (cells != null)
         {
             int i = 0;
-            foreach (var item in ItemArray)
+            foreach (var item in cells)
             {
                 if (item != null)
                 {
