@@ -247,14 +247,13 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     });
                 }
 
-                List<AliItemResponseDto> lst = null;
                 // New rows are appended to the list already bound, and the list is rebound so the
                 // table refreshes.
-                lst = (List<AliItemResponseDto>)datatable.DataSource;
-                if (lst == null)
-                    lst = new List<AliItemResponseDto>();
-                lst.AddRange(list);
-                datatable.DataSource = lst;
+                List<AliItemResponseDto> rows = (List<AliItemResponseDto>)datatable.DataSource;
+                if (rows == null)
+                    rows = new List<AliItemResponseDto>();
+                rows.AddRange(list);
+                datatable.DataSource = rows;
                 List<Domain.Entities.aliproduct_taskchild> aliProductList = new List<Domain.Entities.aliproduct_taskchild>();
                 list.ForEach(x =>
                 {
@@ -375,7 +374,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
             {
                 var form = Program.ServiceProvider.GetRequiredService<CheckLoginForm>();
                 form.ShowDialog();
-                cookie = _cache.Get<string>("ToolBox:AliUserCookie"); ;
+                cookie = _cache.Get<string>("ToolBox:AliUserCookie");
             }
             //Thread sleep time
             int timesleep = 500;
@@ -388,16 +387,16 @@ namespace ToolBox.Host.View.AliFenXiaoView
             // reuse _taskId, so their products are appended to the same task.
             if (_taskId == 0)
             {
-                Domain.Entities.aliproduct_task pt = new Domain.Entities.aliproduct_task();
-                pt.TaskType = 0;
-                pt.Createtime = DateTime.Now;
-                pt.Modifytime = DateTime.Now;
-                pt.Status = 0;
-                pt.UserId = userId;
-                pt.Data = Newtonsoft.Json.JsonConvert.SerializeObject(hyKeysList);
-                pt = _aliproductTaskService.InsertProductTask(pt);
-                _taskId = pt.Id;
-                productTask = pt;
+                Domain.Entities.aliproduct_task task = new Domain.Entities.aliproduct_task();
+                task.TaskType = 0;
+                task.Createtime = DateTime.Now;
+                task.Modifytime = DateTime.Now;
+                task.Status = 0;
+                task.UserId = userId;
+                task.Data = Newtonsoft.Json.JsonConvert.SerializeObject(hyKeysList);
+                task = _aliproductTaskService.InsertProductTask(task);
+                _taskId = task.Id;
+                productTask = task;
             }
             int pageSize = 60;
             int page = DataConvert.ToInt(page_input.Text);
@@ -443,7 +442,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                 }
             }
 
-            SearchAliGoods _logic = new SearchAliGoods();
+            SearchAliGoods searchAliGoods = new SearchAliGoods();
             foreach (var key in keywords)
             {
                 // The stop flag is checked only before each keyword and before each extra page. A
@@ -456,7 +455,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                 // previous keyword's last page.
                 setting.page = 1;
                 setting.pageId = GetRandomPageId();
-                var res = await Task.Factory.StartNew(() => _logic.GetGoods(setting, cookie));
+                var res = await Task.Factory.StartNew(() => searchAliGoods.GetGoods(setting, cookie));
 
                 if (res.totalCount > 0)
                 {
@@ -479,7 +478,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                                     break;
                                 await Task.Delay(timesleep);
                                 setting.page = i + 1;
-                                res = await Task.Factory.StartNew(() => _logic.GetGoods(setting, cookie));
+                                res = await Task.Factory.StartNew(() => searchAliGoods.GetGoods(setting, cookie));
                                 // When the server reports no more results, progress jumps to the
                                 // requested page count. UpdateKeyWordStatus then marks the keyword
                                 // finished (status 2) even though fewer pages were fetched.
@@ -559,7 +558,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     List<AliItemResponseDto> list = (List<AliItemResponseDto>)source;
                     if (list != null)
                     {
-                        List<string[]> _outputList = new List<string[]>();
+                        List<string[]> rows = new List<string[]>();
                         // These 11 headers line up by position with the 11 values built per row
                         // below. Both lists must change together, and their order differs from the
                         // table columns.
@@ -568,7 +567,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                         };
                         foreach (var item in list)
                         {
-                            _outputList.Add(new string[11] { item.keyWord,
+                            rows.Add(new string[11] { item.keyWord,
                                 item.title, item.url, item.price, DataConvert.ToString(item.saleCount),DataConvert.ToString(item.rate),
                                 DataConvert.ToString($"{item.ctxYear}年"),DataConvert.ToString(item.delivery),DataConvert.ToString(item.generation)
                                ,DataConvert.ToString(item.qualifications),DataConvert.ToString(item.companyName)});
@@ -583,15 +582,15 @@ namespace ToolBox.Host.View.AliFenXiaoView
                         // csv, is exported as Excel.
                         if (txt_radio.Checked)
                         {
-                            List<string> list1 = new List<string>();
+                            List<string> lines = new List<string>();
 
                             // Save type 0 writes every field joined by "|", one line per product.
                             // Any other type writes the links only.
                             if (DataConvert.ToInt(save_select.SelectedValue) == 0)
-                                list1 = _outputList.Select(x => string.Join("|", x)).ToList();
+                                lines = rows.Select(x => string.Join("|", x)).ToList();
                             else
-                                list1 = list.Select(x => x.url).ToList();
-                            SaveFile(list1, DataConvert.ToInt(save_select.SelectedValue), false);
+                                lines = list.Select(x => x.url).ToList();
+                            SaveFile(lines, DataConvert.ToInt(save_select.SelectedValue), false);
                             AntdUI.Message.success(FindForm(), "导出成功,请点击“打开文件位置”查看", Font);
                             return;
                         }
@@ -602,18 +601,18 @@ namespace ToolBox.Host.View.AliFenXiaoView
                             if (DataConvert.ToInt(save_select.SelectedValue) == 0)
                             {
                                 filename = $"{path}\\全部字段{DateTime.Now.ToString("yyyyMMddHHmmss")}.xlsx";
-                                EPPlusHelper.ExpropToExcel(filename, columns, _outputList);
+                                EPPlusHelper.ExpropToExcel(filename, columns, rows);
                             }
 
                             else
                             {
                                 filename = $"{path}\\链接{DateTime.Now.ToString("yyyyMMddHHmmss")}.xlsx";
                                 columns = new List<string>();
-                                _outputList = new List<string[]>();
+                                rows = new List<string[]>();
                                 // In links-only mode the workbook gets no header row and one link
                                 // per row.
-                                list.ToList().ForEach(x => _outputList.Add(new string[] { x.url }));
-                                EPPlusHelper.ExpropToExcel(filename, columns, _outputList);
+                                list.ToList().ForEach(x => rows.Add(new string[] { x.url }));
+                                EPPlusHelper.ExpropToExcel(filename, columns, rows);
                             }
                         }
                         AntdUI.Message.success(FindForm(), "导出成功,请点击“打开文件位置”查看", Font);
