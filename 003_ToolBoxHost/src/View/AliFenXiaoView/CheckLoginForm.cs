@@ -49,10 +49,9 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     var cookies = await webView.CoreWebView2.CookieManager.GetCookiesAsync(url);
                     if (cookies != null)
                     {
-                        string cookie_content = string.Empty;
                         // Each cookie becomes name=value, joined by ";": cookies a=1 and b=2 give
                         // "a=1;b=2".
-                        cookie_content = string.Join(";", cookies.Select(o => { return o.Name + "=" + o.Value; }));
+                        string cookie_content = string.Join(";", cookies.Select(o => { return o.Name + "=" + o.Value; }));
                         // Kept for 12 hours under this fixed key; anything reading the cookie must
                         // use the same key.
                         _ = _cache.Set<string>("ToolBox:AliUserCookie", cookie_content, TimeSpan.FromHours(12));
@@ -73,8 +72,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
             // Handling the request stops a separate popup, so links that open new windows load in
             // this same view instead.
             e.Handled = true;
-            var url = e.Uri;
-            webView.CoreWebView2.Navigate(url);
+            webView.CoreWebView2.Navigate(e.Uri);
         }
 
         public CheckLoginForm(IMemoryCache cache)

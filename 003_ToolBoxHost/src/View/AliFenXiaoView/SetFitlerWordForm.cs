@@ -38,21 +38,21 @@ namespace ToolBox.Host.View.AliFenXiaoView
             string fileName = GetFileName();
             if (!string.IsNullOrWhiteSpace(fileName))
             {
-                List<string> urls = null;
+                List<string> words = null;
                 if (!string.IsNullOrWhiteSpace(this.txtUrls.Text))
                 {
                     // "\r\n" has to be replaced before "\n", or a stray "\r" would stay on each
                     // word. A comma inside a line also splits it, so "a,b\r\nc" saves as a, b, c.
                     // Blank lines save as empty words.
-                    urls = this.txtUrls.Text.Replace("'", "").Replace("\r\n", ",").Replace("\n", ",").Split(',').ToList();
+                    words = this.txtUrls.Text.Replace("'", "").Replace("\r\n", ",").Replace("\n", ",").Split(',').ToList();
                 }
 
-                if (urls == null)
+                if (words == null)
                 {
-                    urls = new List<string>();
+                    words = new List<string>();
                 }
 
-                LocalSettingHelper<List<string>>.SaveSettingData($"{fileName}.xml", urls);
+                LocalSettingHelper<List<string>>.SaveSettingData($"{fileName}.xml", words);
                 AntdUI.Message.success(FindForm(), "保存成功", Font);
             }
             this.Close();
@@ -63,7 +63,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
         /// <returns></returns>
         public List<string> GetWordList()
         {
-            List<string> urls = new List<string>();
+            List<string> words = new List<string>();
             string fileName = GetFileName();
             if (!string.IsNullOrWhiteSpace(fileName))
             {
@@ -74,10 +74,10 @@ namespace ToolBox.Host.View.AliFenXiaoView
                 {
                     this.txtUrls.Text = string.Join("\r\n", list);
                     txtUrls.SelectionStart = this.txtUrls.Text.Length;
-                    urls = list;
+                    words = list;
                 }
             }
-            return urls;
+            return words;
         }
         
         private string GetFileName()
