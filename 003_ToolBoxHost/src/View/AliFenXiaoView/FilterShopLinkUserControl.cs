@@ -352,10 +352,10 @@ public partial class FilterShopLinkUserControl : UserControl
         SearchAliGoods aliGoods = new SearchAliGoods();
         // The bound source is the same list object as hyKeysList (BindKeyWordList binds the list
         // it is given), so status changes made here also show up in hyKeysList.
-        var links = (List<HyKeyWordDto>)keyWordListtable.DataSource;
-        if (links != null)
+        var shops = (List<HyKeyWordDto>)keyWordListtable.DataSource;
+        if (shops != null)
         {
-            foreach (var item in links)
+            foreach (var item in shops)
             {
                 //检查停止标记
                 if (isStop)
