@@ -163,7 +163,7 @@ public partial class FilterShopLinkUserControl : UserControl
     }
 
     /// <summary>
-    /// 3. 绑定关键词列表表头
+    /// 绑定关键词列表表头
     /// </summary>
     private void BindWordListTableHeader()
     {
