@@ -116,7 +116,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
             {
                 // Kind 1 is the title list. The list is read again after the dialog closes, so
                 // edits apply to the next run.
-                titleWord.Init(userId, 1, 0);
+                titleWord.Init(userId, (int)AliFilterEnum.Title, 0);
                 titleWord.ShowDialog();
                 filterTitleList = titleWord.GetWordList();
             }
@@ -199,7 +199,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
 
         private void SetProgressInfo()
         {
-            lbl_totalcount.Text = DataConvert.ToString(totalCount.ToString());
+            lbl_totalcount.Text = DataConvert.ToString(totalCount);
             lbl_loadedcount.Text = DataConvert.ToString(successCount);
             lbl_filtercount.Text = DataConvert.ToString(failCount);
             // Reaching totalCount forces the finished state whatever curState was. With totalCount
@@ -231,7 +231,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
 
             // Progress is a 0..1 fraction rounded to a tenth of a percent. For example, 7 of 30
             // done is 23.333 %, rounded to 23.3 and stored as 0.233. An empty list gives 0.
-            decimal prsent = totalCount > 0 ? Math.Round(((decimal)successCount / (decimal)totalCount * 100), 1) / 100 : 0; //百分比
+            decimal prsent = totalCount > 0 ? Math.Round(((decimal)successCount / totalCount * 100), 1) / 100 : 0; //百分比
             // Keeps the bar full if successCount has gone past totalCount.
             if (successCount > totalCount)
             {
@@ -254,25 +254,25 @@ namespace ToolBox.Host.View.AliFenXiaoView
 
             try
             {
-                List<AliFilterDto> AliItemlist = null;
+                List<AliFilterDto> rows = null;
                 if (links != null && links.Count > 0)
                 {
                     // Rows start as status 0, "等待解析", and get 1-based ids in list order. With no
                     // links, DataSource becomes null, which startBtn_Click refuses as empty.
-                    AliItemlist = links.Select(m => new AliFilterDto()
+                    rows = links.Select(m => new AliFilterDto()
                     {
                         url = m,
                         status = 0,
                         statusName = "等待解析"
                     }).ToList();
-                    for (int i = 0; i < AliItemlist.Count; i++)
+                    for (int i = 0; i < rows.Count; i++)
                     {
-                        AliItemlist[i].id = i + 1;
+                        rows[i].id = i + 1;
 
                     }
                 }
 
-                datatable.DataSource = AliItemlist;
+                datatable.DataSource = rows;
 
             }
             catch (Exception ex)
@@ -331,7 +331,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         links = new List<string>();
-                        int titleLink = 0;
+                        int linkColumn = 0;
                         for (int i = 0; i < dt.Rows.Count; i++)
                         {
                             // Header detection looks only at the first row, and only when it has
@@ -341,11 +341,11 @@ namespace ToolBox.Host.View.AliFenXiaoView
                             // column 0 is read from the first row on.
                             if (dt.Rows[i].ItemArray.Length > 1 && i == 0)
                             {
-                                int getTitleLink = GetLinkIndex(dt.Rows[i].ItemArray);
-                                if (getTitleLink > -1)
+                                int linkIndex = GetLinkIndex(dt.Rows[i].ItemArray);
+                                if (linkIndex > -1)
                                 {
-                                    titleLink = getTitleLink;
-                                    if (!DataConvert.ToString(dt.Rows[i].ItemArray[titleLink]).Contains("detail.1688.com/offer/"))
+                                    linkColumn = linkIndex;
+                                    if (!DataConvert.ToString(dt.Rows[i].ItemArray[linkColumn]).Contains("detail.1688.com/offer/"))
                                     {
                                         continue;
                                     }
@@ -354,7 +354,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                             }
                             // Every remaining row becomes a link, including rows whose cell is
                             // empty.
-                            links.Add(dt.Rows[i].ItemArray[titleLink].ToString());
+                            links.Add(dt.Rows[i].ItemArray[linkColumn].ToString());
                         }
 
                         // Progress is reset after links is replaced, since totalCount is taken
@@ -378,26 +378,26 @@ namespace ToolBox.Host.View.AliFenXiaoView
         /// Returns the index of the last cell containing 链接 or a 1688 offer URL, or -1 when none
         /// does. For example, 序号, 标题, 商品链接 gives 2.
         /// </summary>
-        private int GetLinkIndex(object[] ItemArray)
+        private int GetLinkIndex(object[] cells)
         {
-            int link = -1;
-            if (ItemArray != null)
+            int linkIndex = -1;
+            if (cells != null)
             {
                 // 搜索是否包含链接字段
-                int titleLink = 0;
-                foreach (var item in ItemArray)
+                int column = 0;
+                foreach (var item in cells)
                 {
                     if (item != null)
                     {
                         if (DataConvert.ToString(item).Contains("链接") || DataConvert.ToString(item).Contains("detail.1688.com/offer/"))
                         {
-                            link = titleLink;
+                            linkIndex = column;
                         }
                     }
-                    titleLink++;
+                    column++;
                 }
             }
-            return link;
+            return linkIndex;
         }
 
         #endregion
@@ -443,7 +443,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     SetFitlerWordForm titleWord = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
                     if (titleWord != null)
                     {
-                        titleWord.Init(userId, 1, 0);
+                        titleWord.Init(userId, (int)AliFilterEnum.Title, 0);
                         filterTitleList = titleWord.GetWordList();
                     }
                 }
@@ -453,18 +453,18 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     SetFitlerWordForm brandWord = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
                     if (brandWord != null)
                     {
-                        brandWord.Init(userId, 2, 0);
+                        brandWord.Init(userId, (int)AliFilterEnum.Brand, 0);
                         filterBrandList = brandWord.GetWordList();
                     }
                 }
 
                 if (type == 0 || type == 3)
                 {
-                    SetFitlerWordForm cardWord = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
-                    if (cardWord != null)
+                    SetFitlerWordForm cargoWord = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
+                    if (cargoWord != null)
                     {
-                        cardWord.Init(userId, 3, 0);
-                        filterCargonumList = cardWord.GetWordList();
+                        cargoWord.Init(userId, (int)AliFilterEnum.CargoNumber, 0);
+                        filterCargonumList = cargoWord.GetWordList();
                     }
                 }
 
@@ -491,7 +491,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
             if (brandWord != null)
             {
                 // Kind 2 is the brand list, read again after the dialog closes.
-                brandWord.Init(userId, 2, 0);
+                brandWord.Init(userId, (int)AliFilterEnum.Brand, 0);
                 brandWord.ShowDialog();
                 filterBrandList = brandWord.GetWordList();
             }
@@ -502,13 +502,13 @@ namespace ToolBox.Host.View.AliFenXiaoView
 
         private void btn_cargonum_Click(object sender, EventArgs e)
         {
-            SetFitlerWordForm cardWord = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
-            if (cardWord != null)
+            SetFitlerWordForm cargoWord = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
+            if (cargoWord != null)
             {
                 // Kind 3 is the cargo-number list, read again after the dialog closes.
-                cardWord.Init(userId, 3, 0);
-                cardWord.ShowDialog();
-                filterCargonumList = cardWord.GetWordList();
+                cargoWord.Init(userId, (int)AliFilterEnum.CargoNumber, 0);
+                cargoWord.ShowDialog();
+                filterCargonumList = cargoWord.GetWordList();
             }
         }
         #endregion
@@ -692,7 +692,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                 MatchLinkUrl.LinkDto? matchLink = MatchLinkUrl.GetLink(DataConvert.ToString(item.url));
                 if (matchLink != null && !string.IsNullOrWhiteSpace(matchLink.onlinekey))
                 {
-                    var resultAli = await _soltefenAPIService.GetGoods(7, matchLink.onlinekey);
+                    var resultAli = await _soltefenAPIService.GetGoods((int)SysAppType.Ali, matchLink.onlinekey);
                     if (resultAli != null)
                     {
                         GetTaoBaoGoodsDto? goodsItem = GetFilterData(resultAli);
@@ -775,10 +775,10 @@ namespace ToolBox.Host.View.AliFenXiaoView
                         item.brand = brand;
                     }
 
-                    string cardnum = aliItem.attributes.Where(e => e.Key.IndexOf("货号") > -1).FirstOrDefault().Value;
-                    if (!string.IsNullOrWhiteSpace(cardnum))
+                    string cargonumber = aliItem.attributes.Where(e => e.Key.IndexOf("货号") > -1).FirstOrDefault().Value;
+                    if (!string.IsNullOrWhiteSpace(cargonumber))
                     {
-                        item.cargonumber = cardnum;
+                        item.cargonumber = cargonumber;
                     }
                 }
 
@@ -826,7 +826,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                 taskchild.OnlineKey = aliItem.itemId;
                 taskchild.ProductData = Newtonsoft.Json.JsonConvert.SerializeObject(item);
                 taskchild.Createtime = DateTime.Now;
-                taskchild.DataType = 1;
+                taskchild.DataType = (int)DataType.aliFilter;
                 taskchild.TaskId = _taskId;
                 _aliproductTaskService.InsertProductChildTask(taskchild);
             }
@@ -955,12 +955,12 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     // designer defaults, 0 and 9999999, keep nearly everything.
                     if (!string.IsNullOrWhiteSpace(minnum_input.Text) && !string.IsNullOrWhiteSpace(maxnum_input.Text))
                     {
-                        int minprice = DataConvert.ToInt(minnum_input.Text);
-                        int maxprice = DataConvert.ToInt(maxnum_input.Text);
+                        int minnum = DataConvert.ToInt(minnum_input.Text);
+                        int maxnum = DataConvert.ToInt(maxnum_input.Text);
                         int datanum = DataConvert.ToInt(data.num);
-                        if (minprice >= 0 && maxprice > 0)
+                        if (minnum >= 0 && maxnum > 0)
                         {
-                            if (datanum < minprice || datanum > maxprice)
+                            if (datanum < minnum || datanum > maxnum)
                             {
                                 data.filterState = 1;
                                 data.filterResaon = "因库存数不符被过滤";
@@ -1030,14 +1030,14 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     {
                         // Same rule as the brand check, applied to the attribute whose key equals
                         // 货号.
-                        var brand = data.attributes.Where(e => e.Key == "货号").FirstOrDefault();
-                        if (brand.Key != null && !string.IsNullOrWhiteSpace(brand.Value))
+                        var cargoNumber = data.attributes.Where(e => e.Key == "货号").FirstOrDefault();
+                        if (cargoNumber.Key != null && !string.IsNullOrWhiteSpace(cargoNumber.Value))
                         {
                             if (filterCargonumList != null && filterCargonumList.Count > 0)
                             {
                                 filterCargonumList = filterCargonumList.Where(e => !string.IsNullOrWhiteSpace(e)).ToList();
                                 string filter = filterCargonumList.Where(e => !string.IsNullOrWhiteSpace(e)
-                                && brand.Value.IndexOf(e) > -1).FirstOrDefault();
+                                && cargoNumber.Value.IndexOf(e) > -1).FirstOrDefault();
                                 if (!string.IsNullOrWhiteSpace(filter))
                                 {
                                     data.filterState = 1;
@@ -1172,8 +1172,8 @@ namespace ToolBox.Host.View.AliFenXiaoView
                 var items = datatable.DataSource;
                 if (items != null)
                 {
-                    List<AliFilterDto> AliItemlist = (List<AliFilterDto>)items;
-                    if (AliItemlist != null)
+                    List<AliFilterDto> rows = (List<AliFilterDto>)items;
+                    if (rows != null)
                     {
                         List<string[]> datalist = new List<string[]>();
                         // The header list and each data array must stay in the same order. The 序号
@@ -1182,7 +1182,7 @@ namespace ToolBox.Host.View.AliFenXiaoView
                     "一件代发","发货时间","七天无理由退换","类目","起批量","执行结果" };
 
                         // 组装导出数据
-                        foreach (var item in AliItemlist)
+                        foreach (var item in rows)
                         {
                             string[] dataitem = new string[]{
                                 item.url,item.sellerLoginId,item.title,
@@ -1237,8 +1237,8 @@ namespace ToolBox.Host.View.AliFenXiaoView
                 var entity = _aliproductTaskService.GetNotFinishTask(userId, DataType.aliFilter.GetHashCode());
                 if (entity != null && entity.Id > 0)
                 {
-                    var addPause = Modal.open(FindForm(), "温馨提示", "是否恢复上次未完成数据？", TType.Info);
-                    if (addPause == DialogResult.OK)
+                    var resume = Modal.open(FindForm(), "温馨提示", "是否恢复上次未完成数据？", TType.Info);
+                    if (resume == DialogResult.OK)
                     {
                         _taskId = entity.Id;
                         productTask = entity;

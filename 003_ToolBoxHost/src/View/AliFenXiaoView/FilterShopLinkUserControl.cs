@@ -163,7 +163,7 @@ public partial class FilterShopLinkUserControl : UserControl
     }
 
     /// <summary>
-    /// 3. 绑定关键词列表表头
+    /// 绑定关键词列表表头
     /// </summary>
     private void BindWordListTableHeader()
     {
@@ -220,7 +220,7 @@ public partial class FilterShopLinkUserControl : UserControl
                 {
                     // The second argument picks the word list: 1 for titles, 2 for brands, 3 for
                     // item numbers. Each call gets its own form instance from the container.
-                    modalForm.Init(userId, 1, 3);
+                    modalForm.Init(userId, (int)AliFilterEnum.Title, 3);
                     filterTitleList = modalForm.GetWordList();
                 }
             }
@@ -229,7 +229,7 @@ public partial class FilterShopLinkUserControl : UserControl
                 var modalForm = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
                 if (modalForm != null)
                 {
-                    modalForm.Init(userId, 2, 3);
+                    modalForm.Init(userId, (int)AliFilterEnum.Brand, 3);
                     filterBrandList = modalForm.GetWordList();
                 }
             }
@@ -239,7 +239,7 @@ public partial class FilterShopLinkUserControl : UserControl
                 var modalForm = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
                 if (modalForm != null)
                 {
-                    modalForm.Init(userId, 3, 3);
+                    modalForm.Init(userId, (int)AliFilterEnum.CargoNumber, 3);
                     filterCargonumList = modalForm.GetWordList();
                 }
             }
@@ -352,10 +352,10 @@ public partial class FilterShopLinkUserControl : UserControl
         SearchAliGoods aliGoods = new SearchAliGoods();
         // The bound source is the same list object as hyKeysList (BindKeyWordList binds the list
         // it is given), so status changes made here also show up in hyKeysList.
-        var links = (List<HyKeyWordDto>)keyWordListtable.DataSource;
-        if (links != null)
+        var shops = (List<HyKeyWordDto>)keyWordListtable.DataSource;
+        if (shops != null)
         {
-            foreach (var item in links)
+            foreach (var item in shops)
             {
                 //检查停止标记
                 if (isStop)
@@ -612,13 +612,13 @@ public partial class FilterShopLinkUserControl : UserControl
                 {
                     // Same pattern as the brand check, but the lookup is on the exact key "货号" and
                     // the filterCargonumList is used.
-                    var brand = data.attributes.Where(e => e.Key == "货号").FirstOrDefault();
-                    if (brand.Key != null && !string.IsNullOrWhiteSpace(brand.Value))
+                    var cargoNumber = data.attributes.Where(e => e.Key == "货号").FirstOrDefault();
+                    if (cargoNumber.Key != null && !string.IsNullOrWhiteSpace(cargoNumber.Value))
                     {
                         if (filterCargonumList != null && filterCargonumList.Count > 0)
                         {
                             filterCargonumList = filterCargonumList.Where(e => !string.IsNullOrWhiteSpace(e)).ToList();
-                            var keyword = filterCargonumList.Where(e => !string.IsNullOrWhiteSpace(e) && brand.Value.IndexOf(e) > -1).FirstOrDefault();
+                            var keyword = filterCargonumList.Where(e => !string.IsNullOrWhiteSpace(e) && cargoNumber.Value.IndexOf(e) > -1).FirstOrDefault();
                             if (!string.IsNullOrWhiteSpace(keyword))
                             {
                                 data.filterState = 1;
@@ -936,15 +936,15 @@ public partial class FilterShopLinkUserControl : UserControl
     /// <summary>
     /// 获取链接列的索引
     /// </summary>
-    /// <param name="ItemArray"></param>
+    /// <param name="cells"></param>
     /// <returns></returns>
-    private int GetLinkIndex(object[] ItemArray)
+    private int GetLinkIndex(object[] cells)
     {
         int index = -1;
-        if (ItemArray != null)
+        if (cells != null)
         {
             int i = 0;
-            foreach (var item in ItemArray)
+            foreach (var item in cells)
             {
                 if (item != null)
                 {
@@ -1084,7 +1084,7 @@ public partial class FilterShopLinkUserControl : UserControl
         var modalForm = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
         if (modalForm != null)
         {
-            modalForm.Init(userId, 1, 3);
+            modalForm.Init(userId, (int)AliFilterEnum.Title, 3);
             modalForm.ShowDialog();
             filterTitleList = modalForm.GetWordList();
         }
@@ -1098,7 +1098,7 @@ public partial class FilterShopLinkUserControl : UserControl
         var modalForm = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
         if (modalForm != null)
         {
-            modalForm.Init(userId, 2, 0);
+            modalForm.Init(userId, (int)AliFilterEnum.Brand, 0);
             modalForm.ShowDialog();
             filterBrandList = modalForm.GetWordList();
         }
@@ -1112,7 +1112,7 @@ public partial class FilterShopLinkUserControl : UserControl
         var modalForm = Program.ServiceProvider.GetRequiredService<SetFitlerWordForm>();
         if (modalForm != null)
         {            
-            modalForm.Init(userId, 3, 0);
+            modalForm.Init(userId, (int)AliFilterEnum.CargoNumber, 0);
             modalForm.ShowDialog();
             filterCargonumList = modalForm.GetWordList();
         }
