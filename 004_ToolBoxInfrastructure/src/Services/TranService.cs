@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using ToolBox.Common;
+using ToolBox.Common.Enums;
 using ToolBox.Common.Model;
 using ToolBox.Domain.Entities;
 using ToolBox.Domain.Models.Dto;
@@ -555,13 +556,13 @@ namespace ToolBox.Infrastructure.Services
 
         private int MapSysId(int sysId)
         {
-            if(sysId == 1)
+            if(sysId == (int)SiteEnum.alibb)
             {
-                return 7;
+                return (int)SysAppType.Ali;
             }
-            else if(sysId == 2)
+            else if(sysId == (int)SiteEnum.taobao)
             {
-                return 1;
+                return (int)SysAppType.Taobao;
             }
             return 0;
         }

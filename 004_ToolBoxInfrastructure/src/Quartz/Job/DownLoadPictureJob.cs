@@ -77,7 +77,7 @@ namespace ToolBox.Infrastructure.Quartz.Job
                             // downloadItemDto null and take the failure branch.
                             if (item.SysId == (int)ApiSource.Vip||item.SysId==(int)ApiSource.Tao)
                             {
-                                var goods=await _soltefenAPIService.GetGoods(item.SysId==(int)ApiSource.Vip?7:item.SysId, item.ItemKey);
+                                var goods=await _soltefenAPIService.GetGoods(item.SysId==(int)ApiSource.Vip?(int)SysAppType.Ali:item.SysId, item.ItemKey);
                                 if (goods == null)
                                 {
                                    _logger.LogInformation("获取淘宝商品接口无数据："+item.ItemKey);
