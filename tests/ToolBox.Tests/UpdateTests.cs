@@ -11,7 +11,7 @@ using Xunit;
 namespace ToolBox.Tests;
 
 /// <summary>
-/// The main program's upgrade check and the updater (002_UpdateApp) against the update service's
+/// The main program's upgrade check and the updater (UpdateApp) against the update service's
 /// stand-in, hosted in this process, and its release folder. The updater's updateConfig.xml (the
 /// one beside UpdateApp.exe, which the main program reads too) is written per case and restored.
 /// A prompt the updater opens is confirmed by <see cref="Dialogs"/>.
