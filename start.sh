@@ -12,7 +12,7 @@ export MONO_IOMAP=all
 mono stubs/ApiServer/bin/Debug/net48/ApiServer.exe 5080 &
 server=$!
 trap 'kill $server 2>/dev/null || true' EXIT
-cd 003_ToolBoxHost/bin/Debug/net48
+cd ToolBox.Host/bin/Debug/net48
 if [ "${1:-}" = updater ]; then
   mono Upgrade/UpdateApp.exe /c "${PWD// /,}/ToolBox.Host.exe" || true
 else

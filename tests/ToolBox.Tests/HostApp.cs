@@ -21,7 +21,7 @@ namespace ToolBox.Tests;
 /// </summary>
 public sealed class HostApp : IDisposable
 {
-    public static readonly string HostDir = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "003_ToolBoxHost", "bin", "Debug", "net48"));
+    public static readonly string HostDir = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "ToolBox.Host", "bin", "Debug", "net48"));
 
     private static readonly FieldInfo InvokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
 
