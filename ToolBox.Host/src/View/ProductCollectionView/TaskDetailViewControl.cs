@@ -275,8 +275,8 @@ namespace ToolBox.Host.View.ProductCollectionView
                 return;
             }
 
-            // Flip the stored state: 0 becomes 1 and requests Pause, while 1 becomes 0 and
-            // requests Pending.
+            // Flip the stored state: 0 becomes 1 and requests stop, while 1 becomes 0 and
+            // requests wait.
             stopTaskButton.Tag = (int)stopTaskButton.Tag == 1 ? 0 : 1;
             TaskStatusEnum newStatus = (int)stopTaskButton.Tag == 1 ? TaskStatusEnum.stop : TaskStatusEnum.wait;
 

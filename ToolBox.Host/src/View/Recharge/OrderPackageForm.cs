@@ -410,13 +410,13 @@ namespace ToolBox.Host.View.Recharge
                     }
                     if (userCoupon.Type == CouponTypeEnum.VoucherCoupon.GetHashCode())
                     {
-                        // MONEY_TYPE subtracts a fixed amount. Example: 135 - 20 shows 115.
+                        // VoucherCoupon subtracts a fixed amount. Example: 135 - 20 shows 115.
                         amountlabel.Text = Convert.ToInt32(money - userCoupon.Value).ToString();
                         CouponNamelabel.Text = " 优惠金额：￥" + Convert.ToInt32(userCoupon.Value).ToString() + "元";
                     }
                     else if (userCoupon.Type == CouponTypeEnum.DiscountCoupon.GetHashCode())
                     {
-                        // DISCOUNT_TYPE multiplies by a factor. Example: 135 * 0.8 shows 108, with
+                        // DiscountCoupon multiplies by a factor. Example: 135 * 0.8 shows 108, with
                         // a saving of 27. Convert.ToInt32 rounds to the nearest integer, with
                         // halves going to the even neighbour.
                         amountlabel.Text = Convert.ToInt32(money * userCoupon.Value).ToString();

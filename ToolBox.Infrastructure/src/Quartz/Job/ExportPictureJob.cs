@@ -96,14 +96,14 @@ namespace ToolBox.Infrastructure.Quartz.Job
                     {
                         await ExportVideo(item, task, config);
                     }
-                    // This is counted whether the child ended as ExportFinish or ExportFail.
+                    // This is counted whether the child ended as exportSuccess or exportFail.
                     task.FinishCount++;
                     _taskService.UpdateTaskChild(item);
                     taskIdQueue.TryDequeue(out id);
                 }
 
                 // item comes from the same list, so its status set above is already seen here. The
-                // task becomes ExportFinish once no child waits for download, conversion or export:
+                // task becomes exportSuccess once no child waits for download, conversion or export:
                 // failed children end their task too, so it no longer holds the jobs' first match.
                 var pendingChild = allTaskChildList.FirstOrDefault(x => x.Status == (int)TaskStatusEnum.wait || x.Status == (int)TaskStatusEnum.downloadSuccess || x.Status == (int)TaskStatusEnum.packetTraned);
                 if (pendingChild == null)

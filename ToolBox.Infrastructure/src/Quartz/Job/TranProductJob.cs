@@ -13,7 +13,7 @@ using ToolBox.Common.Enums;
 namespace ToolBox.Infrastructure.Quartz.Job
 {
     /// <summary>
-    /// Converts one 数据包 child per run. ExportPictureJob exports it once it reaches TranFinish.
+    /// Converts one 数据包 child per run. ExportPictureJob exports it once it reaches packetTraned.
     /// </summary>
     [JobParameter(2)]
     public class TranProductJob : IJob, IDomainService
@@ -166,9 +166,9 @@ namespace ToolBox.Infrastructure.Quartz.Job
                 var tranFailCount = allTaskChildList.Count(x => x.Status == (int)TaskStatusEnum.packetTranedFail);
                 var exportFinishCount = allTaskChildList.Count(x => x.Status == (int)TaskStatusEnum.exportSuccess);
                 // The checks run in order, and a later match overwrites an earlier one, except that a
-                // task whose children all failed conversion stays TranFail. For example, with 2
-                // TranFail and 3 ExportFinish, checks two and three match, and the result is
-                // ExportFinish.
+                // task whose children all failed conversion stays packetTranedFail. For example,
+                // with 2 packetTranedFail and 3 exportSuccess, checks two and three match, and the
+                // result is exportSuccess.
                 if (tranFailCount == allTaskChildList.Count() && allTaskChildList.Count > 0)
                 {
                     task.Status = (int)TaskStatusEnum.packetTranedFail;
